@@ -1,0 +1,7 @@
+namespace eBay.SDK.Model
+{
+	public interface IPictureService
+	{
+		IStringCollection UploadPictures(IStringCollection fileList);
+	}
+}

@@ -1,0 +1,9 @@
+namespace eBay.SDK.Model
+{
+    public enum SellerListSort
+    {
+        None,
+        Descending,
+        Ascending
+    }
+} 

@@ -1,0 +1,8 @@
+namespace eBay.SDK.Model
+{
+    public enum DisputeCreditEligibilities
+    {
+        NotEligibleForCredit = 0,
+        EligibleForCredit = 1,
+    }
+}

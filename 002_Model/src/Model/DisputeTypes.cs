@@ -1,0 +1,7 @@
+namespace eBay.SDK.Model
+{
+    public enum DisputeTypes
+    {
+        UPI = 1,
+    }
+}

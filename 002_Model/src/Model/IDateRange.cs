@@ -1,0 +1,11 @@
+using System;
+
+namespace eBay.SDK.Model
+{
+    public interface IDateRange
+    {
+        DateTime BeginDate { get; set; }
+        DateTime EndDate { get; set; }
+        IStringCollection ModifiedProperties { get; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace eBay.SDK.Model
+{
+    public interface IKeyValue
+    {
+        String Key { get; set; }
+        String Value { get; set; }
+    }
+}

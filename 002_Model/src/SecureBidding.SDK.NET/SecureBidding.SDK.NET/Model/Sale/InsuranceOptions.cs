@@ -1,0 +1,10 @@
+namespace eBay.SDK.Model.Sale
+{
+    public enum InsuranceOptions
+    {
+        NotOffered,
+        Optional,
+        Required,
+        InShippingHandlingCosts
+    }
+}

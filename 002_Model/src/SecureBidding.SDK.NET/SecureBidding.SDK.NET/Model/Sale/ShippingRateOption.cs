@@ -1,0 +1,8 @@
+namespace eBay.SDK.Model.Sale
+{
+    public enum ShippingRateOptions
+    {
+        OnDemandRates,
+        DailyPickupRates
+    }
+}

@@ -1,0 +1,9 @@
+namespace eBay.SDK.Model.User
+{
+    public enum MerchandisingPrefEnum
+    {
+        NotParticipating,
+        ParticipateWithoutViewItems,
+        ParticipateWithViewItems
+    }
+}

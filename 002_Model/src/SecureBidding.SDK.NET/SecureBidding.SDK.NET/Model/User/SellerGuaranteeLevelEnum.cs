@@ -1,0 +1,10 @@
+namespace eBay.SDK.Model.User
+{
+    public enum SellerGuaranteeLevelEnum
+    {
+        NotEligible,
+        Regular,
+        Premium,
+        Ultra
+    }
+}

@@ -1,0 +1,9 @@
+namespace eBay.SDK.Model.Item
+{
+    public enum IdentifierTypes
+    {
+        ISBN = 0,
+        UPC,
+        ProductID
+    }
+}

@@ -1,0 +1,18 @@
+namespace eBay.SDK.Model.Item
+{
+    // ========================================================================================
+    // ShippingRangeEnum
+    // 
+    // 
+    // ----------------------------------------------------------------------------------------
+    public enum ShippingRangeEnum
+    {
+        SiteOnly = 0,
+
+        WorldWide,
+
+        SiteAndRegions,
+
+        NoShipping
+    }
+}

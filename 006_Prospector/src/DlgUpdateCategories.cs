@@ -1,0 +1,193 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Text;
+
+namespace ZalvoTra
+{
+	public class DlgUpdateCategories : Form
+	{
+		private Label lblDesc;
+		private GroupBox gbCategories;
+		private Button btnOk;
+		private Button btnCancel;
+		private CheckBox chkPartsAccessories;
+		private CheckBox chkCrta;
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private Container components = null;
+	
+		private bool bOkToClose = true;
+
+		public DlgUpdateCategories()
+		{
+			InitializeComponent();
+			this.Closing += new CancelEventHandler(CheckClose);
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing && components != null )
+			{
+				components.Dispose();
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.lblDesc = new System.Windows.Forms.Label();
+			this.gbCategories = new System.Windows.Forms.GroupBox();
+			this.chkCrta = new System.Windows.Forms.CheckBox();
+			this.chkPartsAccessories = new System.Windows.Forms.CheckBox();
+			this.btnOk = new System.Windows.Forms.Button();
+			this.btnCancel = new System.Windows.Forms.Button();
+			this.gbCategories.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// lblDesc
+			// 
+			this.lblDesc.Location = new System.Drawing.Point(16, 16);
+			this.lblDesc.Name = "lblDesc";
+			this.lblDesc.Size = new System.Drawing.Size(288, 48);
+			this.lblDesc.TabIndex = 0;
+			this.lblDesc.Text = "";
+			// 
+			// gbCategories
+			// 
+			this.gbCategories.Controls.AddRange(new System.Windows.Forms.Control[] {
+																					   this.chkCrta,
+																					   this.chkPartsAccessories});
+			this.gbCategories.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.gbCategories.Location = new System.Drawing.Point(16, 72);
+			this.gbCategories.Name = ᒒ.ᐁ("=(5/*\u00185\"k");
+			this.gbCategories.Size = new System.Drawing.Size(288, 88);
+			this.gbCategories.TabIndex = 1;
+			this.gbCategories.TabStop = false;
+			this.gbCategories.Text = "Update information for changed categories w/in:";
+			// 
+			// chkCrta
+			// 
+			this.chkCrta.Checked = true;
+			this.chkCrta.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.chkCrta.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.chkCrta.Location = new System.Drawing.Point(16, 56);
+			this.chkCrta.Name = ᒒ.ᐁ("98\u00175.5()");
+			this.chkCrta.TabIndex = 2;
+			this.chkCrta.Text = ᒒ.ᐁ("?\u0018;#z\u00175.5()");
+			// 
+			// chkPartsAccessories
+			// 
+			this.chkPartsAccessories.Checked = true;
+			this.chkPartsAccessories.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.chkPartsAccessories.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.chkPartsAccessories.Location = new System.Drawing.Point(16, 24);
+			this.chkPartsAccessories.Name = ᒒ.ᐁ("98\u0017;34");
+			this.chkPartsAccessories.TabIndex = 1;
+			this.chkPartsAccessories.Text = ᒒ.ᐁ("?\u0018;#z\u0017;34");
+			// 
+			// btnOk
+			// 
+			this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.btnOk.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.btnOk.Location = new System.Drawing.Point(80, 184);
+			this.btnOk.Name = ᒒ.ᐁ("8.4\u0015\u0011");
+			this.btnOk.TabIndex = 2;
+			this.btnOk.Text = ᒒ.ᐁ("\u0015\u0011");
+			this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
+			// 
+			// btnCancel
+			// 
+			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.btnCancel.Location = new System.Drawing.Point(168, 184);
+			this.btnCancel.Name = ᒒ.ᐁ("8.4\u0019;49?6");
+			this.btnCancel.TabIndex = 3;
+			this.btnCancel.Text = ᒒ.ᐁ("\u0019;49?6");
+			// 
+			// DlgUpdateCategories
+			// 
+			this.AcceptButton = this.btnOk;
+			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.CancelButton = this.btnCancel;
+			this.ClientSize = new System.Drawing.Size(322, 224);
+			this.Controls.Add(this.btnCancel);
+			this.Controls.Add(this.btnOk);
+			this.Controls.Add(this.gbCategories);
+			this.Controls.Add(this.lblDesc);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = ᒒ.ᐁ("\u001E6=\u000F*>;.?\u0019;.?=5(3?)");
+			this.ShowInTaskbar = false;
+			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.Text = ᒒ.ᐁ("\u000F*>;.?z\u0019;.?=5(3?)");
+			this.gbCategories.ResumeLayout(false);
+			this.ResumeLayout(false);
+
+		}
+		#endregion
+
+		private void btnOk_Click(object sender, EventArgs e)
+		{
+			bool chkPA = chkPartsAccessories.Checked;
+			bool chkCA = chkCrta.Checked;
+			if (!chkPA && !chkCA)
+			{
+				MessageBox.Show(this, ᒒ.ᐁ(""), ᒒ.ᐁ(""), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				bOkToClose = false;
+				return;
+			}
+
+			this.Cursor = Cursors.WaitCursor;
+			try
+			{
+				int iCountPA, iCountCA;
+				CL.ᐁ(chkPA, chkCA, out iCountPA, out iCountCA);
+				StringBuilder sb = new StringBuilder();
+				if (chkPA)
+				{
+					sb.Append(iCountPA);
+					sb.Append(ᒒ.ᐁ(""));
+					sb.Append(ᒒ.ᐁ(""));
+				}
+				if (chkCA)
+				{
+					sb.Append(iCountCA);
+					sb.Append(ᒒ.ᐁ(""));
+					sb.Append(ᒒ.ᐁ(""));
+				}
+				MessageBox.Show(this, sb.ToString(), ᒒ.ᐁ("\u000F*>;.?z\t/99?))</6"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
+			catch (Exception ex)
+			{
+				StringBuilder sb = new StringBuilder();
+				sb.Append(ex.Message);
+				sb.Append(ᒒ.ᐁ("PP"));
+				sb.Append(ᒒ.ᐁ(""));
+				MessageBox.Show(this, sb.ToString(), ᒒ.ᐁ("\u000F*>;.?z\u001C;36?>"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+
+			this.Cursor = Cursors.Default;
+		}
+
+		private void CheckClose(object sender, CancelEventArgs e)
+		{
+			if (!bOkToClose)
+			{
+				e.Cancel = bOkToClose = true;
+			}
+		}
+	}
+}

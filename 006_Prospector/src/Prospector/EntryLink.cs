@@ -1,0 +1,36 @@
+// EntryLink = wraps a browser travel log entry
+internal struct EntryLink
+{
+    ITravelLogEntry entry;
+    string title;
+    string url;
+
+    internal EntryLink(ITravelLogEntry entry)
+    {
+        this.entry = entry;
+        entry.GetTitle(out this.title);
+        entry.GetURL(out this.url);
+    }
+
+    // getters
+    public string Title
+    {
+        get
+        {
+            entry.GetTitle(out this.title);
+            return this.title;
+        }
+    }
+    public string Url
+    {
+        get
+        {
+            this.entry.GetURL(out this.url);
+            return this.url;
+        }
+    }
+    internal ITravelLogEntry Entry
+    {
+        get { return this.entry; }
+    }
+}

@@ -1,0 +1,4 @@
+namespace ZalvoTra
+{
+  public delegate void RssReaderErrorEventHandler (object sender, global::MessageEventArgs e);
+}
