@@ -7,6 +7,7 @@ namespace SyrevanBoxLib30
     {
     }
     
+#if false // built once, from 002_VDM/Sources/ActiveX/_Api/cs/Interop.SyrevanBoxLib30.cs (the interface-id pattern)
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("7B7F1F5F-174F-4204-9014-6F9F3FD14759")]
     public interface ISyrevanBoxDropDown
@@ -44,6 +45,7 @@ namespace SyrevanBoxLib30
         [System.Runtime.InteropServices.DispIdAttribute(25)]
         void Suppress();
     }
+#endif
 
     public enum SyrevanBoxDropDownStyleConstants
     {
@@ -65,6 +67,7 @@ namespace SyrevanBoxLib30
     {
     }
     
+#if false // built once, from 002_VDM/Sources/ActiveX/_Api/cs/Interop.SyrevanBoxLib30.cs (the interface-id pattern)
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("7B7F1F61-174F-4204-9014-6F9F3FD14759")]
     public interface ISyrevanBoxEdit
@@ -97,6 +100,7 @@ namespace SyrevanBoxLib30
         [System.Runtime.InteropServices.DispIdAttribute(14)]
         void SetSelection(int iStart, int iEnd);
     }
+#endif
 
     public enum SyrevanBoxFontConstants
     {
@@ -128,6 +132,7 @@ namespace SyrevanBoxLib30
     {
     }
     
+#if false // built once, from 002_VDM/Sources/ActiveX/_Api/cs/Interop.SyrevanBoxLib30.cs (the interface-id pattern)
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("7B7F1F63-174F-4204-9014-6F9F3FD14759")]
     public interface ISyrevanBoxHeader
@@ -166,6 +171,7 @@ namespace SyrevanBoxLib30
         [System.Runtime.InteropServices.DispIdAttribute(16)]
         void GetPositionPix(out int LeftPix, out int TopPix, out int WidthPix, out int HeightPix);
     }
+#endif
     
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("7B7F1F69-174F-4204-9014-6F9F3FD14759")]
@@ -174,6 +180,7 @@ namespace SyrevanBoxLib30
     {
     }
     
+#if false // built once, from 002_VDM/Sources/ActiveX/_Api/cs/Interop.SyrevanBoxLib30.cs (the interface-id pattern)
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("7B7F1F69-174F-4204-9014-6F9F3FD14759")]
     public interface ISyrevanBoxHeaders
@@ -215,6 +222,7 @@ namespace SyrevanBoxLib30
         [System.Runtime.InteropServices.DispIdAttribute(14)]
         void GetPositionDropDownPix(out int LeftPix, out int TopPix, out int WidthPix, out int HeightPix);
     }
+#endif
 
     
     public enum SyrevanBoxHeadersStyleConstants
