@@ -59,7 +59,7 @@ namespace eBay.SDK.API
 
             if (!mModifiedProperties.Contains("DisputeId"))
             {
-                throw new SdkException("No DisputeId specified.");
+                throw new eBay.SDK.Model.SdkException("No DisputeId specified.");
             }
             XmlUtil.AddChild(request, requestNode, "DisputeId", mDisputeId);
 

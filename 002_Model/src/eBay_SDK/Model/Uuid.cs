@@ -33,6 +33,30 @@ namespace eBay.SDK.Model
 		}
 
 		/// <summary>
+		/// Creates a uuid from its string form.
+		/// </summary>
+		public Uuid(string s):base()
+		{
+			FromString(s);
+		}
+
+		/// <summary>
+		/// Sets the uuid from its string form.
+		/// </summary>
+		public void FromString(string s)
+		{
+			mGuid = new Guid(s);
+		}
+
+		/// <summary>
+		/// Sets the uuid from a 16-element byte array.
+		/// </summary>
+		public void FromBytes(byte[] bytes)
+		{
+			mGuid = new Guid(bytes);
+		}
+
+		/// <summary>
 		/// Determines whether the Uuid is empty.
 		/// </summary>
 		/// <returns>true if Uuid is empty; otherwise false.</returns>

@@ -41,7 +41,7 @@ namespace eBay.SDK.Util
 		public int Execute(params object[] param)
 		{
 			if (param.Length != mCmd.Parameters.Count)
-				throw new eBay.SDK.Util.SdkException("Paremeters count doesn't match.");
+				throw new eBay.SDK.Model.SdkException("Paremeters count doesn't match.");
 
 			for (int i=0; i<param.Length; i++)
 			{

@@ -631,7 +631,7 @@ namespace eBay.SDK.API
                 req.AddChild("StoreCategory", item.StoreCategory, "StoreCategory");
 
             }
-            if (bUpdate || item.Counter != Counter.NoCounter)
+            if (bUpdate || item.Counter != HitCounterEnum.None)
             {
                 req.AddChild("Counter", (int)item.Counter);
             }
@@ -660,7 +660,7 @@ namespace eBay.SDK.API
             {
                 req.AddChild("GalleryURL", item.GalleryUrl);
             }
-            if (bUpdate || item.PhotoDisplayType != PhotoDisplayOptions.NoPhotoDisplay)
+            if (bUpdate || item.PhotoDisplayType != PhotoDisplayOptions.None)
             {
                 req.AddChild("PhotoDisplayType", (int)item.PhotoDisplayType);
             }

@@ -22,7 +22,7 @@ namespace eBay.SDK.Model.Catalog
 		private int mMaxChildrenPerFamily = 0;
 		private eBay.SDK.Model.Attributes.IAttributeSet mQueryAttributes = null;
 		private IStringCollection mModifiedProperties = 
-			new eBay.SDK.Model.Catalog.StringCollection();
+			new eBay.SDK.Model.StringCollection();
 		private string mProductId = null;
         private object mAppData = null;
 

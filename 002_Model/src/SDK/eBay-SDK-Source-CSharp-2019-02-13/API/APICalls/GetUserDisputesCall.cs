@@ -40,8 +40,8 @@ namespace eBay.SDK.API
         private int mPageNumber;
         private DisputeSortOrders mSortOrder;
 
-        private DisputeSortTypes mSelectedSortType = DisputeSortTypes.ByDate;
-        private DisputeSortOrders mSelectedSortOrder = DisputeSortOrders.None;
+        private DisputeSortTypes mSelectedSortType = DisputeSortTypes.DisputeDate;
+        private DisputeSortOrders mSelectedSortOrder = DisputeSortOrders.Ascending;
         private int mStartingDisputeNumber;
         private int mEndingDisputeNumber;
         private int mTotalPages;

@@ -80,7 +80,7 @@ namespace eBay.SDK.Model.Sale
                 mModifiedProperties.AddUnique("Weight");
             }
         }
-        public eBay.SDK.Model.Sale.IDimension PackageSize
+        public eBay.SDK.Model.IDimension PackageSize
         {
             get { return mPackageSize; }
             set
@@ -268,7 +268,7 @@ namespace eBay.SDK.Model.Sale
 		private string mShipFromZipCode = "";
 		private decimal mPackagingHandlingCosts = 0;
         private eBay.SDK.Model.Sale.IWeight mWeight = new Weight();
-        private eBay.SDK.Model.Sale.IDimension mPackageSize = new Dimension();        
+        private eBay.SDK.Model.IDimension mPackageSize = new Dimension();        
         private IStringCollection mModifiedProperties = new StringCollection();
 	}
 }
