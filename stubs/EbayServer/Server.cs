@@ -25,6 +25,7 @@ namespace EbayServer
 	{
 		public HttpListenerContext Context;
 		public string Host, Path, Method, Body;
+		public byte[] Data;
 		public System.Collections.Specialized.NameValueCollection Query;
 
 		public string Header(string name) { return Context.Request.Headers[name]; }
@@ -107,6 +108,8 @@ namespace EbayServer
 		void Answer(HttpListenerContext context)
 		{
 			var http = context.Request;
+			var data = new MemoryStream();
+			http.InputStream.CopyTo(data);
 			if (!IPAddress.IsLoopback(http.RemoteEndPoint.Address))
 			{
 				context.Response.Abort();
@@ -119,7 +122,8 @@ namespace EbayServer
 				Path = http.Url.AbsolutePath,
 				Method = http.HttpMethod,
 				Query = http.QueryString,
-				Body = new StreamReader(http.InputStream, http.ContentEncoding ?? Encoding.UTF8).ReadToEnd()
+				Data = data.ToArray(),
+				Body = (http.ContentEncoding ?? Encoding.UTF8).GetString(data.ToArray())
 			};
 			try
 			{

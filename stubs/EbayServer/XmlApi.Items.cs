@@ -145,6 +145,13 @@ namespace EbayServer
 			XElement it = ItemRequired(c, c.R("ItemId"));
 			int quantity = Math.Max(1, I(c.R("QuantitySold")));
 			decimal fee = M(A(it, "shippingFee", "shippingCost")), more = M(A(it, "shippingAdditional", "additionalShippingCost"));
+			XElement rate = All(c.Store, "shippingRates").FirstOrDefault(r => A(it, "shippingService") == null || A(r, "service") == A(it, "shippingService"));
+			string from = A(it, "zip") ?? A(User(c.Store, Seller(it)), "zip");
+			if (A(it, "shippingFee", "shippingCost") == null && rate != null && !string.IsNullOrEmpty(from) && !string.IsNullOrEmpty(c.R("ShipToZipCode")))
+			{
+				fee = RateFee(rate, Math.Max(1, M(A(it, "weight"))), Math.Abs(from[0] - c.R("ShipToZipCode")[0]));
+				more = RateFee(rate, Math.Max(1, M(A(it, "weight"))), 0) - M(A(rate, "base"));
+			}
 			decimal handling = M(A(it, "handling", "packagingHandlingCosts")), insurance = M(A(it, "insurance", "insuranceFee"));
 			string zip = c.R("ShipToZipCode");
 			if (A(it, "shippingPerZone") != null && !string.IsNullOrEmpty(zip) && !string.IsNullOrEmpty(A(it, "zip")))
@@ -334,7 +341,7 @@ namespace EbayServer
 		static void ApplyFields(XmlCall c, XElement it)
 		{
 			for (int i = 0; i < ItemFields.Length; i++)
-				if (c.R(ItemFields[i]) != null) it.SetAttributeValue(DataFields[i], c.R(ItemFields[i]));
+				if (c.R(ItemFields[i]) != null) it.SetAttributeValue(DataFields[i], c.R(ItemFields[i]).Trim(';'));
 		}
 
 		/// <summary>Listing fees: insertion fee by start price, plus Buy It Now, reserve and picture fees.</summary>
@@ -371,7 +378,7 @@ namespace EbayServer
 
 		void AddItem(XmlCall c, bool list)
 		{
-			var it = new XElement("item", new XAttribute("id", NextId(c.Store, "items", 110000000).ToString()), new XAttribute("seller", MeRequired(c)));
+			var it = new XElement("item", new XAttribute("id", NextId(c.Store, "items", 110000000101)), new XAttribute("seller", MeRequired(c)));
 			ApplyFields(c, it);
 			CheckListing(c, it);
 			string uuid = c.R("UUID");
@@ -409,7 +416,7 @@ namespace EbayServer
 			if (Seller(old) != MeRequired(c)) throw new ApiError(10007, "Only the seller may relist the item.");
 			if (!Ended(old)) throw new ApiError(17, "The item has not ended and cannot be relisted.");
 			var it = new XElement("item", old.Attributes().Where(a => !new[] { "id", "price", "bidcount", "bids", "start", "end", "uuid", "relistid" }
-				.Contains(a.Name.LocalName.ToLowerInvariant())), new XAttribute("id", NextId(c.Store, "items", 110000000).ToString()),
+				.Contains(a.Name.LocalName.ToLowerInvariant())), new XAttribute("id", NextId(c.Store, "items", 110000000101).ToString()),
 				new XAttribute("relistedFrom", Id(old)));
 			ApplyFields(c, it);
 			Schedule(it);
@@ -448,7 +455,7 @@ namespace EbayServer
 			bool won = bid == Bids(old).First() && M(A(old, "reserve")) <= Price(old);
 			if (bid == null || won) throw new ApiError(20, "User " + bidder + " is not a bidder without a win on item " + Id(old) + ".");
 			decimal price = c.R("BuyItNowPrice") != null ? M(c.R("BuyItNowPrice")) : M(A(bid, "amount", "maxBid"));
-			var it = new XElement("item", new XAttribute("id", NextId(c.Store, "items", 110000000).ToString()), new XAttribute("seller", c.Me),
+			var it = new XElement("item", new XAttribute("id", NextId(c.Store, "items", 110000000101).ToString()), new XAttribute("seller", c.Me),
 				new XAttribute("title", A(old, "title")), new XAttribute("category", A(old, "category", "categoryId") ?? ""),
 				new XAttribute("bin", N(price)), new XAttribute("type", 8), new XAttribute("quantity", 1),
 				new XAttribute("secondChanceOf", Id(old)), new XAttribute("recipient", bidder), new XAttribute("duration", c.R("Duration") ?? "3"));
@@ -564,7 +571,7 @@ namespace EbayServer
 			var services = All(c.Store, "shippingRates").Where(r => c.R("ShippingService") == null || A(r, "service") == c.R("ShippingService"));
 			c.Add(new XElement("ShippingRates", services.Select(r =>
 			{
-				decimal fee = (M(A(r, "base")) + M(A(r, "perPound")) * Math.Max(1, Math.Ceiling(pounds * quantity))) * (1 + zone * M(A(r, "perZone")));
+				decimal fee = RateFee(r, pounds * quantity, zone);
 				decimal insurance = sold > 0 ? Math.Ceiling(sold * quantity / 100m) * M(A(r, "insurancePer100")) : 0;
 				var rate = new XElement("ShippingRate", new XElement("ShippingService", A(r, "service")), new XElement("ShippingFee", N(fee)),
 					new XElement("InsuranceFee", N(insurance)));
@@ -572,6 +579,11 @@ namespace EbayServer
 					rate.Add(new XElement("ShippingRateErrorMessage", "The package is too heavy for " + A(r, "name") + "."));
 				return rate;
 			})));
+		}
+
+		static decimal RateFee(XElement rate, decimal pounds, int zone)
+		{
+			return Math.Round((M(A(rate, "base")) + M(A(rate, "perPound")) * Math.Max(1, Math.Ceiling(pounds))) * (1 + zone * M(A(rate, "perZone"))), 2);
 		}
 
 		void SetSellerPaymentAddress(XmlCall c)

@@ -84,7 +84,8 @@ namespace EbayServer
 		public bool Handle(Request request, Store store)
 		{
 			string type = request.Context.Request.ContentType ?? "";
-			if (request.Method == "POST" && type.StartsWith("multipart/form-data", StringComparison.OrdinalIgnoreCase))
+			if (request.Method == "POST" && type.StartsWith("multipart/form-data", StringComparison.OrdinalIgnoreCase)
+				&& request.Body.IndexOf("urn:ebay:apis:eBLBaseComponents", StringComparison.Ordinal) < 0)
 				return UploadPictures(request, store);
 			if (request.Method == "GET" && request.Path.StartsWith("/eps/"))
 				return ServePicture(request, store);
@@ -227,9 +228,9 @@ namespace EbayServer
 			return id == null ? null : All(s, "users").FirstOrDefault(u => string.Equals(A(u, "id", "userId", "name"), id, StringComparison.OrdinalIgnoreCase));
 		}
 
-		static int NextId(Store s, string section, int first)
+		static long NextId(Store s, string section, long first)
 		{
-			int max = All(s, section).Select(e => I(A(e, "id"))).DefaultIfEmpty(first - 1).Max();
+			long n, max = All(s, section).Select(e => long.TryParse(A(e, "id"), out n) ? n : 0).DefaultIfEmpty(first - 1).Max();
 			return Math.Max(max + 1, first);
 		}
 
@@ -250,15 +251,20 @@ namespace EbayServer
 
 		// ---- picture upload (eBay Picture Services) ----
 
+		/// <summary>The posted bytes.</summary>
+		static byte[] Raw(Request request) { return request.Data; }
+
+		/// <summary>Each file part of the multipart POST becomes a picture; the answer is their Urls, each followed by ';'.</summary>
 		bool UploadPictures(Request request, Store store)
 		{
 			string type = request.Context.Request.ContentType;
 			int b = type.IndexOf("boundary=", StringComparison.OrdinalIgnoreCase);
 			if (b < 0) return false;
 			string boundary = "--" + type.Substring(b + 9).Trim('"', ' ');
+			Encoding bytes = Encoding.GetEncoding("iso-8859-1");   // one char per byte: the parts keep their bytes
 			var urls = new StringBuilder();
 			XElement pictures = store.Section("pictures");
-			foreach (string part in request.Body.Split(new[] { boundary }, StringSplitOptions.None))
+			foreach (string part in bytes.GetString(Raw(request)).Split(new[] { boundary }, StringSplitOptions.None))
 			{
 				int headEnd = part.IndexOf("\r\n\r\n", StringComparison.Ordinal);
 				if (headEnd < 0) continue;
@@ -274,7 +280,7 @@ namespace EbayServer
 					string ext = System.IO.Path.GetExtension(file.Replace('\\', '/'));
 					string url = "http://" + PictureHost + "/eps/" + id + (ext.Length > 0 ? ext : ".jpg");
 					pictures.Add(new XElement("picture", new XAttribute("id", id), new XAttribute("file", file), new XAttribute("url", url),
-						Convert.ToBase64String(Encoding.UTF8.GetBytes(data))));
+						Convert.ToBase64String(bytes.GetBytes(data))));
 					urls.Append(url).Append(';');
 				}
 			}
