@@ -53,6 +53,7 @@ namespace EbayServer
 		{
 			new UpdatePages(),
 			new MakerSite(),
+			new WebPages(),
 			new XmlApi(),
 			new TradingApi(),
 		};

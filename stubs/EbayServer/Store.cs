@@ -12,6 +12,7 @@ namespace EbayServer
 		public Store(string dataFile)
 		{
 			Data = XDocument.Load(dataFile).Root;
+			XmlApi.FixTimes(this);
 		}
 
 		/// <summary>The section of the data with that name (created when missing), e.g. Section("items").</summary>

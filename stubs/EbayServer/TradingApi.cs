@@ -19,14 +19,14 @@ namespace EbayServer
 		static readonly XNamespace ns = "urn:ebay:apis:eBLBaseComponents";
 
 		/// <summary>An error answer (Ack Failure) with the code and message.</summary>
-		class Failure : Exception
+		internal class Failure : Exception
 		{
 			public readonly string Code;
 			public Failure(string code, string message) : base(message) { Code = code; }
 		}
 
 		/// <summary>One call being answered.</summary>
-		class Call
+		internal class Call
 		{
 			public XElement Req;
 			public Store Store;
@@ -186,7 +186,7 @@ namespace EbayServer
 			return true;
 		}
 
-		static bool InCategory(Store s, XElement it, string category)
+		internal static bool InCategory(Store s, XElement it, string category)
 		{
 			if (category == null) return true;
 			string id = A(it, "category", "categoryId");
@@ -297,7 +297,7 @@ namespace EbayServer
 
 		// ---- bidding and buying ----
 
-		object PlaceOffer(Call c)
+		internal object PlaceOffer(Call c)
 		{
 			string me = Me(c);
 			XElement offer = c.Req.Element(ns + "Offer");
@@ -440,7 +440,7 @@ namespace EbayServer
 		}
 
 		/// <summary>The Item element as GetItem answers it (a search answers it without the description).</summary>
-		static XElement Item(Store s, XElement it, bool description = true)
+		internal static XElement Item(Store s, XElement it, bool description = true)
 		{
 			string id = A(it, "id"), currency = A(it, "currency") ?? "USD", picture = A(it, "picture", "pictureUrl");
 			XElement category = Find(s, "categories", A(it, "category", "categoryId")), store = Store(s, Seller(it));

@@ -16,7 +16,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
@@ -30,7 +29,6 @@ namespace EbayServer
 		static readonly XNamespace ns = "urn:ebay:apis:eBLBaseComponents";
 		static readonly Regex EbayHost = new Regex(@"^(?:(.+)\.)?ebay\.(com|co\.uk|de|fr|it|es|at|be|ca|ch|ie|in|nl|pl|com\.au|com\.hk|com\.sg|com\.my)$");
 		const string NextArrow = "http://pics.ebaystatic.com/aw/pics/icon/iconRtArrow_20x20.gif";
-		const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
 
 		public bool Handle(Request r, Store s)
 		{
@@ -44,7 +42,7 @@ namespace EbayServer
 			if (answer == null) return false;
 			var x = answer as XElement;
 			if (x != null) r.Reply("<?xml version=\"1.0\" encoding=\"utf-8\"?>" + x, "text/xml; charset=utf-8");
-			else r.Reply((string)answer, ((string)answer).StartsWith("<html") ? "text/html; charset=utf-8" : "text/plain", Status);
+			else r.Reply((string)answer, status: Status);
 			return true;
 		}
 
@@ -111,7 +109,7 @@ namespace EbayServer
 		/// <summary>The item as the Trading API's GetItem answers it (price, bids, high bidder, minimum bid, time left follow from the bids).</summary>
 		static XElement View(Store s, XElement it)
 		{
-			return (XElement)typeof(TradingApi).GetMethod("Item", Hidden, null, new[] { typeof(Store), typeof(XElement), typeof(bool) }, null).Invoke(null, new object[] { s, it, true });
+			return TradingApi.Item(s, it, true);
 		}
 
 		/// <summary>A value of the view by its path, e.g. V(view, "SellingStatus/CurrentPrice").</summary>
@@ -139,7 +137,7 @@ namespace EbayServer
 		/// <summary>The query matches the title (and description with srchdesc=y): all words, -word excluded, "exact phrase", (any|of|these).</summary>
 		static bool Matches(Store s, XElement it, NameValueCollection f, string query)
 		{
-			if (f["sacat"] != null && f["sacat"] != "-1" && !(bool)typeof(TradingApi).GetMethod("InCategory", Hidden).Invoke(null, new object[] { s, it, f["sacat"] }))
+			if (f["sacat"] != null && f["sacat"] != "-1" && !TradingApi.InCategory(s, it, f["sacat"]))
 				return false;
 			string text = (A(it, "title") + " " + (f["srchdesc"] == "y" ? A(it, "description") : "")).ToLowerInvariant();
 			foreach (Match t in Regex.Matches(query.ToLowerInvariant(), @"(-?)(?:\(([^)]*)\)|""([^""]*)""|([^\s()""]+))"))
@@ -223,7 +221,7 @@ namespace EbayServer
 				b.Append("<tr><td>" + (picture == null ? "" : "<a href=\"" + E(link) + "\"><img src=\"" + E(picture) + "\" width=\"80\"></a>") + "</td>"
 					+ "<td><a href=\"" + E(link) + "\">" + E(A(it, "title")) + "</a></td><td>" + E(Money(v, "SellingStatus/CurrentPrice")) + "</td>"
 					+ "<td>" + (auction ? bids + " bids" : "Buy It Now") + "</td>"
-					+ "<td>" + (ended ? (bids != "0" || V(v, "SellingStatus/QuantitySold") != "0" ? "Sold " : "Ended ") + T(D(A(it, "end"))) : Left(D(A(it, "end")))) + "</td>"
+					+ "<td>" + (ended ? (bids != "0" && V(v, "SellingStatus/ReserveMet") != "false" || V(v, "SellingStatus/QuantitySold") != "0" ? "Sold " : "Ended ") + T(D(A(it, "end"))) : Left(D(A(it, "end")))) + "</td>"
 					+ "<td>" + E(A(it, "seller")) + " (" + V(v, "Seller/FeedbackScore") + ")</td></tr>");
 			}
 			b.Append("</table>");
@@ -330,7 +328,7 @@ namespace EbayServer
 			string me = A(user, "id");
 			int bought = it.Elements("transaction").Count();
 			try { PlaceOffer(s, me, A(it, "id"), max, quantity); }
-			catch (TargetInvocationException e) { return Html("Bid not accepted", "<p class=\"error\">" + E(e.InnerException.Message) + "</p>" + back); }
+			catch (TradingApi.Failure e) { return Html("Bid not accepted", "<p class=\"error\">" + E(e.Message) + "</p>" + back); }
 			v = View(s, it);
 			string price = "<p>Current bid: " + E(Money(v, "SellingStatus/CurrentPrice")) + ", " + V(v, "SellingStatus/BidCount") + " bids. Your maximum bid: "
 				+ E(Money(max, V(v, "Currency"))) + ".</p>";
@@ -346,13 +344,13 @@ namespace EbayServer
 		/// <summary>A bid or purchase by the Trading API's own PlaceOffer (its rules: minimum bid, proxy bidding, Buy It Now, ended items).</summary>
 		static void PlaceOffer(Store s, string me, string id, decimal max, int quantity)
 		{
-			Type callType = typeof(TradingApi).GetNestedType("Call", BindingFlags.NonPublic);
-			object call = Activator.CreateInstance(callType, true);
-			callType.GetField("Req").SetValue(call, new XElement(ns + "PlaceOfferRequest", new XElement(ns + "ItemID", id),
-				new XElement(ns + "Offer", new XElement(ns + "Action", "Bid"), new XElement(ns + "MaxBid", N(max)), new XElement(ns + "Quantity", quantity))));
-			callType.GetField("Store").SetValue(call, s);
-			callType.GetField("Me").SetValue(call, me);
-			typeof(TradingApi).GetMethod("PlaceOffer", Hidden).Invoke(new TradingApi(), new[] { call });
+			new TradingApi().PlaceOffer(new TradingApi.Call
+			{
+				Req = new XElement(ns + "PlaceOfferRequest", new XElement(ns + "ItemID", id),
+					new XElement(ns + "Offer", new XElement(ns + "Action", "Bid"), new XElement(ns + "MaxBid", N(max)), new XElement(ns + "Quantity", quantity))),
+				Store = s,
+				Me = me
+			});
 		}
 
 		/// <summary>An amount as a culture writes it: 1,234.50 or 1.234,50 or 61,00.</summary>
@@ -452,7 +450,7 @@ namespace EbayServer
 
 		static string HalfProduct(Store s, string path)
 		{
-			Match code = Regex.Match(path, @"prZ(\w+)"), item = Regex.Match(path, @"item[=Z](\d+)", RegexOptions.IgnoreCase);
+			Match code = Regex.Match(path, @"prZ([0-9X]+)"), item = Regex.Match(path, @"item[=Z](\d+)", RegexOptions.IgnoreCase);
 			XElement p = s.Section("catalog").Elements().FirstOrDefault(x => code.Success ? new[] { A(x, "isbn"), A(x, "upc"), A(x, "ean") }.Contains(code.Groups[1].Value)
 				: x.Elements("half").Any(h => item.Success && A(h, "id") == item.Groups[1].Value));
 			if (p == null) return null;

@@ -101,7 +101,6 @@ namespace EbayServer
 			string verb = call.R("Verb") ?? request.Header("X-EBAY-API-CALL-NAME") ?? "";
 			lock (store.Data)
 			{
-				if (fixedTimes != store) { FixTimes(store); fixedTimes = store; }
 				try
 				{
 					Action<XmlCall> answer;
@@ -153,11 +152,10 @@ namespace EbayServer
 				throw new ApiError(40, "Sorry, the user ID or password you entered is invalid.");
 		}
 
-		Store fixedTimes;
 		static readonly string[] TimeNames = { "start", "end", "time", "expires", "created", "modified", "registered", "startTime", "endTime" };
 
-		/// <summary>Relative times of the data ("+3d") become absolute at the first call, so that they stay put.</summary>
-		static void FixTimes(Store store)
+		/// <summary>Relative times of the data ("+3d") become absolute when the data is loaded, so that they stay put.</summary>
+		internal static void FixTimes(Store store)
 		{
 			foreach (XAttribute a in store.Data.Descendants().Attributes().Where(a => TimeNames.Contains(a.Name.LocalName)).ToList())
 				if (a.Value.Length > 1 && (a.Value[0] == '+' || a.Value[0] == '-') && "dhm".IndexOf(a.Value[a.Value.Length - 1]) >= 0)
