@@ -98,11 +98,14 @@ namespace EbayServer
 				return false;
 
 			var call = new XmlCall { Req = req, Store = store, Out = new XElement("eBay", new XElement("EBayTime", T(DateTime.UtcNow))) };
-			string verb = call.R("Verb") ?? request.Header("X-EBAY-API-CALL-NAME") ?? "";
+			string verb = request.Header("X-EBAY-API-CALL-NAME") ?? "";
 			lock (store.Data)
 			{
 				try
 				{
+					// eBay's XML API takes the call's name, level and site from the headers, as ApiXmlPoster sends them.
+					if (verb != (call.R("Verb") ?? verb) || request.Header("X-EBAY-API-COMPATIBILITY-LEVEL") == null || request.Header("X-EBAY-API-SITEID") == null)
+						throw new ApiError(10, "The X-EBAY-API-CALL-NAME, X-EBAY-API-COMPATIBILITY-LEVEL and X-EBAY-API-SITEID headers must name the call.");
 					Action<XmlCall> answer;
 					if (!verbs.TryGetValue(verb, out answer))
 						throw new ApiError(2, "Unsupported verb: " + verb);
