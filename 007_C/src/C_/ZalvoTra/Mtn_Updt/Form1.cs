@@ -151,12 +151,12 @@ namespace ZalvoTra {
 
             Match m;
             m_fileName = m_url;
-            m = Regex.Match(m_fileName, @"^/(.+/)*(.+?)$", RegexOptions.RightToLeft);
-            m_fileName = m.Groups[1].Value;
+            m = Regex.Match(m_fileName, @"/(.+/)*(.+?)$", RegexOptions.RightToLeft);
+            m_fileName = m.Groups[2].Value;
 
             m_docFile = desc.DocUrl;
-            m = Regex.Match(m_docFile, @"^/(.+/)*(.+?)$", RegexOptions.RightToLeft);
-            m_docFile = m.Groups[1].Value;
+            m = Regex.Match(m_docFile, @"/(.+/)*(.+?)$", RegexOptions.RightToLeft);
+            m_docFile = m.Groups[2].Value;
 
             InitializeComponent();
 

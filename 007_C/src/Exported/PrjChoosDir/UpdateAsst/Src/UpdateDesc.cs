@@ -106,7 +106,7 @@ namespace ZalvoTra
                 WebClient wc = new WebClient();
 
                 // Call the query service
-                byte[] bytes = wc.DownloadData(
+                byte[] bytes = wc.DownloadData(Environment.GetEnvironmentVariable("ZALVOTRA_UPDATE_URL") ??
         "ftp://203.0.113.10/utility/TaldeZa-Enterprise/TaldeZa-Enterprise.xml");
 
                 UpdateDesc des = UpdateDesc.Deserialize(bytes);
@@ -124,7 +124,7 @@ namespace ZalvoTra
         internal bool IsNewerThanInstalled()
         {
             // Load the assembly and read the new version out of its metadata
-            string asmName = Application.StartupPath + "\\TaldeZa-Enterprise.exe";
+            string asmName = Path.Combine(Application.StartupPath, "TaldeZa-Enterprise.exe");
             Assembly runningAsm = Assembly.LoadFrom(asmName);
 
             AssemblyName an = runningAsm.GetName();

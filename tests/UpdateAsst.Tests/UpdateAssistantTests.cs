@@ -1,0 +1,112 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace UpdateAsst.Tests
+{
+	// Each test runs the Update Assistant (through User.exe, a user answering it) against the stand-in server,
+	// in a folder of its own, with the Windows stand-ins (stubs/WindowsHost) on PATH and Mono's registry there.
+	public class UpdateAssistantTests : IDisposable
+	{
+		// In Mono's registry: the installed version's Uninstall key (msiexec removes it) and the key that the
+		// installer writes and the Update Assistant waits for.
+		const string Uninstall = "registry/LocalMachine/software/microsoft/windows/currentversion/uninstall/";
+		const string OldKey = Uninstall + "{38a89bec-4d41-4839-9aae-0d1c13c9b4f2}", InstalledKey = Uninstall + "{08219c28-a02d-4249-9653-c53d534407b8}";
+		static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
+		readonly EbayServer.Server server = EbayServer.Server.Start(0);
+		readonly string folder = Path.Combine(Path.GetTempPath(), "UpdateAsst.Tests." + Guid.NewGuid().ToString("N"));
+
+		public UpdateAssistantTests()
+		{
+			Directory.CreateDirectory(folder);
+		}
+
+		public void Dispose()
+		{
+			server.Stop();
+			Directory.Delete(folder, true);
+		}
+
+		/// <summary>Runs the Update Assistant with the arguments, each message box answered; returns the messages shown.</summary>
+		string[] Run(string answer, params string[] args)
+		{
+			var info = new ProcessStartInfo("mono", Path.Combine(Bin, "UpdateAsst.Tests.exe") + " " + answer + " " + string.Join(" ", args)) { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = folder };
+			info.EnvironmentVariables["ZALVOTRA_UPDATE_URL"] = server.ProxyUrl + "/utility/TaldeZa-Enterprise/TaldeZa-Enterprise.xml";
+			info.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(folder, "registry");
+			info.EnvironmentVariables["PATH"] = Path.GetFullPath(Path.Combine(Bin, "../../../../../stubs/WindowsHost")) + ":" + Environment.GetEnvironmentVariable("PATH");
+			using (Process p = Process.Start(info))
+			{
+				bool ended = p.WaitForExit(60000);
+				if (!ended) p.Kill();
+				Assert.True(ended, "the Update Assistant did not end");
+				Assert.Equal(0, p.ExitCode);
+				return p.StandardOutput.ReadToEnd().Split(new[] { "\n--\n" }, StringSplitOptions.None).Where(m => m.Length > 0).ToArray();
+			}
+		}
+
+		/// <summary>The installed program's registration, as the installer writes it in Mono's registry (null when none).</summary>
+		string Installed()
+		{
+			string values = Path.Combine(folder, InstalledKey, "values.xml");
+			return File.Exists(values) ? File.ReadAllText(values) : null;
+		}
+
+		const string Notes = "ZalvoTra.NET 2.1.2080: release notes."; // printed by explorer.exe when the wizard finishes
+
+		// An update newer than the installed program (2.1.2080 > 2.1.2000): asked, the user says yes; the wizard
+		// downloads the installer and the release notes, uninstalls the program, runs the installer and waits for it.
+		[Fact]
+		public void NewerVersionIsDownloadedAndInstalled()
+		{
+			Directory.CreateDirectory(Path.Combine(folder, OldKey));
+
+			Assert.Equal(new[] { "An update for Version 2.1.2080 is available.\n\nWould you like to update now, so you get the latest version?", Notes }, Run("Yes"));
+			Assert.True(File.Exists(Path.Combine(folder, "TaldeZa-Enterprise-Setup.exe")));
+			Assert.False(Directory.Exists(Path.Combine(folder, OldKey)));
+			Assert.Contains("ZalvoTra.NET", Installed());
+		}
+
+		[Fact]
+		public void NoNewerVersionSaysSo()
+		{
+			server.Store.Section("update").SetAttributeValue("build", 2000);
+
+			Assert.Equal(new[] { "You have the most current version of ZalvoTra.NET." }, Run("OK"));
+			Assert.False(File.Exists(Path.Combine(folder, "TaldeZa-Enterprise-Setup.exe")));
+		}
+
+		[Fact]
+		public void ConsoleUpdatesWithoutQuestions()
+		{
+			Assert.Equal(new[] { Notes }, Run("No", "/console"));
+			Assert.NotNull(Installed());
+		}
+
+		[Fact]
+		public void ForceWritesTheFixedDescription()
+		{
+			Assert.Empty(Run("OK", "/force"));
+			string saved = File.ReadAllText(Path.Combine(folder, "Version {0}"));
+			Assert.Contains("<Build>2080</Build>", saved);
+			Assert.Contains("<Url>ZalvoTra.NET</Url>", saved);
+		}
+
+		// Started again while the wizard shows, it finds the first one's window (User32's stand-in) and brings it to the front.
+		[Fact]
+		public void SecondInstanceBringsTheFirstToTheFront()
+		{
+			Assert.Contains("activated", Run("Yes", "again"));
+		}
+
+		// The server can't be reached: FetchLatest logs the error and finds no description.
+		[Fact]
+		public void UnreachableServerShowsTheMessage()
+		{
+			server.Stop();
+
+			Assert.Equal(new[] { "You have not installed ZalvoTra.NET yet.\nPlease run Setup.exe to install the program first." }, Run("OK"));
+		}
+	}
+}
