@@ -1,8 +1,8 @@
+using LogLevel = Logger.LogLevel;
 using System;
 using System.Threading;
 using System.Text;
 using ZalvoTra;
-using ZalvoTra.Database;
 
 //
 // Watches a bid's item until its auction ends and reports its status.
@@ -289,7 +289,7 @@ internal partial class BidWatcher
 			return;
 		}
 
-		Logger.LogFatal(string.Format(StringDecoder.Decode("ᒫᓒᓍᓍᓎᓛᒑᓤᒙᓦᒕᒉᓤᒚᓦᒒᒣᒉᓋᓒᓍᒗᓑᓋᒦᓤᒛᓦᒕᒉᓒᓝᓎᓖᒗᓑᓋᒦᓤᒜᓦᒕᒉᓒᓜᒱᓋᒦᓤᒝᓦ"), eBayUser.UserId(), m_Bid.ItemId, m_Bid.HighBidder, item.CategoryId(), item.IsCurrentUserBidder()));
+		Logger.LogFatal(string.Format(StringDecoder.Decode("ᒫᓒᓍᓍᓎᓛᒑᓤᒙᓦᒕᒉᓤᒚᓦᒒᒣᒉᓋᓒᓍᒗᓑᓋᒦᓤᒛᓦᒕᒉᓒᓝᓎᓖᒗᓑᓋᒦᓤᒜᓦᒕᒉᓒᓜᒱᓋᒦᓤᒝᓦ"), eBayUser.UserId(), m_Bid.ItemId, m_Bid.HighBidder, item.GetHighBidderId(), item.IsCurrentUserBidder()));
 
 		// Make sure both the db and the bid agree.
 		bool iWon = item.IsCurrentUserBidder();

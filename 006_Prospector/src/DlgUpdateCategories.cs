@@ -27,6 +27,12 @@ namespace ZalvoTra
 			this.Closing += new CancelEventHandler(CheckClose);
 		}
 
+		public DlgUpdateCategories(bool main, bool motors) : this()
+		{
+			chkPartsAccessories.Checked = main;
+			chkCrta.Checked = motors;
+		}
+
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
@@ -154,7 +160,7 @@ namespace ZalvoTra
 			try
 			{
 				int iCountPA, iCountCA;
-				CL.ᐁ(chkPA, chkCA, out iCountPA, out iCountCA);
+				int vPA, vCA; CategoryCatalog.Reload(chkPA, chkCA, out iCountPA, out vPA, out iCountCA, out vCA);
 				StringBuilder sb = new StringBuilder();
 				if (chkPA)
 				{

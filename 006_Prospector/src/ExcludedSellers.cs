@@ -3,7 +3,6 @@ using System;
 using System.Threading;
 using System.Xml.Serialization;
 using eBay.Service.Core.Soap;
-using Gui;
 
 namespace ZalvoTra
 {

@@ -1,3 +1,4 @@
+using RequestMethod = HttpCookieHelper.WebSession;
 using System;
 using System.Windows.Forms;
 using ZalvoTra;

@@ -3,6 +3,9 @@ using System.Collections;
 using System.Text;
 using eBay.Service.Core.Soap;
 
+using SB = ZalvoTra.SearchFilter;
+using RP = ZalvoTra.ResultPage;
+
 namespace ZalvoTra
 {
     /*---------------------------------------------------------------------------*/
@@ -139,7 +142,7 @@ namespace ZalvoTra
         */
         internal void CopyFrom(ProductIdSearch other)
         {
-            base.CopyFromSearch(other);
+            CopySearchFields(other);
 
             productIdType     = other.productIdType;
             productId         = other.productId;
@@ -286,12 +289,12 @@ namespace ZalvoTra
 
                         if (ReplaceExistingHighlighting)
                             // clear existing entry in highlight file if there
-                            if (base.GetAncestorPath())
+                            if (HighlightIt)
                                 SB.highlightList.Add(ebayItem.ItemID, Highlight, ebayItem.AmazonTag());
                             else
                                 SB.highlightList.Remove(ebayItem.ItemID);
 
-                        else if (!SB.highlightList.HasHighlight(ebayItem.ItemID) && base.GetAncestorPath())
+                        else if (!SB.highlightList.HasHighlight(ebayItem.ItemID) && HighlightIt)
                             SB.highlightList.Add(ebayItem.ItemID, Highlight, ebayItem.AmazonTag());
                     }
 

@@ -418,7 +418,7 @@ namespace ZalvoTra
 			sessionState.WaitBetweenTicks();
 
 			ReportStep(StringDecoder.Decode("ᓋᓛᓘᓠᓜᓎᓛ"));
-			BrowserTabControl.ᐁ(this, settings, isStartupComplete, bar08, bar09, contextMenu);
+			BrowserTabControl.Setup(this, settings, isStartupComplete, bar08, bar09, contextMenu);
 			browser.SetTabImages(settings.ProgressIcons, false);
 
 			ReportStep(StringDecoder.Decode("ᓙᓊᓐᓎᓜ"));
@@ -493,7 +493,7 @@ namespace ZalvoTra
 
 			ReportStep(StringDecoder.Decode("ᓋᓒᓍᒉᓕᓒᓜᓝᒉᓞᓒᒉᓌᓘᓖᓙᓕᓎᓝᓎ"));
 			ArrayList bidsWidths = settings.ListViewBidsColWidths;
-			if (bidsWidths == null || bidsWidths.Count != settings.ᐂ())
+			if (bidsWidths == null || bidsWidths.Count != settings.GetBidsColumnCount())
 			{
 				bidsWidths = settings.CreateListViewBidsColWidths();
 			}

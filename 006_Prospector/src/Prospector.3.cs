@@ -1,3 +1,4 @@
+using LogLevel = Logger.LogLevel;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -305,7 +306,7 @@ namespace ZalvoTra {
 				if(item != null) {
 					if(hideList.IsHidden(currentItemId) != cChecked) {
 						if(cChecked) {
-							hideList.Hide(currentItemId, item.AmazonTag());
+							hideList.Hide(currentItemId, item.EndTime);
 						} else {
 							hideList.Unhide(currentItemId);
 						}
@@ -340,29 +341,6 @@ namespace ZalvoTra {
 
 		#region DLLImports
 
-		[DllImport("User32")]
-		private static extern IntPtr FindWindow(string lpClass, string lpCaption);
-
-		[DllImport("User32")]
-		private static extern bool IsIconic(IntPtr hWnd);
-
-		[DllImport("User32")]
-		private static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
-
-		[DllImport("User32")]
-		private static extern bool SetForegroundWindow(IntPtr hWnd);
-
-		/// <summary>
-		/// Helper function sends a windows message to a window
-		/// </summary>
-		/// <param name="hWnd">Target window handle</param>
-		/// <param name="msg">Message to send as int</param>
-		/// <param name="wParam">WParam - depends on message</param>
-		/// <param name="lParam">LParam - depends on message</param>
-		/// <returns></returns>
-		[DllImport("user32.dll", CharSet = CharSet.Auto)]
-		internal static extern IntPtr SendMessage(IntPtr hWnd, int msg,
-				IntPtr wParam, IntPtr lParam);
 
 		#endregion
 
@@ -638,7 +616,7 @@ namespace ZalvoTra {
 					//
 					DialogResult dr = MessageBox.Show(this, sb.ToString(), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
 					if(dr == DialogResult.OK) {
-						OptionsForm cCats = new OptionsForm(cl.CheckedMain, cl.CheckedMotors);
+						DlgUpdateCategories cCats = new DlgUpdateCategories(cl.CheckedMain, cl.CheckedMotors);
 						cCats.ShowDialog();
 						cCats.Dispose();
 					}
@@ -657,7 +635,7 @@ namespace ZalvoTra {
 				}
 				Logger.LogFatal(StringDecoder.Decode("ᒪᓞᓝᓘᒾᓙᓍᓊᓝᓎᒬᓊᓕᓕᓋᓊᓌᓔ"));
 				lastUpdateCheck = DateTime.Now;
-				this.RunUpdate(0);
+				this.RunUpdate();
 			}
 		}
 

@@ -12,7 +12,7 @@ namespace ZalvoTra
 	{
 		private static string[] mReservedFileChars;
 
-		internal bool ChangeNote(string sItemId)
+		internal bool EditItemNote(string sItemId)
 		{
 			bool bResult = false;
 
@@ -81,7 +81,7 @@ namespace ZalvoTra
 			return(bResult);
 		}
 
-		private void BidToolStripMenuItem_Click(object sender, EventArgs e)
+		private void OnBidClick(object sender, EventArgs e)
 		{
 			if ( currentItemId.Length == 0 )
 			{
@@ -106,12 +106,12 @@ namespace ZalvoTra
 					browser.UpdateOverview();
 					return(false);
 				}
-				if ( !Item.CategoryId() && Item.AutoPay && (Item.EffectivePrice() == 0.0) )
+				if ( !Item.IsAuction() && Item.AutoPay && (Item.EffectivePrice() == 0.0) )
 				{
 					DisplayPayOnly();
 					return(false);
 				}
-				bool useExternalBidder = settings.UseExternalBidder && !Item.BuildTooltipText();
+				bool useExternalBidder = settings.UseExternalBidder && !Item.IsFixedPrice();
 				if (useExternalBidder)
 				{
 					string sUrl = settings.ExternalBidderUrl;
@@ -134,7 +134,7 @@ namespace ZalvoTra
 					Item = ItemCache.SelectItemId(Item.ItemID, 1);
 					if ( Item != null )
 					{
-						new Bid( dlg.LastBidType(), Item.ItemID, eBayUser.Name(), eBayUser.IdEntered(), Item.Title, Item.CurrentPriceAmount(), Item.AmazonTag(), dlg.BidAmount(), dlg.Quantity(), 0, StringDecoder.Decode(""), false );
+						new Bid( dlg.LastBidType, Item.ItemID, eBayUser.Name(), eBayUser.IdEntered(), Item.Title, Item.SellerUserId(), Item.EndTime, dlg.BidAmount, dlg.Quantity, 0, StringDecoder.Decode(""), false );
 						watchList.AddToAutoWatchQueue(Item);
 						string sError = browser.GetPageRawText();
 						special =  !Regex.Match(sError, StringDecoder.Decode("ᓘᓏᓏᓎᓛᒗᓎᓋᓊᓢ"), RegexOptions.IgnoreCase).Success;
@@ -185,7 +185,7 @@ namespace ZalvoTra
 			}
 		}
 
-		private void PreviewToolStripMenuItem_Click(object sender, EventArgs e)
+		private void OnLeaveFeedbackClick(object sender, EventArgs e)
 		{
 			if  ( currentItemId.Length == 0 )
 			{
@@ -218,7 +218,7 @@ namespace ZalvoTra
 				MessageBoxIcon.Hand);
 		}
 
-		private void ExcludedSellersToolStripMenuItem_Click(object sender, EventArgs e)
+		private void OnSellerBlockerClick(object sender, EventArgs e)
 		{
 			DlgExcludedSellers dlg = new DlgExcludedSellers( settings, excludedSellers);
 			dlg.ShowDialog();
@@ -374,7 +374,7 @@ namespace ZalvoTra
 			}
 		}
 
-		private void OpenBrowserForCaptureFileToolStripMenuItem_Click(object sender, EventArgs e)
+		private void OnViewSavedListingsClick(object sender, EventArgs e)
 		{
 			String sFolder = settings.ArchivePath;
 			if(!System.IO.Directory.Exists(sFolder))
@@ -384,7 +384,7 @@ namespace ZalvoTra
 			browser.NavigateTo2(ref sFolder);
 		}
 
-		private void FileMenu_Popup(object sender, EventArgs e)
+		private void onQuickSearchSelect(object sender, EventArgs e)
 		{
 			AxWebBrowser wb = browser.GetWebBrowser();
 			if  ( wb == null )
@@ -413,7 +413,7 @@ namespace ZalvoTra
 			menuItem004.Enabled = Supported.Equals(Current);
 		}
 
-		private void ArchiveFileToolStripMenuItem_Click(object sender, EventArgs e)
+		private void OnMenuItem006Click(object sender, EventArgs e)
 		{
 			DlgCaptureConfig Config = new DlgCaptureConfig();
 			if(Config.ShowDialog() == DialogResult.OK)
@@ -425,7 +425,7 @@ namespace ZalvoTra
 			Config.Dispose();
 		}
 
-		private void SaveAsMenuItem_Click(object sender, EventArgs e)
+		private void OnMenuItem007Click(object sender, EventArgs e)
 		{
 			AxWebBrowser wb = browser.GetWebBrowser();
 			if  ( wb != null )
@@ -448,7 +448,7 @@ namespace ZalvoTra
 			}	
 		}
 
-		private void PageSetupMenuItem_Click(object sender, EventArgs e)
+		private void OnMenuItem001Click(object sender, EventArgs e)
 		{
 			AxWebBrowser wb = browser.GetWebBrowser();
 			if  ( wb != null )
@@ -463,7 +463,7 @@ namespace ZalvoTra
 			}	
 		}
 
-		private void PrintMenuItem_Click(object sender, EventArgs e)
+		private void OnMenuItem002Click(object sender, EventArgs e)
 		{
 			AxWebBrowser wb = browser.GetWebBrowser();
 			if  ( wb != null )
@@ -478,7 +478,7 @@ namespace ZalvoTra
 			}	
 		}
 
-		private void PrintPreviewMenuItem_Click(object sender, EventArgs e)
+		private void OnMenuItem003Click(object sender, EventArgs e)
 		{
 			AxWebBrowser wb = browser.GetWebBrowser();
 			if  ( wb != null )
@@ -493,7 +493,7 @@ namespace ZalvoTra
 			}	
 		}
 
-		private void PropertiesMenuItem_Click(object sender, EventArgs e)
+		private void OnMenuItem004Click(object sender, EventArgs e)
 		{
 			AxWebBrowser wb = browser.GetWebBrowser();
 			if  ( wb != null )
@@ -508,12 +508,12 @@ namespace ZalvoTra
 			}	
 		}
 
-		private void CloseToolStripMenuItem_Click(object sender, EventArgs e)
+		private void OnMenuItem005Click(object sender, EventArgs e)
 		{
 			Close();
 		}
 
-		private void TreeContextMenu_Popup(object sender, EventArgs e)
+		private void onDeleteSearchSelect(object sender, EventArgs e)
 		{
 			TreeNode sn = searchTree.SelectedNode;
 			bool bEdit = (sn != null) && !IsUpdating();
@@ -544,7 +544,7 @@ namespace ZalvoTra
 			menuItem039.Enabled = d;
 		}
 
-		private void SearchTree_BeforeExpand(object sender, TreeViewCancelEventArgs e)
+		private void OnBeforeExpand(object sender, TreeViewCancelEventArgs e)
 		{
 			if ( ( this.isBusy ) && (e != null) && (e.Action == TreeViewAction.Expand ))
 			{
@@ -552,7 +552,7 @@ namespace ZalvoTra
 			}
 		}
 
-		private void SearchTree_BeforeCollapse(object sender, TreeViewCancelEventArgs e)
+		private void OnBeforeCollapse(object sender, TreeViewCancelEventArgs e)
 		{
 			if ( ( this.isBusy ) && (e != null) && (e.Action == TreeViewAction.Collapse ))
 			{
@@ -598,7 +598,7 @@ namespace ZalvoTra
 			return bRet;
 		}
 
-		private void TreeContextMenu_Edit(object sender, System.EventArgs e)
+		private void OnUpdateSearchClick(object sender, System.EventArgs e)
 		{
 			TreeNode sn = searchTree.SelectedNode;
 			if ((sn == null) || (IsUpdating()))
@@ -662,7 +662,7 @@ namespace ZalvoTra
 			search.Subtractive = dlg.GetSubtractive();
 		}
 
-		private void DeleteSearchMenuItem_Click(object sender, System.EventArgs e)
+		private void OnDeleteClick(object sender, System.EventArgs e)
 		{
 			TreeNode tn = searchTree.SelectedNode;
 			bool bState;
@@ -703,7 +703,7 @@ namespace ZalvoTra
 				if ( ssb is SearchPage )
 				{
 					SearchPage spg = (SearchPage)ssb;
-					TabPage tp =(TabPage)spg.GetAncestorPath();
+					TabPage tp =(TabPage)spg.Tag;
 					browser.SetTextToAddOrEmpty(tp);
 				}
 				searchTree.IsDirty( true);
@@ -711,7 +711,7 @@ namespace ZalvoTra
 			searchTree.Focus();
 		}
 
-		private void RenameSearchMenuItem_Click(object sender, System.EventArgs e)
+		private void OnRenameClick(object sender, System.EventArgs e)
 		{
 			TreeNode tn = searchTree.SelectedNode;
 			bool bState;
@@ -726,7 +726,7 @@ namespace ZalvoTra
 			tn.BeginEdit();
 		}
 
-		private void ToggleEnabledMenuItem_Click(object sender, System.EventArgs e)
+		private void OnEnableClick(object sender, System.EventArgs e)
 		{
 			TreeNode tn = searchTree.SelectedNode;
 			bool bState;
@@ -746,7 +746,7 @@ namespace ZalvoTra
 			searchTree.Focus();
 		}
 
-		private void RemoveSearchMenuItem_Click(object sender, System.EventArgs e)
+		private void OnCutClick(object sender, System.EventArgs e)
 		{
 			TreeNode tn = searchTree.SelectedNode;
 			if ( !searchTree.CanDeleteNode( tn ) )
@@ -760,7 +760,7 @@ namespace ZalvoTra
 			if ( ( tn.Tag is SearchPage) )
 			{
 				SearchPage sp = (SearchPage)tn.Tag;
-				TabPage tp = (TabPage)sp.GetAncestorPath();
+				TabPage tp = (TabPage)sp.Tag;
 				browser.SetTextToAddOrEmpty(tp);
 			}
 			else
@@ -770,7 +770,7 @@ namespace ZalvoTra
 			searchTree.Focus();
 		}
 
-		private void UndoRemoveSearchMenuItem_Click(object sender, System.EventArgs e)
+		private void OnCopyClick(object sender, System.EventArgs e)
 		{
 			TreeNode tn = searchTree.SelectedNode;
 			if ( !searchTree.IsNodeActionable(tn) )
@@ -782,17 +782,17 @@ namespace ZalvoTra
 			this.searchTree.Focus();
 		}
 
-		private void NewGroupMenuItem_Click(object sender, System.EventArgs e)
+		private void OnPasteInClick(object sender, System.EventArgs e)
 		{
 			this.AddNode(SearchTreeView.SearchContext.Group);
 		}
 
-		private void NewSearchMenuItem_Click(object sender, System.EventArgs e)
+		private void OnPasteBeforeClick(object sender, System.EventArgs e)
 		{
 			this.AddNode(SearchTreeView.SearchContext.Search);
 		}
 
-		private void NewBookmarkMenuItem_Click(object sender, System.EventArgs e)
+		private void OnPasteAfterClick(object sender, System.EventArgs e)
 		{
 			this.AddNode(SearchTreeView.SearchContext.Bookmark);
 		}
@@ -818,7 +818,7 @@ namespace ZalvoTra
 			searchTree.Focus();
 		}
 
-		private void SearchMenu_Popup(object sender, System.EventArgs e)
+		private void onRefillSearchSelect(object sender, System.EventArgs e)
 		{
 			menuItem010.Enabled = menuItem011.Enabled = this.CanAddSearch();
 			menuItem012.Enabled = menuItem013.Enabled = menuItem020.Enabled = this.ItemLookup();
@@ -862,7 +862,7 @@ namespace ZalvoTra
 			return !(page is BookmarkPage);
 		}
 
-		private void RefreshSelectedMenuItem_Click(object sender, System.EventArgs e)
+		private void OnUpdateClick(object sender, System.EventArgs e)
 		{
 			if ( searchTree.ContainsFocus )
 			{
@@ -876,7 +876,7 @@ namespace ZalvoTra
 			this.AddNode(SearchTreeView.SearchContext.Page);
 		}
 
-		private void RefreshItemsMenuItem_Click(object sender, System.EventArgs e)
+		private void OnUpdateAllClick(object sender, System.EventArgs e)
 		{
 			if ( searchTree.ContainsFocus )
 			{
@@ -894,7 +894,7 @@ namespace ZalvoTra
 			this.BeginItemRefresh();
 		}
 
-		private void OpenSearchUrlMenuItem_Click(object sender, System.EventArgs e)
+		private void OnReplayOnEbayClick(object sender, System.EventArgs e)
 		{
 			if ( searchTree.ContainsFocus )
 			{
@@ -925,12 +925,12 @@ namespace ZalvoTra
 				return;
 			}
 			SearchPage page = searchTree.GetPageOfNode(tn);
-			TabPage tp = (TabPage)page.GetAncestorPath();
+			TabPage tp = (TabPage)page.Tag;
 			browser.SelectedTab = tp;
 			searchTree.SelectedNode = tn;
 		}
 
-		private void SearchOnSiteMenuItem_Click(object sender, System.EventArgs e)
+		private void OnShowResultsClick(object sender, System.EventArgs e)
 		{
 			if ( searchTree.ContainsFocus )
 			{
@@ -974,7 +974,7 @@ namespace ZalvoTra
 			bool bResult = false;
 			foreach ( ResultPage rp in page.Children )
 			{
-				if ( rp.UpdatedFlag() )
+				if ( rp.UpdatedFlag )
 				{
 					bResult = true;
 					break;

@@ -58,7 +58,7 @@ namespace ZalvoTra
         }
 
         private int GetTabIndex(SearchPage view) {
-            TabPage tp = (TabPage) ((SearchFilter) view).GetAncestorPath();
+            TabPage tp = (TabPage) ((SearchFilter) view).Tag;
             int index = browser.TabPages.IndexOf(tp);
             return index;
         }
@@ -225,7 +225,7 @@ namespace ZalvoTra
 						if ( ! item.HasShippingText() )
 						{
 							ItemDetailsLoader tmp = new ItemDetailsLoader( item.ItemID );
-							item.Shipping = tmp.ErrorMessage();
+							item.Shipping = tmp.ErrorMessage;
 						}
 					}
 					else
@@ -288,8 +288,8 @@ namespace ZalvoTra
 				else
 					UpdateHighlightIcon( Color.Empty );
 
-				barItem13.Enabled = item.CategoryId()
-								 || item.CurrentPriceAmount();
+				barItem13.Enabled = item.IsAuction()
+								 || item.CanBuyNow();
 
 				alignMenu.Enabled = item.TryLeaveFeedback( false );
 				return;

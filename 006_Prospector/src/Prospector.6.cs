@@ -158,9 +158,9 @@ class NewListingNotifier {
             if (item.HasUnknownTag()) {
                 builder.AppendFormat(StringDecoder.Decode("ᒉᒥᓜᓖᓊᓕᓕᒧᒑᓤᒙᓦᒒᒥᒘᓜᓖᓊᓕᓕᒧ"), (object)item.ItemID);
             }
-            if (item.SubTitle().Length > 0) {
+            if (item.GetSubTitle().Length > 0) {
                 AppendLineBreak(builder);
-                AppendText(builder, item.SubTitle());
+                AppendText(builder, item.GetSubTitle());
             }
             if (item.HasUnknownTag() || item.HasTagOne()) {
                 if (item.HasUnknownTag()) {

@@ -9,7 +9,7 @@ using ZalvoTra;
 //
 // Runs a search for a bidder's items and builds an HTML report of the results.
 //
-internal class BidderSearchReport
+internal partial class BidderSearchReport
 {
 	// These are static object references to UI elements accessed from a different thread.
 	static private ControlContainerItem m_DlStatus;
@@ -40,7 +40,7 @@ internal class BidderSearchReport
 			ResultPage.eThumbnails.Show, ResultPage.SortEnum.EndAscending, "", false, SearchFilter.EndingEnum.ShowAll, "", true, false);
 		m_SearchGroup.AddSearch(BSearch);
 		RunSearch();
-		m_ItemCount = ((ResultPage)m_SearchGroup).GetAncestorPathAlt();
+		m_ItemCount = ((ResultPage)m_SearchGroup).ItemList.Count;
 		m_Time = DateTime.Now;
 	}
 

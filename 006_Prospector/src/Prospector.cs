@@ -492,7 +492,7 @@ namespace ZalvoTra
                     rpurl.Append(StringDecoder.Decode("ᒏ"));
                     rpurl.Append(rp.rpid);
                     rpurl.Append(StringDecoder.Decode("ᒦ"));
-                    int count = ResultPage.GetSubtractedCount(rp.GetAncestorPath(), rp.GetAncestorPath(), bDates, rp.GetNameKey());
+                    int count = ResultPage.PackShortSettings(rp.ShowReducedImages, rp.PrimarySortOrder, rp.OptimizeSubtractiveSearching, rp.UseSubtractiveAsTarget) | (bDates ? 128 : 0);
                     rpurl.Append(count);
                 }
                 return rpurl.ToString();
@@ -519,7 +519,7 @@ namespace ZalvoTra
                     rpurl.Append(StringDecoder.Decode("ᒏ"));
                     rpurl.Append(rp.rpid);
                     rpurl.Append(StringDecoder.Decode("ᒦ"));
-                    int count = ResultPage.GetSubtractedCount(rp.GetAncestorPath(), rp.GetAncestorPath(), rp.GetAncestorPathAlt(), bDates);
+                    int count = ResultPage.PackShortSettings(rp.ShowReducedImages, rp.PrimarySortOrder, bDates, rp.UseSubtractiveAsTarget);
                     rpurl.Append(count);
                 }
                 return rpurl.ToString();
@@ -792,7 +792,7 @@ namespace ZalvoTra
                 AcquireLock();
                 foreach (ResultPage rp in children)
                 {
-                    hl.HideItems(rp.GetAncestorPathAlt());
+                    hl.HideItems(rp.ItemList);
                 }
             }
             finally
@@ -909,7 +909,7 @@ namespace ZalvoTra
             try
             {
                 AcquireLock();
-                return children.Count > 0 ? ((ResultPage)children[0]).GetAncestorPathAlt() : false;
+                return children.Count > 0 ? ((ResultPage)children[0]).ShowCompleted : false;
             }
             finally
             {
@@ -925,7 +925,7 @@ namespace ZalvoTra
             try
             {
                 AcquireLock();
-                return children.Count > 0 ? ((ResultPage)children[0]).GetNameKey() : false;
+                return children.Count > 0 ? ((ResultPage)children[0]).OptimizeSubtractiveSearching : false;
             }
             finally
             {
@@ -946,7 +946,7 @@ namespace ZalvoTra
                 AcquireLock();
                 foreach (ResultPage rp in children)
                 {
-                    if (rp.DirtyFlag())
+                    if (rp.DirtyFlag)
                     {
                         bRet = true;
                         break;

@@ -50,7 +50,7 @@ namespace ZalvoTra
         {
             try
             {
-                return (QSMruList)SerializationHelper.DecryptObject(typeof(QSMruList), 0, StringDecoder.Decode("ᓚᓖᒗᓌᓏᓐ"));
+                return (QSMruList)SerializationHelper.DecryptObject(typeof(QSMruList), 0, StringDecoder.Decode("ᓚᓖᒗᓌᓏᓐ")) ?? new QSMruList();
             }
             catch (Exception exc)
             {

@@ -552,7 +552,7 @@ internal partial class ProspectorWebServer : IDisposable
 				sb = new StringBuilder();
 				sb.AppendFormat(StringDecoder.Decode("ᒥᓒᓝᓎᓖᒉᓒᓍᒦᒋᓤᒙᓦᒋᒧ"), item.ItemID);
 				AddElement(sb, StringDecoder.Decode("ᓙᓒᓌ"), StringDecoder.Decode("ᓙᓒᓌ"),
-					item.ConvertedBuyItNowAmount());
+					item.GetPictureUrl());
 				AddElement(sb, StringDecoder.Decode("ᓝᓒᓝᓕᓎ"), StringDecoder.Decode("ᓝᓒᓝᓕᓎ"),
 					item.Title);
 				AddElement(sb, StringDecoder.Decode("ᓚᓝᓢᒪᓟᓊᓒᓕᓊᓋᓕᓎ"), StringDecoder.Decode("ᓚᓝᓢᒪᓟᓊᓒᓕᓊᓋᓕᓎ"),

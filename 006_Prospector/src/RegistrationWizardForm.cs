@@ -1,5 +1,6 @@
 using ActiproSoftware.Wizard;
 using ZalvoTra;
+using LicenseManager = ZalvoTra.LicenseManager;
 using System;
 using System.ComponentModel;
 using System.Drawing;

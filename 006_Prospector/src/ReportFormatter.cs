@@ -19,7 +19,7 @@ class ReportFormatter : TileResultFormatter
         ArrayList rowItems = new ArrayList();
         sb.Append(StringDecoder.Decode("ᒥᓝᓊᓋᓕᓎᒉᓠᓒᓍᓝᓑᒦᒐᒚᒙᒙᒎᒐᒉᓌᓎᓕᓕᓙᓊᓍᓍᓒᓗᓐᒦᒚᒙᒉᓌᓎᓕᓕᓜᓙᓊᓌᓒᓗᓐᒦᒙᒧ"));
 
-        if (rptCfg.LayoutOrder == ResultFormatterReportCfg.eLayout.LeftRight)
+        if (rptCfg.LayoutOrder == ResultFormatterReportCfg.eLayoutOrder.AcrossThenDown)
         {
             for (int i = nStart; i <= nEnd; i++)
             {
@@ -42,11 +42,11 @@ class ReportFormatter : TileResultFormatter
         else
         {
             IntPair itr = (IntPair)iterState;
-            for (int i = 0; i < itr.Second; i++)
+            for (int i = 0; i < itr.Second(); i++)
             {
                 for (int col = 0; col < rptCfg.ItemsPerRow; col++)
                 {
-                    int itemNo = nStart + i + col * itr.Second;
+                    int itemNo = nStart + i + col * itr.Second();
                     if (itemNo <= nEnd)
                     {
                         eBayItem item = (eBayItem)items[itemNo];
@@ -231,7 +231,7 @@ class ReportFormatter : TileResultFormatter
                     sb.Append(StringDecoder.Decode("ᒥᓝᓍᒉᓊᓕᓒᓐᓗᒦᓕᓎᓏᓝᒉᓟᓊᓕᓒᓐᓗᒦᓝᓘᓙᒧ"));
                     if (item.HasUnknownTag())
                     {
-                        DateTime dtEnd = item.EndTime();
+                        DateTime dtEnd = item.EndTime;
                         AddDetail(sb, dtEnd < DateTime.Now ? StringDecoder.Decode("ᒮᓗᓍᓎᓍᒉ") : StringDecoder.Decode("ᒮᓗᓍᓜ"), FormatTime(dtEnd));
                     }
                     else
@@ -252,7 +252,7 @@ class ReportFormatter : TileResultFormatter
                     sb.Append(StringDecoder.Decode("ᒥᓝᓍᒉᓊᓕᓒᓐᓗᒦᓕᓎᓏᓝᒉᓟᓊᓕᓒᓐᓗᒦᓝᓘᓙᒧ"));
                     if (item.HasUnknownTag())
                     {
-                        DateTime end = item.EndTime();
+                        DateTime end = item.EndTime;
                         bool DoneEarly = end < DateTime.Now;
                         bool ShowIt = !DoneEarly || (DoneEarly && !Config.ShowEnd);
                         if (ShowIt)

@@ -103,14 +103,14 @@ namespace ZalvoTra
 
 		internal string BuildPageUrl()
 		{
-			if (GetAncestorPath()==null)
+			if (Owner==null)
 				Logger.LogError(Name+"is not a member of a container");
 
 			StringBuilder sb=new StringBuilder();
 			sb.Append(sUrlPage);
-			sb.Append(GetAncestorPath().GetNameKey());
+			sb.Append(Owner.GetNameKey());
 
-			SearchPage tn=GetAncestorPath() as SearchPage;
+			SearchPage tn=Owner as SearchPage;
 			try
 			{
 				tn.AcquireLock();
@@ -214,10 +214,10 @@ namespace ZalvoTra
 						nResult=i1.Title.CompareTo(i2.Title);
 						break;
 					case SortEnum.PriceAscending:
-						nResult=i1.CurrentPriceAmount.CompareTo(i2.CurrentPriceAmount);
+						nResult=i1.CurrentPriceAmount().CompareTo(i2.CurrentPriceAmount());
 						break;
 					case SortEnum.PriceDescending:
-						nResult=i2.CurrentPriceAmount.CompareTo(i1.CurrentPriceAmount);
+						nResult=i2.CurrentPriceAmount().CompareTo(i1.CurrentPriceAmount());
 						break;
 					case SortEnum.BidsAscending:
 						nResult=i1.Bids.CompareTo(i2.Bids);
@@ -226,10 +226,10 @@ namespace ZalvoTra
 						nResult=i2.Bids.CompareTo(i1.Bids);
 						break;
 					case SortEnum.StartAscending:
-						nResult=i1.StartTime.CompareTo(i2.StartTime);
+						nResult=i1.StartTime().CompareTo(i2.StartTime());
 						break;
 					case SortEnum.StartDescending:
-						nResult=i2.StartTime.CompareTo(i1.StartTime);
+						nResult=i2.StartTime().CompareTo(i1.StartTime());
 						break;
 					case SortEnum.EndAscending:
 						nResult=i1.EndTime.CompareTo(i2.EndTime);

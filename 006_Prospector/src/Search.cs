@@ -18,7 +18,7 @@ namespace ZalvoTra
 	[XmlInclude(typeof(CategorySearch))]
 	[XmlInclude(typeof(CapturedSearch))]
 	[XmlInclude(typeof(RssSearch))]
-	public abstract class Search : ResultPage
+	public abstract partial class Search : ResultPage
 	{
 		public Search() {}
 		protected const int nDelay=1000;
@@ -261,7 +261,8 @@ namespace ZalvoTra
 		{
 			NotUpdated,
 			Updated,
-			UpdatedWithOverflow
+			UpdatedWithOverflow,
+			Enabled = Updated, Disabled = Updated, disabled = Updated, Checked = UpdatedWithOverflow, PartiallyDisabled = UpdatedWithOverflow, ok = UpdatedWithOverflow, UpdatedButTruncated = UpdatedWithOverflow
 		}
 	}
 }

@@ -538,7 +538,7 @@ namespace ZalvoTra
 			for (SearchFilter sbGroup = owner; sbGroup != null; sbGroup = sbGroup.Owner) {
 				if (sbGroup is SearchGroup) {
 					SearchGroup sg = sbGroup as SearchGroup;
-					if (sg.LUnsubtractedItems.ContainsKey(itemID)) {
+					if (sg.VirtualInventory.Contains(itemID)) {
 						return false;
 					}
 					if (level == SubtractFilterLevel.Group) {
@@ -550,7 +550,7 @@ namespace ZalvoTra
 						return true;
 					}
 					SearchPage sp = sbGroup as SearchPage;
-					if (sp.LUnsubtractedItems.ContainsKey(itemID)) {
+					if (sp.GetSubtractList().Contains(itemID)) {
 						return false;
 					}
 					if (level == SubtractFilterLevel.Page) {
@@ -561,7 +561,7 @@ namespace ZalvoTra
 			if (level == SubtractFilterLevel.Group || level == SubtractFilterLevel.Page) {
 				return true;
 			}
-			if (Prospector.ActiveInstance.GetResultStore().ContainsKey(itemID)) {
+			if (Prospector.ActiveInstance.GetResultStore().Contains(itemID)) {
 				return false;
 			}
 			return true;
@@ -749,17 +749,17 @@ namespace ZalvoTra
 				return false;
 			if ( maxBids != -1 && item.GetBidsNumber() > maxBids )
 				return false;
-			if (newOnly && ! item.IsNewListing ) 
+			if (newOnly && ! item.IsNewListing() ) 
 				return false;
 
 			switch(pictureRestr) {
 			case ePictureRestr.WithPicsOnly:
-				if ( ! item.HasPictureUrl )
+				if ( ! item.HasPictureUrl() )
 					return false;
 				break;
 
 			case ePictureRestr.WithoutPicsOnly:
-				if ( item.HasPictureUrl )
+				if ( item.HasPictureUrl() )
 					return false;
 				break;
 
@@ -771,7 +771,7 @@ namespace ZalvoTra
 					 return false;
 			}
 
-			double price =  GetActualPrice(item.CurrentPriceAmount, item.ConvertedPriceAmount );
+			double price =  GetActualPrice(item.CurrentPriceAmount(), item.ConvertedPriceAmount() );
 			if ( minPrice > 0 && price < minPrice )
 				return false;
 			if ( maxPrice > 0 && price > maxPrice )

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using eBay.Service.Call;
 using eBay.Service.Core.Sdk;
 using eBay.Service.Core.Soap;
+using eBay.Service.Util;
 using ZalvoTra;
 using static ZalvoTra.ItemSearch;
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 
 // ReSharper disable once CheckNamespace
-internal class SearchTreeView : TreeView {
+internal partial class SearchTreeView : TreeView {
     private readonly ToolTip nodeToolTip = new ToolTip();
     private readonly AliasMap pageAliases = new AliasMap();
     private Bar bar;
@@ -160,7 +160,7 @@ internal class SearchTreeView : TreeView {
             BeginInvoke(new SearchUpdateHandler(OnSearchStateChanged), a);
         }
         else {
-            var sb = ((ZalvoTra.SearchFilter)a).GetAncestorPath();
+            var sb = ((ZalvoTra.SearchFilter)a).Owner;
             if (sb == null) {
                 return;
             }
@@ -168,7 +168,7 @@ internal class SearchTreeView : TreeView {
             TreeNode treeNode1;
             if (sb is ZalvoTra.SearchGroup) {
                 var searchGroup = (ZalvoTra.SearchGroup)sb;
-                var owner = (ZalvoTra.SearchPage)((ZalvoTra.SearchFilter)searchGroup).GetAncestorPath();
+                var owner = (ZalvoTra.SearchPage)((ZalvoTra.SearchFilter)searchGroup).Owner;
                 if (owner == null) {
                     return;
                 }
@@ -593,7 +593,7 @@ internal class SearchTreeView : TreeView {
             }
             else {
                 var rp = (ZalvoTra.ResultPage)tag;
-                if (!rp.UpdatedFlag()) {
+                if (!rp.UpdatedFlag) {
                     var node = GetRootNode(nodeAt);
                     var tag1 = (ZalvoTra.SearchPage)node.Tag;
                     stringBuilder.Append(tag1.Name);
@@ -623,7 +623,7 @@ internal class SearchTreeView : TreeView {
 
     private bool AnyChildUpdated(ZalvoTra.SearchPage a) {
         foreach (ZalvoTra.ResultPage rp in a.Children) {
-            if (rp.UpdatedFlag()) {
+            if (rp.UpdatedFlag) {
                 return true;
             }
         }
@@ -642,8 +642,8 @@ internal class SearchTreeView : TreeView {
             var num1 = 0;
             var num2 = 0;
             foreach (ZalvoTra.ResultPage rp in b.Children) {
-                num1 += rp.GetAncestorPathAlt().Count;
-                num2 += rp.GetNameKey().Count;
+                num1 += rp.ItemList.Count;
+                num2 += rp.NewListings.Count;
             }
 
             a.Append(StringDecoder.Decode("ᒣᒉ"));
@@ -663,11 +663,11 @@ internal class SearchTreeView : TreeView {
         if (!b.Enabled) {
             a.Append(StringDecoder.Decode("ᒉᓒᓜᒉᓗᓘᓝᒉᓎᓗᓊᓋᓕᓎᓍ"));
         }
-        else if (!b.UpdatedFlag()) {
+        else if (!b.UpdatedFlag) {
             a.Append(StringDecoder.Decode("ᒉᓑᓊᓜᒉᓗᓘᓝᒉᓋᓎᓎᓗᒉᓞᓙᓍᓊᓝᓎᓍ"));
         }
         else {
-            var count = b.GetAncestorPathAlt().Count;
+            var count = b.ItemList.Count;
             a.Append(StringDecoder.Decode("ᒣᒉ"));
             a.Append(count);
             a.Append(StringDecoder.Decode("ᒉᓒᓝᓎᓖ"));
@@ -676,7 +676,7 @@ internal class SearchTreeView : TreeView {
             }
 
             a.Append(StringDecoder.Decode("ᒕᒉ"));
-            a.Append(b.GetNameKey().Count);
+            a.Append(b.NewListings.Count);
             a.Append(StringDecoder.Decode("ᒉᓗᓎᓠ"));
         }
     }

@@ -6,6 +6,9 @@ using System.Text.RegularExpressions;
 using eBay.Service.Core.Soap;
 using System.Xml.Serialization;
 
+using SB = ZalvoTra.SearchFilter;
+using RP = ZalvoTra.ResultPage;
+
 namespace ZalvoTra
 {
 	public class StoresSearch : Search
@@ -51,7 +54,7 @@ namespace ZalvoTra
 
 		internal void CopyFrom(StoresSearch other)
 		{
-			base.CopyFromSearch(other);
+			CopySearchFields(other);
 			this.sSearchText = other.sSearchText;
 			this.searchTextRestr = other.searchTextRestr;
 			this.gt = other.gt;

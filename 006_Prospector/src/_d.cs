@@ -2,7 +2,7 @@ using System;
 
 namespace ZalvoTra
 {
-    public class ProspectorSettings
+    public partial class ProspectorSettings
     {
         private System.Version versionNumber = new System.Version(1, 0);
         private eBay.Service.Core.Soap.CountryCodeType countryCode = eBay.Service.Core.Soap.CountryCodeType.US;
@@ -766,7 +766,7 @@ namespace ZalvoTra
 
         public string AmazonSite
         {
-            get => AmazonSiteHelper.ᐁ().ToString();
+            get => AmazonSiteHelper.GetSite().ToString();
             set
             {
                 AmazonSearch.eAmazonSite site;
@@ -800,7 +800,7 @@ namespace ZalvoTra
 
         public string AmazonSearchIndex
         {
-            get => AmazonSiteHelper.ᐁ();
+            get => AmazonSiteHelper.GetCategory();
             set => AmazonSiteHelper.ApplyLocale(value);
         }
 

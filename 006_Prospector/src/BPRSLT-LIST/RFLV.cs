@@ -43,7 +43,7 @@ internal class ListingRenderer : ListingFormatter {
         }
     }
     protected override void Iterate(StringBuilder sb, string sPgName, bool bNewListingsPg, ResultPage rp, ArrayList items, int nStart, int nEnd, bool bShowHide, ResultPage.eThumbnails thumbnails, bool bHideBidders, ref int nCounter, ref ArrayList displayedItems, ref object iterState) {
-        ResultPage.SortEnum sort = (rp == null) ? ResultPage.SortEnum.DateDescending : rp.GetAncestorPath();
+        ResultPage.SortEnum sort = (rp == null) ? ResultPage.SortEnum.None : rp.PrimarySortOrder;
         DateTime prevItemEndingDay = DateTime.Now;     //for drawing dividing line
         bool bDividerDrawn = false;                     //for drawing dividing line
         IterationState state = (IterationState)iterState;
@@ -101,7 +101,7 @@ internal class ListingRenderer : ListingFormatter {
         }
         nAvailable++;               //Place Holder for CheckBox column
         if (cfg.ShowThumbnail && thumbnails != ResultPage.eThumbnails.DontShow) {
-            int percentForThumbnail = ListingFormatter.Prospector.GetThumbnailSize() + 20;
+            int percentForThumbnail = ListingFormatter.Prospector.GetThumbnailPixelSize() + 20;
             Append_HeaderCell_Width(sb, percentForThumbnail, StringDecoder.Decode("ᒹᓒᓌᓝᓞᓛᓎ"));
             iterState.SetCounter(iterState.GetCounter() + 1);
         }
@@ -252,7 +252,7 @@ internal class ListingRenderer : ListingFormatter {
         if (!Config.ShowThumbnail || thumbnails == ResultPage.eThumbnails.DontShow) {
             return;
         }
-        sb.AppendFormat(StringDecoder.Decode("ᒥᓝᓍᒉᓊᓕᓒᓐᓗᒦᓌᓎᓗᓝᓎᓛᒉᓟᓊᓕᓒᓐᓗᒦᓝᓘᓙᒉᓠᓒᓍᓝᓑᒦᒐᓤᒙᓦᒐᒧ"), ListingFormatter.Prospector.GetThumbnailSize() + 20);
+        sb.AppendFormat(StringDecoder.Decode("ᒥᓝᓍᒉᓊᓕᓒᓐᓗᒦᓌᓎᓗᓝᓎᓛᒉᓟᓊᓕᓒᓐᓗᒦᓝᓘᓙᒉᓠᓒᓍᓝᓑᒦᒐᓤᒙᓦᒐᒧ"), ListingFormatter.Prospector.GetThumbnailPixelSize() + 20);
         sb.Append(thumbnails == ResultPage.eThumbnails.ReduceToPicIcon ?
             item.BuildIconHtml() : item.BuildImageHtml());
 
@@ -420,7 +420,7 @@ internal class ListingRenderer : ListingFormatter {
             if (item.HasUnknownTag()) {
                 if (!item.IsSold()) {
                     sb.Append(StringDecoder.Decode("ᒥᓝᓛᒧᒥᓝᓍᒉᓊᓕᓒᓐᓗᒦᓌᓎᓗᓝᓎᓛᒉᓟᓊᓕᓒᓐᓗᒦᓝᓘᓙᒧ"));
-                    sb.Append(item.AmazonTag());
+                    sb.Append(item.GetBidCount());
                     sb.Append(StringDecoder.Decode("ᒥᒘᓝᓍᒧᒥᒘᓝᓛᒧ"));
                 }
                 if (item.IsBidding() || item.IsSold()) {

@@ -122,9 +122,8 @@ internal partial class BidListPanel
 		this.listBids.ColumnClick -= _list_ColumnClick;
 	}
 
-	internal System.Windows.Forms.ListView BidList
+	internal System.Windows.Forms.ListView BidList()
 	{
-		get
 		{
 			return this.listBids;
 		}
@@ -317,9 +316,9 @@ internal partial class BidListPanel
 		if (item != null)
 		{
 			lvi.SubItems.Add(item.Title);
-			lvi.SubItems.Add(item.SellerId);
-			lvi.SubItems.Add(Currency.FormatAmount(item.CurrencyCode, item.CurrentPriceAmount, false));
-			lvi.SubItems.Add(Currency.FormatAmount(item.CurrencyCode, bid.MaxBid, false));
+			lvi.SubItems.Add(item.SellerId());
+			lvi.SubItems.Add(Currency.FormatAmount(item.CurrencyCode(), item.CurrentPriceAmount(), false));
+			lvi.SubItems.Add(Currency.FormatAmount(item.CurrencyCode(), bid.MaxBid, false));
 		}
 		else
 		{
@@ -332,7 +331,7 @@ internal partial class BidListPanel
 		if (m_prefs.ServerBidding)
 			lvi.SubItems.Add(bid.Buffer == 0 ? "None" : bid.Buffer.ToString());
 
-		lvi.SubItems.Add(bid.Status);
+		lvi.SubItems.Add(bid.getStatus());
 		DateTime expires = bid.End;
 		lvi.SubItems.Add(XmlHelper.FormatDate(expires));
 		lvi.SubItems.Add(item != null ? item.HighBidderId : "");
@@ -414,8 +413,8 @@ internal partial class BidListPanel
 		{
 			item.SubItems[++i].Text = eBayItem.Title;
 			++i;
-			item.SubItems[++i].Text = Currency.FormatAmount(eBayItem.CurrencyCode, eBayItem.CurrentPriceAmount, false);
-			item.SubItems[++i].Text = Currency.FormatAmount(eBayItem.CurrencyCode, bid.MaxBid, false);
+			item.SubItems[++i].Text = Currency.FormatAmount(eBayItem.CurrencyCode(), eBayItem.CurrentPriceAmount(), false);
+			item.SubItems[++i].Text = Currency.FormatAmount(eBayItem.CurrencyCode(), bid.MaxBid, false);
 		} 
 		else
 		{
@@ -427,7 +426,7 @@ internal partial class BidListPanel
 		if (m_prefs.ServerBidding)
 			item.SubItems[++i].Text = bid.Buffer == 0 ? "None" : bid.Buffer.ToString();
 		
-		item.SubItems[++i].Text = bid.Status;
+		item.SubItems[++i].Text = bid.getStatus();
 		DateTime expires = eBayItem != null ? eBayItem.EndTime : bid.End;
 		item.SubItems[++i].Text = XmlHelper.FormatDate(expires);
 		if (eBayItem != null)
@@ -596,8 +595,8 @@ internal partial class BidListPanel
 
 					if (m_nCol == ColCurrentBid)
 					{
-						d_x = eBayItem_x.CurrentPriceAmount;
-						d_y = eBayItem_y.CurrentPriceAmount;
+						d_x = eBayItem_x.CurrentPriceAmount();
+						d_y = eBayItem_y.CurrentPriceAmount();
 					} 
 					else
 					{
@@ -684,7 +683,7 @@ internal partial class BidListPanel
 						DialogResult result = frmNewBug.ShowDialog();
 						if (result == DialogResult.OK)
 						{
-							Bid newBid = new Bid(frmNewBug.ResultType, item.ItemID, eBayUser.User, eBayUser.Password, item.Title, item.CurrentPriceAmount,
+							Bid newBid = new Bid(frmNewBug.ResultType, item.ItemID, eBayUser.User, eBayUser.Password, item.Title, item.SellerUserId(),
 								item.EndTime, frmNewBug.MaxBid, frmNewBug.Quantity, frmNewBug.Buffer, frmNewBug.BidGroup, frmNewBug.IncrementOk);
 							m_bl.SetBid(item.ItemID, newBid);
 						}
@@ -700,7 +699,7 @@ internal partial class BidListPanel
 						DialogResult result = frmChange.ShowDialog();
 						if (result == DialogResult.OK)
 						{
-							Bid newBid = new Bid(frmChange.LastBidType, item.ItemID, eBayUser.User, eBayUser.Password, item.Title, item.CurrentPriceAmount,
+							Bid newBid = new Bid(frmChange.LastBidType, item.ItemID, eBayUser.User, eBayUser.Password, item.Title, item.SellerUserId(),
 								item.EndTime, frmChange.BidAmount, frmChange.Quantity, 0, "", false);
 							m_bl.SetBid(item.ItemID, newBid);
 						}

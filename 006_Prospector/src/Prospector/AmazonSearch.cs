@@ -85,7 +85,7 @@ namespace ZalvoTra
 
         internal void CopyFrom(AmazonSearch other)
         {
-            base.CopyFromSearch(other);
+            CopySearchFields(other);
             prodCode = other.prodCode;
             site = other.site;
             prodCodeType = other.prodCodeType;
@@ -155,7 +155,7 @@ namespace ZalvoTra
 
                             if (ReplaceExistingHighlighting)
                             {
-                                if (GetAncestorPath())
+                                if (HighlightIt)
                                 {
                                     ZalvoTra.SearchFilter.highlightList.Add(ebayItem.ItemID, Highlight, ebayItem.AmazonTag());
                                 }
@@ -166,7 +166,7 @@ namespace ZalvoTra
                             }
                             else
                             {
-                                if ((ZalvoTra.SearchFilter.highlightList.Contains(ebayItem.ItemID) == false) && (GetAncestorPath()))
+                                if ((ZalvoTra.SearchFilter.highlightList.Contains(ebayItem.ItemID) == false) && (HighlightIt))
                                 {
                                     ZalvoTra.SearchFilter.highlightList.Add(ebayItem.ItemID, Highlight, ebayItem.AmazonTag());
                                 }

@@ -13,22 +13,16 @@ internal struct EntryLink
     }
 
     // getters
-    public string Title
-    {
-        get
+    public string Title()
         {
             entry.GetTitle(out this.title);
             return this.title;
         }
-    }
-    public string Url
-    {
-        get
+    public string Url()
         {
             this.entry.GetURL(out this.url);
             return this.url;
         }
-    }
     internal ITravelLogEntry Entry
     {
         get { return this.entry; }

@@ -4,6 +4,9 @@ using System.Collections.Specialized;
 using System.Text;
 using System.Text.RegularExpressions;
 
+using SB = ZalvoTra.SearchFilter;
+using RP = ZalvoTra.ResultPage;
+
 namespace ZalvoTra
 {
 	public class ItemSearch : Search
@@ -128,7 +131,7 @@ namespace ZalvoTra
 
 		internal void CopyFrom(ItemSearch other)
 		{
-			base.CopyFromSearch(other);
+			CopySearchFields(other);
 			this.sSearchText = other.sSearchText;
 			this.searchTextRestr = other.searchTextRestr;
 			this.bSearchTitleAndDesc = other.bSearchTitleAndDesc;
@@ -246,7 +249,7 @@ namespace ZalvoTra
 							item.AddSubscriber(refContainer);
 							if (this.ReplaceExistingHighlighting)
 							{
-								if (base.GetAncestorPath())
+								if (HighlightIt)
 								{
 									SB.highlightList.Add(item.ItemID, this.Highlight, item.AmazonTag());
 								}
@@ -255,7 +258,7 @@ namespace ZalvoTra
 									SB.highlightList.Add(item.ItemID);
 								}
 							}
-							else if (!SB.highlightList.Contains(item.ItemID) && base.GetAncestorPath())
+							else if (!SB.highlightList.Contains(item.ItemID) && HighlightIt)
 							{
 								SB.highlightList.Add(item.ItemID, this.Highlight, item.AmazonTag());
 							}
@@ -325,7 +328,7 @@ namespace ZalvoTra
 									item.AddSubscriber(refContainer);
 									if (this.ReplaceExistingHighlighting)
 									{
-										if (base.GetAncestorPath())
+										if (HighlightIt)
 										{
 											SB.highlightList.Add(item.ItemID, this.Highlight, item.AmazonTag());
 										}
@@ -334,7 +337,7 @@ namespace ZalvoTra
 											SB.highlightList.Add(item.ItemID);
 										}
 									}
-									else if (!SB.highlightList.Contains(item.ItemID) && base.GetAncestorPath())
+									else if (!SB.highlightList.Contains(item.ItemID) && HighlightIt)
 									{
 										SB.highlightList.Add(item.ItemID, this.Highlight, item.AmazonTag());
 									}

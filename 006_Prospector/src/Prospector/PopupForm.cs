@@ -44,7 +44,7 @@ internal class PopupForm : System.Windows.Forms.Form
     // returns the selected color
     public Color SelectedColor
     {
-        get { return colorPicker.SelectedColor; }
+        get { return colorPicker.SelectedColor(); }
     }
 
     // IDisposable

@@ -13,17 +13,6 @@ namespace ZalvoTra
    /// </summary>
    public partial class Prospector : System.Windows.Forms.Form
    {
-      [DllImport("User32", EntryPoint="FindWindow")]
-      private static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
-
-      [DllImport("User32", EntryPoint="IsIconic")]
-      private static extern bool IsIconic(IntPtr hwnd);
-
-      [DllImport("User32", EntryPoint="ShowWindow")]
-      private static extern bool ShowWindow(IntPtr hwnd, int nCmdShow);
-
-      [DllImport("user32.dll", EntryPoint="SendMessage", CharSet=CharSet.Auto)]
-      internal static extern IntPtr SendMessage(IntPtr hWnd, int Msg, IntPtr wParam, IntPtr lParam);
 
       /// <summary>
       /// Returns whether any search page holds an updated result page
@@ -45,7 +34,7 @@ namespace ZalvoTra
             
             foreach(ResultPage child in sp.Children)
             {
-               if (child.UpdatedFlag())
+               if (child.UpdatedFlag)
                   return true;
             }
          }
@@ -224,8 +213,8 @@ namespace ZalvoTra
                 dlg.GetMaximumBids(), dlg.GetPaymentFilter(), dlg.GetPictureRestriction(),
                 dlg.GetEnding(), dlg.GetNewOnly(), dlg.GetInclude(), dlg.GetExclude(),
                 dlg.GetMustMatch(), dlg.GetMustNotMatch(), dlg.GetSellerExclusions(),
-                dlg.GetSortOrder(), dlg.GetThumbnails(), dlg.GetSubtractive(),
-                dlg.GetMemo(), true, dlg.GetNotify());
+                dlg.GetSortOrder(), dlg.GetThumbnails(), dlg.EndingTimeInMinutes(),
+                dlg.GetMemo(), true, dlg.GetSubtractive());
             searchTree.AddSearchNode(selected_node, (Search) s);
             if (selected_node.Tag is SearchPage)
                this.RefreshNodeState(selected_node);
@@ -257,8 +246,8 @@ namespace ZalvoTra
                 dlg.GetMaximumBids(), dlg.GetPictureRestriction(),
                 dlg.GetEnding(), dlg.GetNewOnly(), dlg.GetInclude(), dlg.GetExclude(),
                 dlg.GetMustMatch(), dlg.GetMustNotMatch(), dlg.GetSellerExclusions(),
-                dlg.GetSortOrder(), dlg.GetThumbnails(), dlg.GetSubtractive(),
-                dlg.GetMemo(), true, dlg.GetNotify());
+                dlg.GetSortOrder(), dlg.GetThumbnails(), dlg.EndingTimeInMinutes(),
+                dlg.GetMemo(), true, dlg.GetSubtractive());
             searchTree.AddSearchNode(selected_node, (Search) s);
             if (selected_node.Tag is SearchPage)
                this.RefreshNodeState(selected_node);
@@ -293,8 +282,8 @@ namespace ZalvoTra
                 dlg.GetMaximumBids(), dlg.GetPaymentFilter(), dlg.GetPictureRestriction(),
                 dlg.GetEnding(), dlg.GetNewOnly(), dlg.GetInclude(), dlg.GetExclude(),
                 dlg.GetMustMatch(), dlg.GetMustNotMatch(), dlg.GetSellerExclusions(),
-                dlg.GetSortOrder(), dlg.GetThumbnails(), dlg.GetSubtractive(),
-                dlg.GetMemo(), true, dlg.GetNotify());
+                dlg.GetSortOrder(), dlg.GetThumbnails(), dlg.EndingTimeInMinutes(),
+                dlg.GetMemo(), true, dlg.GetSubtractive());
             searchTree.AddSearchNode(selected_node, (Search) s);
             if (selected_node.Tag is SearchPage)
                this.RefreshNodeState(selected_node);
@@ -325,8 +314,8 @@ namespace ZalvoTra
                 dlg.GetMaximumBids(), dlg.GetPictureRestriction(),
                 dlg.GetEnding(), dlg.GetNewOnly(), dlg.GetInclude(), dlg.GetExclude(),
                 dlg.GetMustMatch(), dlg.GetMustNotMatch(), dlg.GetSellerExclusions(),
-                dlg.GetSortOrder(), dlg.GetThumbnails(), dlg.GetSubtractive(),
-                dlg.GetMemo(), true, dlg.GetNotify());
+                dlg.GetSortOrder(), dlg.GetThumbnails(), dlg.EndingTimeInMinutes(),
+                dlg.GetMemo(), true, dlg.GetSubtractive());
             searchTree.AddSearchNode(selected_node, s);
             if (selected_node.Tag is SearchPage)
                this.RefreshNodeState(selected_node);
@@ -357,8 +346,8 @@ namespace ZalvoTra
                 dlg.GetMaximumBids(), dlg.GetPictureRestriction(),
                 dlg.GetEnding(), dlg.GetNewOnly(), dlg.GetInclude(), dlg.GetExclude(),
                 dlg.GetMustMatch(), dlg.GetMustNotMatch(), dlg.GetSellerExclusions(),
-                dlg.GetSortOrder(), dlg.GetThumbnails(), dlg.GetSubtractive(),
-                dlg.GetMemo(), true, dlg.GetNotify());
+                dlg.GetSortOrder(), dlg.GetThumbnails(), dlg.EndingTimeInMinutes(),
+                dlg.GetMemo(), true, dlg.GetSubtractive());
             searchTree.AddSearchNode(selected_node, s);
             if (selected_node.Tag is SearchPage)
                this.RefreshNodeState(selected_node);
@@ -389,8 +378,8 @@ namespace ZalvoTra
                 dlg.GetMaximumBids(), dlg.GetPictureRestriction(),
                 dlg.GetEnding(), dlg.GetNewOnly(), dlg.GetInclude(), dlg.GetExclude(),
                 dlg.GetMustMatch(), dlg.GetMustNotMatch(), dlg.GetSellerExclusions(),
-                dlg.GetSortOrder(), dlg.GetThumbnails(), dlg.GetSubtractive(),
-                dlg.GetMemo(), true, dlg.GetNotify());
+                dlg.GetSortOrder(), dlg.GetThumbnails(), dlg.EndingTimeInMinutes(),
+                dlg.GetMemo(), true, dlg.GetSubtractive());
             searchTree.AddSearchNode(selected_node, s);
             if (selected_node.Tag is SearchPage)
                this.RefreshNodeState(selected_node);
@@ -420,8 +409,8 @@ namespace ZalvoTra
                 dlg.GetMaximumBids(), dlg.GetPictureRestriction(),
                 dlg.GetEnding(), dlg.GetNewOnly(), dlg.GetInclude(), dlg.GetExclude(),
                 dlg.GetMustMatch(), dlg.GetMustNotMatch(), dlg.GetSellerExclusions(),
-                dlg.GetSortOrder(), dlg.GetThumbnails(), dlg.GetSubtractive(),
-                dlg.GetMemo(), true, dlg.GetNotify());
+                dlg.GetSortOrder(), dlg.GetThumbnails(), dlg.EndingTimeInMinutes(),
+                dlg.GetMemo(), true, dlg.GetSubtractive());
             searchTree.AddSearchNode(selected_node, s);
             if (selected_node.Tag is SearchPage)
                this.RefreshNodeState(selected_node);
@@ -710,7 +699,7 @@ namespace ZalvoTra
          if (bTextIsCorrectFormat)
          {
             eBayItem item = ItemCache.GetItem(currentItemId, 1);
-            itemMenuItem.Enabled = item != null && (item.CategoryId() || item.CurrentPriceAmount());
+            itemMenuItem.Enabled = item != null && (item.IsAuction() || item.CanBuyNow());
             itemDetailsMenuItem.Enabled = item != null && item.TryLeaveFeedback(false);
          }
          else
@@ -811,7 +800,7 @@ namespace ZalvoTra
 
                   SearchPage old_page = existing.Tag as SearchPage;
                   searchTree.DeleteNode(existing);
-                  page = ((SearchFilter)old_page).GetAncestorPath() as TabPage;
+                  page = ((SearchFilter)old_page).Tag as TabPage;
                   browser.RemoveTab(page);
                }
 

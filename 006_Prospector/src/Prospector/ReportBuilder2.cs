@@ -39,7 +39,7 @@ internal class ReportBuilder2
             AppendCount(output, StringDecoder.Decode("ᒱᓒᓐᓑᓕᓒᓐᓑᓝᓎᓍ"), highlightList.Count(), true);
             AppendCount(output, StringDecoder.Decode("ᒷᓘᓝᓎᓜᒉᓕᓒᓜᓝ"), notesList.Count(), true);
             AppendCount(output, StringDecoder.Decode("ᓀᓊᓝᓌᓑᓎᓍ"), watchList.Items.Count, true);
-            AppendCount(output, StringDecoder.Decode("ᒰᓕᓘᓋᓊᓕᒉᓜᓞᓋᓝᓛᓊᓌᓝᓜ"), allSearches.get_Count(), false);
+            AppendCount(output, StringDecoder.Decode("ᒰᓕᓘᓋᓊᓕᒉᓜᓞᓋᓝᓛᓊᓌᓝᓜ"), allSearches.Count, false);
         
             AppendSearches(output, taskTreeView);
         }
@@ -73,18 +73,18 @@ internal class ReportBuilder2
             ZalvoTra.SearchPage page = node.Tag as ZalvoTra.SearchPage;
             if ((page != null) && page.Enabled)
             {
-                if (page.GetAncestorPath().GetCount() > 0)
+                if (page.CountSubtracts > 0)
                 {
-                    searches.Add(System.String.Format(StringDecoder.Decode("ᓤᒙᓦᒹᓊᓐᓎᒉᒋᓤᒚᓦᒋᒣᒉᓤᒛᓦ"), StringDecoder.Decode("ᒉᒉᒉ"), ((ZalvoTra.SearchFilter)page).GetAncestorPathAlt().Replace(StringDecoder.Decode("ᒣᓤᓜᓎᓙᓦᒣ"), StringDecoder.Decode("ᒘ")), page.GetAncestorPath().GetCount()));
+                    searches.Add(System.String.Format(StringDecoder.Decode("ᓤᒙᓦᒹᓊᓐᓎᒉᒋᓤᒚᓦᒋᒣᒉᓤᒛᓦ"), StringDecoder.Decode("ᒉᒉᒉ"), ((ZalvoTra.SearchFilter)page).GetAncestorPathAlt().Replace(StringDecoder.Decode("ᒣᓤᓜᓎᓙᓦᒣ"), StringDecoder.Decode("ᒘ")), page.CountSubtracts));
                 }
 				foreach (ZalvoTra.ResultPage childPage in page.Children)
 				{
 					if (childPage.Enabled && childPage is ZalvoTra.SearchGroup)
 					{
 						ZalvoTra.SearchGroup group = childPage as ZalvoTra.SearchGroup;
-						if (group.GetAncestorPath().GetCount() > 0)
+						if (group.CountSubtracts > 0)
 						{
-							searches.Add(System.String.Format(StringDecoder.Decode("ᓤᒙᓦᒰᓛᓘᓞᓙᒉᒋᓤᒚᓦᒋᒣᒉᓤᒛᓦ"), StringDecoder.Decode("ᒉᒉᒉ"), ((ZalvoTra.SearchFilter)group).GetAncestorPathAlt().Replace(StringDecoder.Decode("ᒣᓤᓜᓎᓙᓦᒣ"), StringDecoder.Decode("ᒘ")), group.GetAncestorPath().GetCount()));
+							searches.Add(System.String.Format(StringDecoder.Decode("ᓤᒙᓦᒰᓛᓘᓞᓙᒉᒋᓤᒚᓦᒋᒣᒉᓤᒛᓦ"), StringDecoder.Decode("ᒉᒉᒉ"), ((ZalvoTra.SearchFilter)group).GetAncestorPathAlt().Replace(StringDecoder.Decode("ᒣᓤᓜᓎᓙᓦᒣ"), StringDecoder.Decode("ᒘ")), group.CountSubtracts));
 						}
 					}
 				}

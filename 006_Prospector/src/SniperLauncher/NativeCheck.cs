@@ -36,8 +36,8 @@ class ItemIdRegistry
                     {
                         Logger.LogDebug(String.Format(StringDecoder.Decode("ᒼᓞᓋᓝᓛᓊᓌᓝᒬᓘᓕᓕᓎᓌᓝᓒᓘᓗᒗᒪᓍᓍᒼᓎᓊᓛᓌᓑᒹᓊᓐᓎᓜᒑᓤᒙᓦᒒᒣᒉᓊᓍᓍᓒᓗᓐᒉᓤᒚᓦᒉᓒᓝᓎᓖᓜ"),
                             ((ZalvoTra.SearchFilter)rp).GetAncestorPathAlt().Replace(StringDecoder.Decode("ᒣᓤᓜᓎᓙᓦᒣ"), StringDecoder.Decode("ᒘ")),
-                            rp.GetAncestorPathAlt().Count));
-                        foreach (ZalvoTra.eBayItem ebItem in rp.GetAncestorPathAlt())
+                            rp.ItemList.Count));
+                        foreach (ZalvoTra.eBayItem ebItem in rp.ItemList)
                         {
                             htItems[ebItem.ItemID] = marker;
                         }
@@ -54,8 +54,8 @@ class ItemIdRegistry
             {
                 Logger.LogDebug(String.Format(StringDecoder.Decode("ᒼᓞᓋᓝᓛᓊᓌᓝᒬᓘᓕᓕᓎᓌᓝᓒᓘᓗᒗᒪᓍᓍᒻᓎᓜᓞᓕᓝᒹᓛᓘᓟᓒᓍᓎᓛᓜᒑᓤᒙᓦᒒᒣᒉᓊᓍᓍᓒᓗᓐᒉᓤᒚᓦᒉᓒᓝᓎᓖᓜ"),
                     ((ZalvoTra.SearchFilter)rp).GetAncestorPathAlt().Replace(StringDecoder.Decode("ᒣᓤᓜᓎᓙᓦᒣ"), StringDecoder.Decode("ᒘ")),
-                    rp.GetAncestorPathAlt().Count));
-                foreach (ZalvoTra.eBayItem ebItem in rp.GetAncestorPathAlt())
+                    rp.ItemList.Count));
+                foreach (ZalvoTra.eBayItem ebItem in rp.ItemList)
                 {
                     htItems[ebItem.ItemID] = marker;
                 }

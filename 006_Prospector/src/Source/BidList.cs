@@ -14,7 +14,7 @@ using eBay.Service;
 namespace ZalvoTra
 {
   [System.Xml.Serialization.XmlInclude(typeof(Bid))]
-  public class BidList
+  public partial class BidList
   {
     #region class members
     private ArrayList m_list = new ArrayList();
@@ -223,9 +223,7 @@ namespace ZalvoTra
       }
     }
 
-    internal int BidCount
-    {
-      get
+    internal int BidCount()
       {
         int result;
 
@@ -241,7 +239,6 @@ namespace ZalvoTra
 
         return result;
       }
-    }
 
     internal void ReleaseTimers(object obj, ProspectorSettings p, ref bool bRunning)
     {
@@ -513,7 +510,7 @@ namespace ZalvoTra
         {
           m_list.RemoveAt(i);
         }
-        else if (BidType.Multiple == bid.BidType)
+        else if (Bid.eBidType.Invalid == bid.BidType)
         {
           bRun = bid.InitializeFromItem();
           if (!bRun)

@@ -376,7 +376,7 @@ class QuickSearchEntryWizard : Form {
                     found = ConfirmMultipleMatches(keyVals.CountPlaceholders);
                 }
                 if (found) {
-                    selectedEntry = new QSEntry(helper.Url, keyVals, helper.Url, helper.Referrer, helper.Headers);
+                    selectedEntry = new QSEntry(helper.Url, keyVals, helper.IsPostData, helper.Referrer, helper.Headers);
                 } else {
                     e.Cancel = true;
                 }

@@ -61,8 +61,8 @@ namespace ZalvoTra
 				if (loadMotors)
 				{
 					// sort
-					CategoryCatalog.CategoryNameComparer comparer = 
-						new CategoryCatalog.CategoryNameComparer();
+					CategoryNameComparer comparer = 
+						new CategoryNameComparer();
 					catalog.Categories.Sort(comparer);
 				}
 			}
@@ -227,17 +227,6 @@ namespace ZalvoTra
 			}
 
 			return false;
-		}
-
-		class CategoryNameComparer : IComparer
-		{
-			public int Compare(object x, object y)
-			{
-				Category left = (Category) x;
-				Category right = (Category) y;
-
-				return left.Name.CompareTo(right.Name);
-			}
 		}
 
 		internal void Save()

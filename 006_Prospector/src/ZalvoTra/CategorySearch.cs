@@ -2,6 +2,9 @@ using System;
 
 using eBay.Service.Core.Soap;
 
+using SB = ZalvoTra.SearchFilter;
+using RP = ZalvoTra.ResultPage;
+
 namespace ZalvoTra
 {
 	public class CategorySearch: Search
@@ -70,7 +73,7 @@ namespace ZalvoTra
 
 		internal void CopyFrom(CategorySearch other)
 		{
-			base.CopyFromSearch(other);
+			CopySearchFields(other);
             category = other.category;
 			itemTypeFilter = other.itemTypeFilter;
 		}
@@ -242,14 +245,14 @@ namespace ZalvoTra
 								bItem.AddSubscriber(refContainer);
 								if ( ReplaceExistingHighlighting )
 								{
-									if ( GetAncestorPath() )
+									if ( HighlightIt )
 										SB.highlightList.UpdateEntry(bItem.ItemID, Highlight, bItem.AmazonTag());
 									else
 										SB.highlightList.UpdateEntry(bItem.ItemID);
 								}
 								else
 								{
-									if ( !SB.highlightList.ContainsEntry(bItem.ItemID) && GetAncestorPath() )
+									if ( !SB.highlightList.ContainsEntry(bItem.ItemID) && HighlightIt )
 										SB.highlightList.UpdateEntry(bItem.ItemID, Highlight, bItem.AmazonTag());
 								}				
 							}

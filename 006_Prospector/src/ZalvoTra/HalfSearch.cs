@@ -5,6 +5,9 @@ using mshtml;
 
 using eBay.Service.Core.Soap;
     
+using SB = ZalvoTra.SearchFilter;
+using RP = ZalvoTra.ResultPage;
+
 namespace ZalvoTra
 {
 	public class HalfSearch: Search
@@ -74,7 +77,7 @@ namespace ZalvoTra
 
 		internal void CopyFrom(HalfSearch other)
 		{
-			base.CopyFromSearch(other);
+			CopySearchFields(other);
             prodCode = other.prodCode;
 			prodCodeType = other.prodCodeType;
 		}
@@ -106,7 +109,7 @@ namespace ZalvoTra
 					throw new Exception(StringDecoder.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓏᓎᓝᓌᓑᒉᒱᓊᓕᓏᒗᓌᓘᓖᒉᓛᓎᓜᓞᓕᓝᓜᒉ") + url);
                 }
                 ProductLookup xmlh = new ProductLookup(prodCode, prodCodeType, data);
-                foreach ( ListingItemParser it in xmlh.GetItems() )
+                foreach ( ListingItemParser it in xmlh.Items )
                 {
                     if ( task != null && task.StopRequested() )
                     {
@@ -134,14 +137,14 @@ namespace ZalvoTra
                         bItem.AddSubscriber(refContainer);
                         if ( ReplaceExistingHighlighting )
                         {
-                            if ( GetAncestorPath() )
+                            if ( HighlightIt )
                                 SB.highlightList.UpdateEntry(bItem.ItemID, Highlight, bItem.AmazonTag());
                             else
                                 SB.highlightList.UpdateEntry(bItem.ItemID);
                         }
                         else
                         {
-                            if ( !SB.highlightList.ContainsEntry(bItem.ItemID) && GetAncestorPath() )
+                            if ( !SB.highlightList.ContainsEntry(bItem.ItemID) && HighlightIt )
                                 SB.highlightList.UpdateEntry(bItem.ItemID, Highlight, bItem.AmazonTag());
                         }
                     }

@@ -37,7 +37,7 @@ namespace ZalvoTra {
                 foreach (eBayItem eBayItem in a) {
                     var itemId = eBayItem.ItemID;
                     if (hiddenItems.IndexOfKey(itemId) == -1) {
-                        hiddenItems.Add(itemId, new HideItem(itemId, eBayItem.AmazonTag()));
+                        hiddenItems.Add(itemId, new HideItem(itemId, eBayItem.EndTime));
                     }
                 }
             }

@@ -225,7 +225,7 @@ static class ItemDatabase
             }
             catch (SQLiteException e)
             {
-                if (e.ErrorCode == SQLiteErrorCode.Constraint)
+                if ((e.ErrorCode & 0xff) == (int)SQLiteErrorCode.Constraint)
                     UpdateEBayItem(item);
                 else if (haveWarnedError == false)
                 {
@@ -370,7 +370,7 @@ static class ItemDatabase
         }
         catch (SQLiteException e)
         {
-            if (e.ErrorCode != SQLiteErrorCode.Constraint)
+            if ((e.ErrorCode & 0xff) != (int)SQLiteErrorCode.Constraint)
                 Logger.LogError(StringDecoder.Decode("ᓎᒫᓊᓢᒲᓝᓎᓖᒭᓋᒶᓐᓛᒗᒲᓗᓜᓎᓛᓝᒣᒉ") + e.Message);
             throw;
         }

@@ -36,7 +36,7 @@ namespace ZalvoTra
 		private static bool SecondaryFlag = true;
 		private static bool TertiaryFlag = false;
 
-		private static MatchEvaluator matchEvaluator = new MatchEvaluator(ReplaceMatch);
+		private static MatchEvaluator matchEvaluator = new MatchEvaluator(ReplaceMatchEvaluate);
 
 		private static string itemPattern = StringDecoder.Decode("ᓅᒨᓙᓐᒦᒑᓅᒼᒔᒨᒒᒑᓅᒏᓥᒍᒒ");
 
@@ -86,7 +86,7 @@ namespace ZalvoTra
 		{
 			for (SearchFilter sp = rp;
 						sp != null;
-						sp = sp.GetAncestorPath())
+						sp = sp.Owner)
 			{
 				if (!sp.Enabled)
 					return false;
@@ -105,9 +105,9 @@ namespace ZalvoTra
 			{
 				if (IsSearchNodeEnabled(rp))
 				{
-					if (rp.GetNameKey().Count > 0)
+					if (rp.NewListings.Count > 0)
 					{
-						block.Add(((SearchFilter)rp).GetAncestorPathAlt(), rp.GetNameKey());
+						block.Add(((SearchFilter)rp).GetAncestorPathAlt(), rp.NewListings);
 						bAddedNewListings = true;
 					}
 				}
@@ -158,7 +158,7 @@ namespace ZalvoTra
 
 			foreach (ResultPage item in parent.Children)
 			{
-				if (item.UpdatedFlag())
+				if (item.UpdatedFlag)
 				{
 					AddSearchGroup(cmp, item);
 					bAdded = true;
@@ -193,7 +193,7 @@ namespace ZalvoTra
 				SearchPage parent = (SearchPage)node.Tag;
 				foreach (ResultPage item in parent.Children)
 				{
-					if (item.UpdatedFlag())
+					if (item.UpdatedFlag)
 					{
 						AddSearchGroup(cmp, item);
 						bAdded = true;
@@ -211,15 +211,15 @@ namespace ZalvoTra
 
 		private void AddSearchGroup(SearchPage parent, ResultPage sp)
 		{
-			if (sp.GetNameKey().Count > 0)
+			if (sp.NewListings.Count > 0)
 			{
 				SearchGroup sg = new SearchGroup(((SearchFilter)sp).GetAncestorPath(),
 					ResultPage.eThumbnails.Show,
 					ResultPage.SortEnum.None,
 					true);
-				ArrayList items = sp.GetNameKey();
-				sg.NewListings(items);
-				sg.ItemList(items);
+				ArrayList items = sp.NewListings;
+				sg.NewListings = items;
+				sg.ItemList = items;
 				parent.AddChild(sg);
 			}
 		}
@@ -283,7 +283,7 @@ namespace ZalvoTra
 
 			CopySearchGroup(cmp, rp);
 
-			cmp.SetIsSelected(rp.UpdatedFlag());
+			cmp.SetIsSelected(rp.UpdatedFlag);
 
 			detailPageCache[sCmpName] = cmp;
 
@@ -296,12 +296,12 @@ namespace ZalvoTra
 				ResultPage.eThumbnails.Show,
 				ResultPage.SortEnum.None,
 				true);
-			gp.UpdatedFlag(true);
+			gp.UpdatedFlag = true;
 			((ResultPage)gp).SetTag(sp.GetAncestorPathAlt());
-			gp.NewListings(sp.GetNameKey());
+			gp.NewListings = sp.NewListings;
 			gp.Thumbnails = sp.Thumbnails;
 			gp.InitialPrimary = sp.InitialPrimary;
-			((ResultPage)gp).UpdatedFlag(sp.UpdatedFlag());
+			((ResultPage)gp).UpdatedFlag = sp.UpdatedFlag;
 			gp.Subtractive = sp.Subtractive;
 			parent.AddChild(gp);
 		}
@@ -328,7 +328,7 @@ namespace ZalvoTra
 				refreshInterval
 			)
 			{
-				if (watchList.HighlightedItems())
+				if (watchList.Dirty)
 				{
 					Logger.LogDebug(StringDecoder.Decode("ᒯᓕᓞᓜᓑᓒᓗᓐᒉᓠᓊᓝᓌᓑᒉᓕᓒᓜᓝ"));
 					watchList.Save();
@@ -344,13 +344,13 @@ namespace ZalvoTra
 					searchTree.IsDirty(false);
 				}
 
-				if (bidLedger.BidCount())
+				if (bidLedger.IsDirty)
 				{
 					Logger.LogDebug(StringDecoder.Decode("ᒯᓕᓞᓜᓑᓒᓗᓐᒉᓋᓒᓍᒉᓕᓒᓜᓝ"));
 					bidLedger.SaveBids();
 				}
 
-				if (hideList.Count())
+				if (hideList.IsDirty())
 				{
 					Logger.LogDebug(StringDecoder.Decode("ᒯᓕᓞᓜᓑᓒᓗᓐᒉᓑᓒᓍᓎᒉᓕᓒᓜᓝ"));
 					hideList.PurgeExpired();
@@ -596,7 +596,7 @@ namespace ZalvoTra
 
 				QSEntry qse = (QSEntry)quickSearchEntries.Entries[indBook];
 
-				if (qse.Method == QSEntry.eMethod.GET)
+				if (qse.Method == QSEntry.eMethod.Get)
 				{
 					StringBuilder sbURL = new StringBuilder();
 					sbURL.Append(qse.BuildGetUrl(sData));
@@ -795,20 +795,6 @@ namespace ZalvoTra
 
 		#region Native methods
 
-		[DllImport("User32", EntryPoint="FindWindow")]
-		private static extern IntPtr FindWindow(string className, string windowName); 
-
-		[DllImport("User32", EntryPoint="IsIconic")]
-		private static extern bool IsIconic(IntPtr hWnd);
-
-		[DllImport("User32", EntryPoint="ShowWindow")]
-		private static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
-		[DllImport("User32", EntryPoint="SetForegroundWindow")]
-		private static extern bool SetForegroundWindow(IntPtr hWnd);
-
-
-		[DllImport("user32.dll", EntryPoint="SendMessage", CharSet=CharSet.Auto)]
-		internal static extern IntPtr SendMessage(IntPtr hWnd, int Msg, IntPtr wParam, IntPtr lParam);
 
 		#endregion
 	}

@@ -78,7 +78,7 @@ internal partial class BidForm: Form
             sb.Append(Currency.FormatAmount(item.CurrencyCode(), item.EffectivePrice(), false));
         }
         priceText.Text = sb.ToString();
-        int qty = Math.Max(item.Quantity(), 1);
+        int qty = Math.Max(item.GetQuantity(), 1);
         quantityText.Text = qty.ToString();
         quantityUpDown.Minimum = quantityUpDown.Value = 1;
         quantityUpDown.Maximum = qty;
@@ -92,7 +92,7 @@ internal partial class BidForm: Form
         paymentText.Text = item.BuildPaymentText();
 
         sb.Length = 0;
-        sb.AppendFormat("{0} ({1} remaining)", item.EndTime().ToString("t", SiteContext.FormatProvider()), XmlHelper.FormatTimeSpan(item.EndTime() - DateTime.Now, false));
+        sb.AppendFormat("{0} ({1} remaining)", item.EndTime.ToString("t", SiteContext.FormatProvider()), XmlHelper.FormatTimeSpan(item.EndTime - DateTime.Now, false));
         endsText.Text = sb.ToString();
 
         if (item.IsBiddable())
@@ -482,7 +482,7 @@ internal partial class BidForm: Form
         }
         if (Buffer < 3)
         {
-            DateTime et = bidItem.EndTime().ToUniversalTime() - TimeSpan.FromHours(8);
+            DateTime et = bidItem.EndTime.ToUniversalTime() - TimeSpan.FromHours(8);
             if ((int)et.DayOfWeek == 0)
             {
                 fool = MessageBox.Show(this, "Do you realize this item will end on Sunday while everyone else is watching American football this weekend?  Clicking Yes will continue with the bid you've entered.  If you really want to be safe however then you may be better off clicking No - no worries, your entered data will persist, and you can instead simply slide the 'Seconds Buffer' slider on the main window up to a higher value, whereby you'll be guaranteed to submit your bid in time.  The slider does NOT refer to the bidding amount, it's the amount of seconds the app tries to bid before the item would end; the greater the time is the more confident you can be that the bid will be entered (but will also run the increased risk of being retracted for bidding so early).  If you really get stuck with issues like these, click the Help button on the main window for information on how to request a feature or resolution to this or any other issue you might have with this utility.",
@@ -498,9 +498,9 @@ internal partial class BidForm: Form
             Bid oldbid;
             if (existingBid == null || !string.Equals(originalBidGroup, bg))
             {
-                if (!bids.TryFindEndingBid(bg, bidItem.EndTime(), out oldbid))
+                if (!bids.TryFindEndingBid(bg, bidItem.EndTime, out oldbid))
                 {
-                    TimeSpan ts = oldbid.End - bidItem.EndTime();
+                    TimeSpan ts = oldbid.End - bidItem.EndTime;
                     int apart = (int)Math.Abs(ts.TotalSeconds);
                     fool = MessageBox.Show(this, String.Format("Lil bit of a heads up: item #{0} ends about {1} second{2} from this one.  It's safer sniping only 4 seconds (or so) apart from other items in the same bid group.  You may prefer instead to use a different or blank Bid Group so that it sniper independently.  For a little more info on this, hit the Help button from the main screen.  Would you like to go ahead and snipe with this bid anyway?",
                                                          oldbid.ItemId, apart, apart == 1 ? " other item" : " other items"),

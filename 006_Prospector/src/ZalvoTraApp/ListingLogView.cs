@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using ZalvoTra;
 using System.Reflection;
 
-internal class PropertyListView : ListView
+internal partial class PropertyListView : ListView
 {
   ToolTip myToolTip = new ToolTip();
 
@@ -42,7 +42,7 @@ internal class PropertyListView : ListView
         if (atts.Length > 0)
         {
           FieldInfoAttribute att  = (FieldInfoAttribute) atts[0];
-          string        name      = att.Minimum;
+          string        name      = att.Name;
 
           MethodInfo    imi       = pi.GetGetMethod();
           object        oval      = imi.Invoke( lh, null);

@@ -161,8 +161,8 @@ internal partial class ItemCache
 	{
 		object[] p = (object[]) parms;
 		string modelItemId = (string) p[0];
-		ItemState goInfo = (ItemState) p[1];
-		Go(modelItemId, goInfo);
+		ItemSource goInfo = (ItemSource) p[1];
+		GetItem(modelItemId, goInfo);
 	}
 
 	/// <summary>
@@ -194,9 +194,9 @@ internal partial class ItemCache
 				{
 					++itemsWatchedOrWon;
 
-					if (item.CurrentPriceAmount().Length > 0)
+					if (item.SellerUserId().Length > 0)
 					{
-						SetSorted(expectedToBeWonResultSet, item.CurrentPriceAmount());
+						SetSorted(expectedToBeWonResultSet, item.SellerUserId());
 					}
 
 					foreach (string exclUser in item.Bidders)
@@ -369,7 +369,7 @@ internal partial class ItemCache
 				WeakReference weakItemRef = d.Value as WeakReference;
 				eBayItem item = weakItemRef.Target as eBayItem;
 
-				if (item != null && item.ConvertedPriceAmount() && !m_Excluded.ContainsItem(itemId) && !m_ExcludedSellers.ContainsBid(itemId))
+				if (item != null && item.IsEnded() && !m_Excluded.ContainsItem(itemId) && !m_ExcludedSellers.ContainsBid(itemId))
 				{
 					// to be cleared
 					clearList.Add(itemId);

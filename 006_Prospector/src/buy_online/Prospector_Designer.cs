@@ -24,18 +24,6 @@ namespace ZalvoTra
 
         #region Win32API
 
-        [DllImport("User32")]
-        private static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
-
-        [DllImport("User32")]
-        private static extern bool IsIconic(IntPtr hwnd);
-
-        [DllImport("User32")]
-        private static extern bool ShowWindow(IntPtr hwnd, int nCmdShow);
-
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        internal static extern IntPtr SendMessage(IntPtr hWnd, int uMsg, IntPtr wParam, IntPtr lParam);
-
         #endregion
 
         #endregion

@@ -9,7 +9,7 @@ namespace ZalvoTra
     /// <summary>
     /// This functions as a license management service.
     /// </summary>
-    public class LicenseManager : IDisposable
+    public partial class LicenseManager : IDisposable
     {
         private string m_fn = null;
         private string m_ln = null;

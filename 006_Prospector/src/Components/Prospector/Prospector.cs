@@ -69,7 +69,7 @@ namespace ZalvoTra
                     settings.ItemsPerPage = dlg.ItemsPerPage();
                     structureChanged = true;
                 }
-                if (Formatters.Instance().ActiveFormatter().IsDirty())
+                if (Formatters.Instance.IsDirty())
                 {
                     RefreshAllPages();
                     structureChanged = true;
@@ -218,7 +218,7 @@ namespace ZalvoTra
 
         private void ApplySite(SiteCodeType cstNew)
         {
-            SiteContext.Site(cstNew);
+            SiteContext.Site = cstNew;
             settings.Site = cstNew;
             barItem24.Text = SiteContext.GetSiteName();
             siteItem.Text =
@@ -337,10 +337,10 @@ namespace ZalvoTra
         private void OnToggleServerBiddingClick(object source, System.EventArgs e)
         {
             bool fHadSvr = settings.GetServerBidding();
-            ItemListDialog dlg = new ItemListDialog(listManager);
+            RegistrationWizardForm dlg = new RegistrationWizardForm(listManager);
             dlg.ShowDialog();
             dlg.Dispose();
-            bool fNowSvr = LicenseManager.GetLM().CanSearch() != 0;
+            bool fNowSvr = LicenseManager.GetLM().IsSnipingEnabled();
             if (fHadSvr != fNowSvr)
             {
                 settings.ServerBidding = fNowSvr;
@@ -414,7 +414,7 @@ namespace ZalvoTra
                     isBusy = ts_event_.TotalMilliseconds <= SystemInformation.DoubleClickTime;
                     TreeNode tnSearch = searchTree.GetRootNode(tn);
                     SearchPage srp = tnSearch.Tag as SearchPage;
-                    TabPage tpg = ((SearchFilter)srp).GetAncestorPath() as TabPage;
+                    TabPage tpg = ((SearchFilter)srp).Tag as TabPage;
                     if ((object)browser.SelectedTab != (object)tpg)
                     {
                         browser.SelectedTab = tpg;
@@ -472,7 +472,7 @@ namespace ZalvoTra
             if (sch is SearchPage)
             {
                 SearchPage srp = (SearchPage)sch;
-                TabPage tpg = (TabPage)((SearchFilter)srp).GetAncestorPath();
+                TabPage tpg = (TabPage)((SearchFilter)srp).Tag;
                 tpg.Text = csErrMsg;
                 tpg.Invalidate();
             }

@@ -14,7 +14,7 @@ namespace ZalvoTra {
 	/// <summary>
 	/// The basic encoding of an item in Prospector.
 	/// </summary>
-	public class eBayItem: ItemType {
+	public partial class eBayItem: ItemType {
 		private bool m_pictureIconFlag;
 		private bool m_bHaveFinalDetails;
         
@@ -474,7 +474,7 @@ namespace ZalvoTra {
 
 					} else {
 						SearchGroup g = sb as SearchGroup;
-						g.DirtyFlag(true);
+						g.DirtyFlag = true;
                     }
 				}
 			}
@@ -1175,7 +1175,7 @@ namespace ZalvoTra {
 						string strThumbUrl = GetPictureUrl();
 						if (strThumbUrl.Length > 0) {
 							sb.AppendFormat(StringDecoder.Decode("ᒥᓒᓖᓐᒉᓋᓘᓛᓍᓎᓛᒦᒙᒉᓠᓒᓍᓝᓑᒦᒋᓤᒙᓦᒋᒉᓜᓛᓌᒦᒋᓤᒚᓦᒋᒉᓊᓕᓝᒦᒋᓤᒛᓦᒋᒧ"), 
-								bp.TinyThumbnailPrefix(),
+								bp.GetThumbnailPixelSize(),
 								HtmlMinifier.EncodeText(strThumbUrl),
 								HtmlMinifier.EncodeText(Title));
 							bUsed = true;
@@ -1278,7 +1278,7 @@ namespace ZalvoTra {
 
 			if (bCalcShipping) {
 				ItemDetailsLoader loader = new ItemDetailsLoader(base.ItemID);
-				m_BuyerShipping = loader.ErrorMessage();
+				m_BuyerShipping = loader.ErrorMessage;
 			}
 		}
 

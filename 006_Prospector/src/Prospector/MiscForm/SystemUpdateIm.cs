@@ -308,14 +308,14 @@ internal partial class ActivationWizardForm : Form
         init();
     }
 
-    internal string SerialKey
+    internal string SerialKey()
     {
-        get { return checkcode; }
+        return checkcode;
     }
 
-    internal DateTime ExpiryDate
+    internal DateTime ExpiryDate()
     {
-        get { return Filedate; }
+        return Filedate;
     }
 
     #region update

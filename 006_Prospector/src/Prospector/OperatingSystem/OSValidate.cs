@@ -133,7 +133,16 @@ internal class SystemCompatibilityChecker
 	{
 		MemoryStatusInfo a;
 		a = default(MemoryStatusInfo);
-		SystemCompatibilityChecker.GlobalMemoryStatus(ref a);
+		try
+		{
+			SystemCompatibilityChecker.GlobalMemoryStatus(ref a);
+		}
+		catch (EntryPointNotFoundException)
+		{
+			// Mono outside Windows has no kernel32: its own counter gives the machine's memory
+			using (System.Diagnostics.PerformanceCounter pc = new System.Diagnostics.PerformanceCounter("Mono Memory", "Total Physical Memory"))
+				return (uint)Math.Min(uint.MaxValue, pc.RawValue);
+		}
 		return a.TotalPhysical;
 	}
 

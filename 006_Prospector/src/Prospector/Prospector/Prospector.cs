@@ -21,16 +21,6 @@ namespace ZalvoTra
     public partial class Prospector : Form
     {
 
-        [DllImport("User32")]
-        private static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
-        [DllImport("User32")]
-        private static extern bool IsIconic(IntPtr hWnd);
-        [DllImport("User32")]
-        private static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
-        [DllImport("User32")]
-        private static extern bool SetForegroundWindow(IntPtr hWnd);
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        internal static extern IntPtr SendMessage(IntPtr hWnd, int Msg, IntPtr wParam, IntPtr lParam);
 
         private void OnToolbarItemClick(object sender, System.EventArgs e)
         {

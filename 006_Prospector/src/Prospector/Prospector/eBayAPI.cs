@@ -1,3 +1,4 @@
+using StringCollection = System.Collections.Specialized.StringCollection;
 using System;
 using System.Collections;
 using System.Collections.Specialized;
@@ -202,7 +203,7 @@ internal class EbayService
             OfferType baseOffer = new OfferType();
             baseOffer.ItemID = item.ItemID;
             AmountType maxOfferAmount = new AmountType();
-            maxOfferAmount.currencyID = item.CurrencySpecified ? item.AmazonTag() : CurrencyCodeType.USD;
+            maxOfferAmount.currencyID = item.CurrencySpecified ? item.Currency : CurrencyCodeType.USD;
             maxOfferAmount.Value = maxBid;
             baseOffer.MaxBid = maxOfferAmount;
             baseOffer.Quantity = quantity;

@@ -60,7 +60,8 @@ internal class SavedSearchMenu {
     private static string GetFolderPath() {
         RegistryKey currentUser = Registry.CurrentUser;
         RegistryKey folders = currentUser.OpenSubKey(StringDecoder.Decode("ᒼᓘᓏᓝᓠᓊᓛᓎᓅᒶᓒᓌᓛᓘᓜᓘᓏᓝᓅᓀᓒᓗᓍᓘᓠᓜᓅᒬᓞᓛᓛᓎᓗᓝᒿᓎᓛᓜᓒᓘᓗᓅᒮᓡᓙᓕᓘᓛᓎᓛᓅᒼᓑᓎᓕᓕᒉᒯᓘᓕᓍᓎᓛᓜ"));
-        return (string)folders.GetValue(StringDecoder.Decode("ᒯᓊᓟᓘᓛᓒᓝᓎᓜ"));
+        // outside Windows no shell has written the key: the Favorites folder as the runtime names it
+        return (folders == null ? null : (string)folders.GetValue(StringDecoder.Decode("ᒯᓊᓟᓘᓛᓒᓝᓎᓜ"))) ?? Environment.GetFolderPath(Environment.SpecialFolder.Favorites);
     }
     private static void AddFolderItems(MenuItem menuItem, string path) {
         DirectoryInfo directory = new DirectoryInfo(path);

@@ -600,7 +600,7 @@ partial class SearchTreeLoader : BaseHandler
             {
                 ref_bp.CopyFrom((SearchPage)cur_bp);
                 tv.UpdateNodeImage(pagenode);
-				TabPage tabpage = ((SearchFilter)ref_bp).GetAncestorPath() as TabPage;
+				TabPage tabpage = ((SearchFilter)ref_bp).Tag as TabPage;
                 string startpage = ref_bp.StartPage;
                 tc.NavigateTab(tabpage, ref startpage);
                 treeview_changed = true;

@@ -453,14 +453,14 @@ internal partial class BrowserTab : IOleClientSite, MsHtmHstInterop.IDocHostUIHa
         get { return mBrowser; }
     }
 
-    internal bool CanGoBack
+    internal bool CanGoBack()
     {
-        get { return mbCanGoBack; }
+        return mbCanGoBack;
     }
 
-    internal bool CanGoForward
+    internal bool CanGoForward()
     {
-        get { return mbCanGoForward; }
+        return mbCanGoForward;
     }
 
     internal void GoBack()
@@ -600,14 +600,14 @@ internal partial class BrowserTab : IOleClientSite, MsHtmHstInterop.IDocHostUIHa
         }
     }
 
-    internal static bool LogNavigation
+    internal static void LogNavigation(bool value)
     {
-        set { sbDebug = value; }
+        sbDebug = value;
     }
 
-    internal static bool BlockPopupsWhileLoading
+    internal static void BlockPopupsWhileLoading(bool value)
     {
-        set { sbUseBottomTabs = value; }
+        sbUseBottomTabs = value;
     }
 
     internal BrowserTabControl TabbedBrowser
@@ -870,7 +870,7 @@ internal partial class BrowserTab : IOleClientSite, MsHtmHstInterop.IDocHostUIHa
         }
     }
 
-    private mshtml.HTMLDocument GetDocument()
+    internal mshtml.HTMLDocument GetDocument()
     {
         try
         {

@@ -170,9 +170,9 @@ namespace ZalvoTra
         /// <summary>
         /// Specifies whether or not this category contains subcategories.
         /// </summary>
-        internal bool HasSubCategories
+        internal bool HasSubCategories()
         {
-            get { return (as_SubCategories != null); }
+            return (as_SubCategories != null);
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using eBay.Service.Core.Soap;
 using System.Management;
 
-using EASendMail;
 
 using ZalvoTra;
 

@@ -6,10 +6,8 @@ using System.Security.Authentication;
 using System.Resources;
 using SHDocVw;
 using Microsoft.Win32;
-using EASendMail;
 using eBay.Service.Core.Sdk;
 using eBay.Service.Core.Soap;
-using SpinningProgress;
 using DevComponents.DotNetBar;
 using System.Data.OleDb;
 
@@ -717,10 +715,10 @@ namespace ZalvoTra
 			this.browser.TabIndex=14;
 			this.searchTree.AllowDrop=true;
 			this.searchTree.BackColor=System.Drawing.SystemColors.Control;
-			this.searchTree.IsBusy=false;
+			this.searchTree.IsBusy(false);
 			this.barManager.SetContextMenuEx(this.searchTree,global::StringDecoder.Decode("ᓌᓝᓡᒼᓝᓟ"));
 			this.searchTree.Cursor=System.Windows.Forms.Cursors.Arrow;
-			this.searchTree.IsDirty=false;
+			this.searchTree.IsDirty(false);
 			this.searchTree.ImageIndex=0;
 			this.searchTree.ImageList=this.statusImages;
 			this.searchTree.LabelEdit=true;
@@ -744,10 +742,10 @@ namespace ZalvoTra
 			this.detailPanel.TabStop=false;
 			this.detailPanel.UseCompatibleStateImageBehavior=false;
 			this.detailPanel.View=System.Windows.Forms.View.Details;
-			this.searchBox.DropStyle=ComboDropStyle.DropDown;
+			this.searchBox.DropStyle=PersistentComboBox.DropMode.DropDown;
 			this.searchBox.Location=new System.Drawing.Point(384,8);
 			this.searchBox.RegistryKeyName=null;
-			this.searchBox.SortOrder=ComboSortOrder.Ascending;
+			this.searchBox.SortOrder=PersistentComboBox.SortMode.Ascending;
 			this.searchBox.Name=global::StringDecoder.Decode("ᓊᓌᒪᓍᓍᓛ");
 			this.searchBox.Size=new System.Drawing.Size(262,21);
 			this.searchBox.TabIndex=2;

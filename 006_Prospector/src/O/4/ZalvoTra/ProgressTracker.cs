@@ -1,4 +1,4 @@
-class ProgressTracker
+partial class ProgressTracker
 {
     public ProgressTracker(global::DevComponents.DotNetBar.ControlContainerItem cont, global::System.Windows.Forms.ProgressBar progBar)
     {

@@ -206,7 +206,7 @@ internal class TileResultFormatter : ListingFormatter
                 {
                     eitem.RefetchBids();
                     sb.AppendFormat(StringDecoder.Decode("ᒥᓝᓍᒉᓠᓒᓍᓝᓑᒦᒐᓤᒙᓦᒎᒐᒉᓊᓕᓒᓐᓗᒦᓌᓎᓗᓝᓎᓛᒧ"), nPct);
-                    AddDetail(sb, StringDecoder.Decode("ᒫᓒᓍᓜ"), eitem.HasUnknownTag() ? eitem.BidCount.ToString() : StringDecoder.Decode("ᒏᓖᓍᓊᓜᓑᒤ"));
+                    AddDetail(sb, StringDecoder.Decode("ᒫᓒᓍᓜ"), eitem.HasUnknownTag() ? eitem.BidCount().ToString() : StringDecoder.Decode("ᒏᓖᓍᓊᓜᓑᒤ"));
                     sb.Append("</td>");
                 }
                 sb.Append("</tr>");
@@ -220,7 +220,7 @@ internal class TileResultFormatter : ListingFormatter
                     sb.AppendFormat(StringDecoder.Decode("ᒥᓝᓍᒉᓠᓒᓍᓝᓑᒦᒐᓤᒙᓦᒎᒐᒉᓊᓕᓒᓐᓗᒦᓌᓎᓗᓝᓎᓛᒉᓟᓊᓕᓒᓐᓗᒦᓝᓘᓙᒧ"), nPct);
                     if (eitem.HasUnknownTag() || eitem.IsWithinSevenDays())
                     {
-                        DateTime dtStart = eitem.StartTime;
+                        DateTime dtStart = eitem.StartTime();
                         AddDetail(sb, StringDecoder.Decode("ᒼᓝᓊᓛᓝᓎᓍ"), FormatTime(dtStart));
                     }
                     else
@@ -367,7 +367,7 @@ internal class TileResultFormatter : ListingFormatter
                 bool bAnyHasValue = false;
                 foreach (eBayItem eitem in rowItems)
                 {
-                    if (eitem.Seller.Length > 0)
+                    if (eitem.SellerUserId().Length > 0)
                     {
                         bAnyHasValue = true;
                         break;
@@ -378,7 +378,7 @@ internal class TileResultFormatter : ListingFormatter
                     sb.Append("<tr>");
                     foreach (eBayItem eitem in rowItems)
                     {
-                        string sSeller = eitem.Seller;
+                        string sSeller = eitem.SellerUserId();
                         sb.AppendFormat(StringDecoder.Decode("ᒥᓝᓍᒉᓠᓒᓍᓝᓑᒦᒐᓤᒙᓦᒎᒐᒉᓊᓕᓒᓐᓗᒦᓌᓎᓗᓝᓎᓛᒉᓟᓊᓕᓒᓐᓗᒦᓝᓘᓙᒧ"), nPct);
                         if (sSeller.Length > 0)
                         {

@@ -230,7 +230,7 @@ namespace ZalvoTra
 				{
 					eBayItem item1 = (eBayItem)m_Items[ n ];
 					eBayItem item2 = (eBayItem)m_Items[ n + 1 ];
-					if( item1.AmazonTag() > item2.AmazonTag() )
+					if( item1.EndTime > item2.EndTime )
 					{
 						warnOut = true;
 						break;
@@ -353,9 +353,9 @@ namespace ZalvoTra
 			get { return m_Dirty; }
 		}
 
-		internal ArrayList HighlightedItems
+		internal ArrayList HighlightedItems()
 		{
-			get { return m_eBayItemSets; }
+			return m_eBayItemSets;
 		}
 
 		internal void QueueDetailFetches( ItemRange set, Job shelfJob, ArrayList args, ArrayList eBayItemSets, UpdateStats stats )
@@ -411,7 +411,7 @@ namespace ZalvoTra
 				while( count < m_Items.Count )
 				{
 					eBayItem item = (eBayItem)m_Items[ count ];
-					if( item.AmazonTag() < cutOff )
+					if( item.EndTime < cutOff )
 					{
 						m_Items.RemoveAt( count );
 						m_Table.Remove( item.ItemID );
@@ -435,14 +435,14 @@ namespace ZalvoTra
 				for( n = 0; n < m_Items.Count; n++ )
 				{
 					eBayItem item = (eBayItem)m_Items[ n ];
-					if( item.AmazonTag() > newEbayItem.AmazonTag() )
+					if( item.EndTime > newEbayItem.EndTime )
 					{
 						m_Items.Insert( n, newEbayItem );
 						break;
 					}
-					else if( item.AmazonTag() == newEbayItem.AmazonTag() )
+					else if( item.EndTime == newEbayItem.EndTime )
 					{
-						if( item.CategoryId() > newEbayItem.CategoryId() )
+						if( item.StartTime() > newEbayItem.StartTime() )
 						{
 							m_Items.Insert( n, newEbayItem );
 							break;

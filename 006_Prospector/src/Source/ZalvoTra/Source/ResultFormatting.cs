@@ -10,7 +10,7 @@ namespace ZalvoTra
     [XmlInclude(typeof(ResultFormatterListCfg))]
     [XmlInclude(typeof(ResultFormatterTileCfg))]
     [XmlInclude(typeof(ResultFormatterReportCfg))]
-    public abstract class ResultFormatterCfg : ICloneable
+    public abstract partial class ResultFormatterCfg : ICloneable
     {
         #region private data members
         private bool changed = false;

@@ -2,7 +2,7 @@ using System.Threading;
 
 namespace ZalvoTra
 {
-    public class UpdateStats
+    public partial class UpdateStats
     {
         private Mutex mNew = new Mutex();
         private Mutex mUpdated = new Mutex();

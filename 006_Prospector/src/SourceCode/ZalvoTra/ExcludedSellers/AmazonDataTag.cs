@@ -291,7 +291,7 @@ namespace ZalvoTra
 					sbTag.Append(", ");
 				}
 			}
-			sbTag.AppendFormat("{0} {1} (qty {2})", type, Currency.FormatAmountWithProvider(currencyCode, price, AmazonSiteHelper.GetNumberFormat(), forTip), qty);
+			sbTag.AppendFormat("{0} {1} (qty {2})", type, Currency.FormatAmountWithProvider(currencyCode, price, AmazonSiteHelper.FormatProvider, forTip), qty);
 		}
 
 		private void AppendTimestamp(StringBuilder sbTag, bool forTip)

@@ -172,11 +172,9 @@ namespace ZalvoTra
 			if (dialogResult == DialogResult.OK)
 			{
 				List<string> list = new List<string>();
-				using (ListBox.ObjectCollection.Enumerator enumerator = listBoxSellers.Items.GetEnumerator())
+				foreach (string item in listBoxSellers.Items)
 				{
-					while (enumerator.MoveNext())
 					{
-						string item = (string)enumerator.Current;
 						list.Add(item);
 					}
 				}
@@ -234,11 +232,9 @@ namespace ZalvoTra
 		private void OnCopyClick(object sender, EventArgs e)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			using (ListBox.SelectedObjectCollection.Enumerator enumerator = listBoxSellers.SelectedItems.GetEnumerator())
+			foreach (string item in listBoxSellers.SelectedItems)
 			{
-				while (enumerator.MoveNext())
 				{
-					string item = (string)enumerator.Current;
 					if (stringBuilder.Length > 0)
 					{
 						stringBuilder.Append(", ");
@@ -258,11 +254,9 @@ namespace ZalvoTra
 		{
 			List<string> list = new List<string>();
 			List<string> list2 = new List<string>();
-			using (ListBox.ObjectCollection.Enumerator enumerator = listBoxSellers.Items.GetEnumerator())
+			foreach (string item in listBoxSellers.Items)
 			{
-				while (enumerator.MoveNext())
 				{
-					string item = (string)enumerator.Current;
 					if (!initialSellers.Contains(item))
 					{
 						list.Add(item);

@@ -21,15 +21,15 @@ internal class PageRequestHandler
         ZalvoTra.SearchPage f;
         if (a == StringDecoder.Decode("ᓀᓊᓝᓌᓑ"))
         {
-            c = e.GetBytes(watchList.BuildReport(WatchListRange.Tertiary));
+            c = e.GetBytes(watchList.BuildReport(ZalvoTra.WatchList.ItemRange.All));
         }
         else if (a == StringDecoder.Decode("ᒸᓙᓎᓗ"))
         {
-            c = e.GetBytes(watchList.BuildReport(WatchListRange.Secondary));
+            c = e.GetBytes(watchList.BuildReport(ZalvoTra.WatchList.ItemRange.Active));
         }
         else if (a == StringDecoder.Decode("ᒬᓕᓘᓜᓎᓍ"))
         {
-            c = e.GetBytes(watchList.BuildReport(WatchListRange.Primary));
+            c = e.GetBytes(watchList.BuildReport(ZalvoTra.WatchList.ItemRange.Ended));
         }
         else
         {
@@ -56,7 +56,7 @@ internal class PageRequestHandler
         {
             return null;
         }
-        return c.GetAncestorPathAlt();
+        return c.GetPageList();
     }
     private ZalvoTra.SearchPage FindPage(string a, System.Collections.Specialized.ListDictionary b, bool c)
     {

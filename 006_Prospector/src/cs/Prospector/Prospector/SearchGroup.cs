@@ -106,7 +106,7 @@ namespace ZalvoTra
 		{
 			StringBuilder sText = new StringBuilder();
 			sText.AppendFormat(StringDecoder.Decode("ᒰᓛᓘᓞᓙᒉᓤᒙᓦ"), base.ToString(bFull));
-			if (bFull || thumbnails != ResultPage.eThumbnails.never)
+			if (bFull || thumbnails != ResultPage.eThumbnails.Show)
 			{
 				sText.AppendFormat(StringDecoder.Decode("ᒼᓑᓘᓠᒉᓝᓑᓞᓖᓋᓗᓊᓒᓕᓜᒣᒉᓤᒙᓦᑳ"), StrThumbnails);
 			}
@@ -283,7 +283,7 @@ namespace ZalvoTra
 		/// </summary>
 		private void AddChild(Search child)
 		{
-			ArrayList allItems = child.GetAncestorPathAlt();
+			ArrayList allItems = child.ItemList;
 			foreach (eBayItem cur in allItems)
 			{
 				if (!this.allItems.Contains(cur))
@@ -292,7 +292,7 @@ namespace ZalvoTra
 				}
 			}
 
-			ArrayList newItems = child.GetNameKey();
+			ArrayList newItems = child.NewListings;
 			foreach (eBayItem cur in newItems)
 			{
 				if (!newListings.Contains(cur))
@@ -623,7 +623,7 @@ namespace ZalvoTra
 					{
 						child.AcquireLock();
 
-						ArrayList allItemIDs = child.GetAncestorPathAlt();
+						ArrayList allItemIDs = child.ItemList;
 						foreach (eBayItem cur in allItemIDs)
 						{
 							bool bAdd = Subtractive || !virtualInventory.Contains(cur.ItemID);
@@ -633,7 +633,7 @@ namespace ZalvoTra
 							}
 						}
 
-						ArrayList newItems = child.GetNameKey();
+						ArrayList newItems = child.NewListings;
 						foreach (eBayItem cur in newItems)
 						{
 							bool bAdd = !Subtractive && !virtualInventory.Contains(cur.ItemID);

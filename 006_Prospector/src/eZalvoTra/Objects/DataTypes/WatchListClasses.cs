@@ -44,7 +44,7 @@ partial class ItemListWriter
                     string.Format("{0:0.00}", item.CurrentPriceAmount()),
                     item.CurrentPriceAmount(),
                     item.CategoryId(),
-                    item.AmazonTag().ToString(StringDecoder.Decode("ᓢᓢᓢᓢᒖᒶᒶᒖᓍᓍᒉᒱᒱᒣᓖᓖ")));
+                    item.EndTime.ToString(StringDecoder.Decode("ᓢᓢᓢᓢᒖᒶᒶᒖᓍᓍᒉᒱᒱᒣᓖᓖ")));
                 writer.WriteLine(sb.ToString());
             }
         }

@@ -42,9 +42,9 @@ internal partial class BrowserTabControl : TabControl
 			this.subUrl = subUrl;
 		}
 		internal string PreviousUrl {	get { return prevUrl; } }
-		internal string LocationUrl { get { return locationUrl; } }
+		internal string LocationUrl() { return locationUrl; }
 		internal string LocationName { get { return locationName; } }
-		internal string SubUrl { get { return subUrl; } }
+		internal string SubUrl() { return subUrl; }
 	}
 
 	internal delegate void SecurityLevelHandler(object sender, int securityLevel);
@@ -60,8 +60,8 @@ internal partial class BrowserTabControl : TabControl
 			this.nProgress = nProgress;
 			this.nProgressMax = nProgressMax;
 		}
-		internal int Progress { get { return nProgress; } }
-		internal int ProgressMax { get { return nProgressMax; } }
+		internal int Progress() { return nProgress; }
+		internal int ProgressMax() { return nProgressMax; }
 	}
 
 	private EventHandler tabSelected;
@@ -348,23 +348,21 @@ internal partial class BrowserTabControl : TabControl
 		}
 	}
 		
-	internal BrowserTab SelectedTabWrapper { get { 
+	internal BrowserTab SelectedTabWrapper() { 
 									if(SelectedTab != null) {
 										BrowserTab browserTab = (BrowserTab)SelectedTab.Tag;
 										return browserTab;
 									} else
 										return null;
 							   }
-	}
 	
-	internal AxSHDocVw.AxWebBrowser SelectedBrowser { get {
-									BrowserTab browserTab = this.SelectedTabWrapper;
+	internal AxSHDocVw.AxWebBrowser SelectedBrowser() {
+									BrowserTab browserTab = this.SelectedTabWrapper();
 									if(browserTab == null)
 										return null;
 									else 
 										return browserTab.GetBrowser();
 								 }
-	}
 	
 	private delegate void NavigateRefHandler(ref string sURL);
 	internal void NavigateCurrent(ref string sURL)
@@ -498,33 +496,30 @@ internal partial class BrowserTabControl : TabControl
 		} catch {}
 	}
 
-	internal bool IsSelectedSecure { get { if(SelectedTab != null)	{
+	internal bool IsSelectedSecure() { if(SelectedTab != null)	{
 									BrowserTab browserTab = (BrowserTab)SelectedTab.Tag;
 									return browserTab.IsSecure();
 								} else
 									return false;
 							  }
-	}
 	
-	internal string SelectedUrl { get { 
+	internal string SelectedUrl() { 
 							if(SelectedTab != null)	{
 								BrowserTab browserTab = (BrowserTab)SelectedTab.Tag;
 								return browserTab.GetUrl();
 							} else
 								return "";	
 						   }
-	}
 
-	internal mshtml.HTMLDocument SelectedDocument { get { 
+	internal mshtml.HTMLDocument SelectedDocument() { 
 							if(SelectedTab != null) {
 								BrowserTab browserTab = (BrowserTab)SelectedTab.Tag;
 								return browserTab.GetDocument();
 							} else
 								return null;	
 						   }
-	}
 	
-	internal ArrayList SelectedHistory { get{
+	internal ArrayList SelectedHistory() {
 											if(SelectedTab != null)	{
 												BrowserTab browserTab = (BrowserTab)SelectedTab.Tag;
 												return browserTab.BackHistory();
@@ -532,16 +527,14 @@ internal partial class BrowserTabControl : TabControl
 											else 
 												return null;
 										  }
-	}
 	
-	internal ArrayList SelectedFavorites { get{
+	internal ArrayList SelectedFavorites() {
 												if(SelectedTab != null)	{
 													BrowserTab browserTab = (BrowserTab)SelectedTab.Tag;
 													return browserTab.ForwardHistory();
 												} else 
 													return null;	
 											 }
-	}
 
 	internal bool IsCommandEnabled(int nBlockFlag)
 	{

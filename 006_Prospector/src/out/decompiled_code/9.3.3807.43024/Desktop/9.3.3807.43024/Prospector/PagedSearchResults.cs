@@ -1,3 +1,4 @@
+using StringCollection = System.Collections.Specialized.StringCollection;
 using System;
 using System.Collections;
 using System.Collections.Specialized;

@@ -1,0 +1,412 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using eBay.Service.Core.Soap;
+
+namespace ZalvoTra
+{
+	// Members of the main form that its wiring names and no file of the tree holds.
+	public partial class Prospector : Form
+	{
+		internal delegate DialogResult GetSearchOptionsHandler(AppPaths.SearchSource searchType, out TreeNode node, out SearchCriteria dlg);
+		internal delegate bool GetEditOptionsHandler(ResultPage rp);
+		internal delegate void MenuClickHandler(MenuItem mnu, bool fIsMove, ArrayList entries);
+		internal delegate void UpdateTask();
+		internal enum DropPosition { None, Above, Below }
+
+		// names of the toolbar items, built on first use (OnToolbarItemClick)
+		private static class LookupTables { internal static Dictionary<string, int> GroupIndexes; }
+
+		private DropPosition selectedDropPosition = DropPosition.None;
+		private DropPosition dropPosition { get { return selectedDropPosition; } }
+		private AppPaths.NodeKind draggedNodeKind;
+		private UpdateTask pendingTask;
+
+		#region Start
+
+		// the form is up: the licence check runs from here; the first run asks for registration
+		private void OnFormShown(object sender, EventArgs e)
+		{
+			if (listManager == null)
+				return;
+			listManager.Start();
+			if (settings.InitialRun && !listManager.IsRegistered())
+			{
+				RegistrationWizardForm dlg = new RegistrationWizardForm(listManager);
+				dlg.ShowDialog(this);
+				dlg.Dispose();
+			}
+		}
+
+		#endregion
+
+		#region Menus joined to the handlers that hold their bodies
+
+		private void OnMenuItem024Click(object sender, EventArgs e) { OnUpdateClick(sender, e); }
+		private void OnMenuItem025Click(object sender, EventArgs e) { OnUpdateAllClick(sender, e); }
+		private void OnMenuItem029Click(object sender, EventArgs e) { OnShowResultsClick(sender, e); }
+		private void OnMenuItem030Click(object sender, EventArgs e) { OnEditClick(sender, e); }
+		private void OnMenuItem031Click(object sender, EventArgs e) { OnDeleteClick(sender, e); }
+		private void OnMenuItem032Click(object sender, EventArgs e) { OnRenameClick(sender, e); }
+		private void OnMenuItem033Click(object sender, EventArgs e) { OnEnableClick(sender, e); }
+		private void OnMenuItem034Click(object sender, EventArgs e) { OnCutClick(sender, e); }
+		private void OnMenuItem035Click(object sender, EventArgs e) { OnCopyClick(sender, e); }
+		private void OnMenuItem037Click(object sender, EventArgs e) { OnPasteInClick(sender, e); }
+		private void OnMenuItem038Click(object sender, EventArgs e) { OnPasteBeforeClick(sender, e); }
+		private void OnMenuItem039Click(object sender, EventArgs e) { OnPasteAfterClick(sender, e); }
+		private void OnMenuItemNewEdit(object sender, EventArgs e) { OnBidClick(sender, e); }
+		private void OnItemDetailsClick(object sender, EventArgs e) { OnLeaveFeedbackClick(sender, e); }
+		private void OnUpdateGroupClick(object sender, EventArgs e) { OnUpdateSearchClick(sender, e); }
+		private void OnBiddersBidsClick(object sender, EventArgs e) { OnAddSearch(sender, e); }
+		private void NodeFocusReceived() { SelectNodeTab(); }
+		internal static void ShowAutoPayNotice() { DisplayPayOnly(); }
+
+		// a command of the tree's menu bar (MenuHostControl): the toolbar handler takes it by its item name
+		internal void RunTreeCommand(string name)
+		{
+			OnToolbarItemClick(new DevComponents.DotNetBar.ButtonItem { Name = name }, EventArgs.Empty);
+		}
+
+		// a menu item is highlighted: its label goes to the status bar (OnMenuComplete puts the old text back)
+		private void OnMenuItemClick(object sender, EventArgs e)
+		{
+			MenuItem item = sender as MenuItem;
+			if (item != null)
+				SetStatusText(item.Text.Replace("&", ""));
+		}
+
+		// the View menu opens: tick the current format, thumbnail size, bars and lock
+		private void onSetIDSelect(object sender, EventArgs e)
+		{
+			menuItem040.Checked = Formatters.CurrentState == Formatters.ItemState.List;
+			menuItem041.Checked = Formatters.CurrentState == Formatters.ItemState.Report;
+			menuItem042.Checked = Formatters.CurrentState == Formatters.ItemState.Tile;
+			menuItem092.Checked = settings.ThumbnailSize == ProspectorSettings.eThumbnailSize.Small;
+			menuItem093.Checked = settings.ThumbnailSize == ProspectorSettings.eThumbnailSize.Medium;
+			menuItem094.Checked = settings.ThumbnailSize == ProspectorSettings.eThumbnailSize.Large;
+			menuItem044.Checked = bar03.Visible;
+			menuItem045.Checked = bar04.Visible;
+			menuItem046.Checked = bar05.Visible;
+			menuItem047.Checked = bar06.Visible;
+			menuItem048.Checked = bar07.Visible;
+			menuItem049.Checked = statusBar.Visible;
+			menuItem050.Checked = extraBar.Visible;
+			menuItem051.Checked = bar08.Visible;
+			menuItem052.Checked = bar09.Visible;
+			menuItem053.Checked = settings.ToolbarsLocked;
+		}
+
+		// Search Details' popup of the tree bar: what can be done on the selected node
+		private void OnButtonExpandChange(object sender, EventArgs e)
+		{
+			bool selected = searchTree.SelectedNode != null && !IsUpdating();
+			foreach (DevComponents.DotNetBar.BaseItem item in buttonItem01.SubItems)
+				item.Enabled = item.Name == "ctxStvStopUpdate" ? IsUpdating() : selected || !item.Name.StartsWith("ctxStv") || item.Name.StartsWith("ctxStvNew");
+		}
+
+		#endregion
+
+		#region Item actions
+
+		// Bidders' Bids: the local server's page of what the item's bidders bid on
+		private void OnAddSearch(object sender, EventArgs e)
+		{
+			if (currentItemId.Length == 0)
+			{
+				BeepOnce();
+				return;
+			}
+			string url = AppInfo.GetBaseUrl() + "?fn=bb&id=" + currentItemId;
+			browser.NavigateCurrent(ref url);
+		}
+
+		private bool CanEditSelection()
+		{
+			return !IsUpdating() && currentItemId.Length > 0;
+		}
+
+		// watch or stop watching the listing
+		private void ToggleListingFavorite(string itemId)
+		{
+			if (itemId.Length == 0)
+				return;
+			includeEndedCheck.Checked = !watchList.ContainsItem(itemId);
+		}
+
+		// an item link of a page was clicked (ProspectorWebServer): show the item in the Search Details panel
+		internal bool UpdateSearchList(int clientX, int clientY, eBayItem item)
+		{
+			if (item == null)
+				return false;
+			currentItemId = item.ItemID;
+			ShowItemDetails(item);
+			return false;
+		}
+
+		// File / Import Items from My eBay: the items bid on, the favourite searches and sellers
+		private void OnMenuItem066Click(object sender, EventArgs e)
+		{
+			if (IsUpdating())
+			{
+				BeepOnce();
+				return;
+			}
+			Cursor = Cursors.WaitCursor;
+			StringBuilder msg = new StringBuilder();
+			try
+			{
+				ItemTypeCollection items = EbayService.GetBidderItems(eBayUser.GetUserId(), false);
+				AppendField(msg, "Items", items == null ? 0 : LoadItems(items, true));
+				AppendField(msg, "Favorite searches", ImportFavoriteSearches(EbayService.GetFavoriteSearches()));
+				AppendField(msg, "Favorite sellers", ImportFavoriteSellers(EbayService.GetFavoriteSellers()));
+				searchTree.IsDirty(true);
+			}
+			finally
+			{
+				Cursor = Cursors.Default;
+			}
+			MessageBox.Show(this, msg.ToString(), "Import from My eBay", MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
+
+		// File / Import and Export: the wizard's action on the chosen file (IsConfirmed: merge rather than replace)
+		private void OnMenuItem008Click(object sender, EventArgs e)
+		{
+			SetupWizardForm wizard = new SetupWizardForm();
+			wizard.ShowDialog(this);
+			if (wizard.IsFinishClicked)
+			{
+				string path = wizard.EnteredName;
+				int firstTab = settings.DividedWatchList ? 2 : 1;
+				switch (wizard.OnBrowseClick)
+				{
+					case WizardChoice.FirstAction:
+						new SearchTreeSynchronizer().Synchronize(path, searchTree, browser, expandHandler, firstTab, wizard.IsConfirmed);
+						break;
+					case WizardChoice.SecondAction:
+						new SearchTreeSynchronizer().RunSearch(searchTree, path);
+						break;
+					case WizardChoice.ThirdAction:
+						new SearchTreeLoader().LoadTree(path, searchTree, browser, expandHandler, firstTab, wizard.IsConfirmed);
+						break;
+					case WizardChoice.FourthAction:
+						new SearchTreeExporter().Save(searchTree, path);
+						break;
+					case WizardChoice.FifthAction:
+						new ItemListWriter(watchList, (WriteOption)wizard.SelectedKind, path).WriteItems();
+						break;
+				}
+				searchTree.IsDirty(true);
+			}
+			wizard.Dispose();
+		}
+
+		// Edit / Edit...: the selected search's filters in the search editor
+		private void OnEditClick(object sender, EventArgs e)
+		{
+			TreeNode tn = searchTree.SelectedNode;
+			Search search = tn == null ? null : tn.Tag as Search;
+			if (search == null || IsUpdating())
+			{
+				BeepOnce();
+				return;
+			}
+			SearchCriteria dlg = new SearchCriteria(search, CategoryCatalog.GetInstance(), searchTree, tn.Parent);
+			if (dlg.ShowDialog(this) == DialogResult.OK && SearchPageEditChanged2(search, dlg))
+			{
+				SearchPageEditCopyValues(search, dlg);
+				searchTree.IsDirty(true);
+				RefreshNodeState(tn);
+				detailPanel.ShowSearch(search);
+			}
+			dlg.Dispose();
+		}
+
+		// the Search button beside the search box: the kind chosen in the combo, or a Quick Search entry
+		private void ᒈ(object sender, EventArgs e)
+		{
+			string text = autoCompleteCombo.Text.Trim();
+			int kind = ((ListControl)bidCombo).SelectedIndex;
+			if (text.Length == 0)
+			{
+				BeepOnce();
+				return;
+			}
+			if (kind >= SearchKindUrls.Length)
+			{
+				RunQuickSearch(kind - SearchKindUrls.Length, text);
+				return;
+			}
+			string url = (kind <= 0 ? AppInfo.SearchUrl() : SearchKindUrls[kind]) + XmlHelper.UrlEncode(text);
+			browser.NavigateCurrent(ref url);
+		}
+
+		// by the combo's first twelve entries: eBay Search, Item Number, Seller, Bidder, Completed, Stores, Amazon,
+		// Cnet, Google, Google Product Search, Half, Yahoo Shopping
+		private static readonly string[] SearchKindUrls = {
+			"", "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=",
+			"http://search.ebay.com/ws/search/SaleSearch?sass=", "http://offer.ebay.com/ws/eBayISAPI.dll?ViewBidItems&userid=",
+			"http://search-completed.ebay.com/search/search.dll?query=", "http://search.stores.ebay.com/search/search.dll?query=",
+			"http://www.amazon.com/s?field-keywords=", "http://search.cnet.com/search?q=", "http://www.google.com/search?q=",
+			"http://www.google.com/products?q=", "http://search.half.ebay.com/", "http://shopping.yahoo.com/search?p=" };
+
+		// another search kind was chosen: the text box takes the focus
+		private void OnSearchTypeChanged(object sender, EventArgs e)
+		{
+			autoCompleteCombo.Focus();
+			autoCompleteCombo.SelectAll();
+		}
+
+		private void HandleCommandStateChanged(object sender, BrowserTabControl.CommandEventArgs e)
+		{
+			if (e.Command == BrowserCommand.GoBack)
+				barItem01.Enabled = e.Enable;
+			else if (e.Command == BrowserCommand.GoForward)
+				barItem02.Enabled = e.Enable;
+		}
+
+		#endregion
+
+		#region Search tree drag and drop
+
+		private void OnTreeDoubleClick(object sender, EventArgs e)
+		{
+			SelectNodeTab();
+		}
+
+		private void OnTreeDragOver(object sender, DragEventArgs e)
+		{
+			if (isWorkerRunning || rootNode == null)
+			{
+				RejectDrag(e);
+				return;
+			}
+			Point pt = searchTree.PointToClient(new Point(e.X, e.Y));
+			TreeNode tn = searchTree.GetNodeAt(pt);
+			if (tn == null)
+			{
+				e.Effect = DragDropEffects.None;
+				return;
+			}
+			e.Effect = (e.KeyState & 8) != 0 ? DragDropEffects.Copy : DragDropEffects.Move;
+			SetDropHighlight(true, tn, GetDropPosition(tn, pt));
+		}
+
+		// a line above or below the node
+		private void DrawDropMarker(TreeNode tn, DropPosition position, Color color)
+		{
+			if (tn == null || position == DropPosition.None)
+				return;
+			Rectangle r = tn.Bounds;
+			int y = position == DropPosition.Above ? r.Top : r.Bottom - 1;
+			using (Graphics g = searchTree.CreateGraphics())
+			using (Pen pen = new Pen(color, 2))
+				g.DrawLine(pen, r.Left, y, searchTree.ClientSize.Width, y);
+		}
+
+		// above the node = before it, below = after it
+		private SearchTreeView.SearchContext GetSearchContext(DropPosition position)
+		{
+			return position == DropPosition.Above ? SearchTreeView.SearchContext.Search : SearchTreeView.SearchContext.Bookmark;
+		}
+
+		// puts the dragged node (cut, or copied with Ctrl) at the drop place
+		private void MoveDroppedNode(TreeNode after, TreeNode root, TreeNode parent, TreeNode target, SearchTreeView.SearchContext view, bool copy)
+		{
+			TreeNode node = searchTree.InsertRemembered(parent, after, copy);
+			SelectNewNode(node, parent, after, target, view, copy);
+		}
+
+		// a node was pasted or dropped: a page gets its tab; the node is selected and its page refreshed
+		private void SelectNewNode(TreeNode node, TreeNode parent, TreeNode after, TreeNode target, SearchTreeView.SearchContext context, bool copy)
+		{
+			SearchPage page = node.Tag as SearchPage;
+			if (page != null && (copy || page.Tag == null))
+			{
+				TabPage tab = browser.AddTab(page.Name, page.StartPage);
+				((SearchFilter)page).SetTag(tab);
+			}
+			searchTree.SelectedNode = node;
+			RefreshNodeState(node);
+		}
+
+		#endregion
+
+		#region Update workers
+
+		private void RunPendingTask()
+		{
+			try
+			{
+				pendingTask();
+			}
+			catch (Exception ex)
+			{
+				Logger.LogError("Update task: " + ex.Message);
+			}
+			finally
+			{
+				SetUpdating(false);
+				NotifyUpdateComplete(null, null, false, false);
+			}
+		}
+
+		// updates the searches of one tab page (the thread's argument)
+		private void RefreshSelectedWorker(object tabPage)
+		{
+			TabPage tp = (TabPage)tabPage;
+			try
+			{
+				TreeNode pageNode = searchTree.FindRootNode(tp.Text);
+				if (pageNode != null)
+					UpdateResultPage((SearchFilter)pageNode.Tag, tp);
+			}
+			finally
+			{
+				FinishWorker(tp);
+			}
+		}
+
+		// updates one search, group or page (args: the ResultPage and its TabPage)
+		private void RefreshItemWorker(object args)
+		{
+			object[] a = (object[])args;
+			try
+			{
+				UpdateResultPage((SearchFilter)a[0], (TabPage)a[1]);
+			}
+			finally
+			{
+				FinishWorker((TabPage)a[1]);
+			}
+		}
+
+		// runs the searches of the page, group or search (a job per update, as BidderSearchReport does)
+		private void UpdateResultPage(SearchFilter sf, TabPage tp)
+		{
+			TreeNode pageNode = searchTree.FindRootNode(tp.Text);
+			SearchPage page = pageNode == null ? sf as SearchPage : (SearchPage)pageNode.Tag;
+			Job job = new SequentialJob(true);
+			UpdateStats stats = new UpdateStats();
+			if (sf is SearchPage)
+				((SearchPage)sf).QueueUpdate(job, job.Tasks, job.Args, stats, true, SearchFilter.SubtractFilterLevel.None);
+			else
+				((ResultPage)sf).AppendUpdateDelegates(job, job.Tasks, job.Args, stats, page, true, SearchFilter.SubtractFilterLevel.None);
+			job.Start();
+			job.WaitForCompletion();
+		}
+
+		private void FinishWorker(TabPage tp)
+		{
+			SetUpdating(false);
+			NotifyUpdateComplete(null, null, true, false);
+			if (tp != null)
+				BeginInvoke(new VoidInvoker(delegate { if (browser.SelectedTab == tp) browser.ReloadSelected(); }));
+		}
+
+		#endregion
+	}
+}
