@@ -133,16 +133,7 @@ internal class SystemCompatibilityChecker
 	{
 		MemoryStatusInfo a;
 		a = default(MemoryStatusInfo);
-		try
-		{
-			SystemCompatibilityChecker.GlobalMemoryStatus(ref a);
-		}
-		catch (EntryPointNotFoundException)
-		{
-			// Mono outside Windows has no kernel32: its own counter gives the machine's memory
-			using (System.Diagnostics.PerformanceCounter pc = new System.Diagnostics.PerformanceCounter("Mono Memory", "Total Physical Memory"))
-				return (uint)Math.Min(uint.MaxValue, pc.RawValue);
-		}
+		SystemCompatibilityChecker.GlobalMemoryStatus(ref a);
 		return a.TotalPhysical;
 	}
 

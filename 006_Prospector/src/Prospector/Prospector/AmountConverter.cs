@@ -27,7 +27,7 @@ internal class AmountConverter
     internal static ApiContext ApiContext(string token)
     {
         ApiContext context = new ApiContext();
-        context.SoapApiServerUrl = ConfigurationManager.AppSettings["ApiServerUrl"] ?? "https://api.ebay.com/wsapi";
+        context.SoapApiServerUrl = ConfigurationManager.AppSettings["ApiServerUrl"] ?? SiteContext.ApiUrl;
         context.ApiCredential.eBayToken = token;
         return context;
     }

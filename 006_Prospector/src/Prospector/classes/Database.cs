@@ -38,9 +38,8 @@ internal class ReadCommandPool : PooledCommandBase  {
 	public ReadCommandPool() {
 	}
 	protected override SQLiteCommand CreateCmdHandler() {
-                SQLiteCommand cmd = new SQLiteCommand("SELECT * FROM items i LEFT OUTER JOIN colors c" +
-                        " ON c.itemid = i.itemid" +
-                        " WHERE i.itemid = @ItemIDValue");
+                // ItemDatabase.GetStoredTime: the time the item was stored (ExecuteScalar)
+                SQLiteCommand cmd = new SQLiteCommand("SELECT InsertTime FROM Item WHERE ItemId = @ItemIDValue");
 		cmd.Parameters.Add(new SQLiteParameter("@ItemIDValue", System.Data.DbType.String));
 		return cmd;
 	}
@@ -49,9 +48,8 @@ internal class WriteCommandPool : PooledCommandBase  {
 	public WriteCommandPool() {
 	}
 	protected override SQLiteCommand CreateCmdHandler() {
-                SQLiteCommand cmd = new SQLiteCommand("SELECT * FROM monitors i LEFT OUTER JOIN colors c" +
-                        " ON c.itemid = i.itemid" +
-                        " WHERE i.itemid = @ItemIDValue");
+                // ItemDatabase.LoadItem: the item's row, columns in the order of ItemDatabase.CreateNewDB's Item table
+                SQLiteCommand cmd = new SQLiteCommand("SELECT * FROM Item WHERE ItemId = @ItemIDValue");
 		cmd.Parameters.Add(new SQLiteParameter("@ItemIDValue", System.Data.DbType.String));
 		return cmd;
 	}

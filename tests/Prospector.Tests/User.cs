@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Prospector.Tests
+{
+	// A user of Prospector, in a process of its own (User.exe MODE): runs Prospector's Main, answers each message box
+	// with its first button, closes every other dialog (the first-run registration wizard) unless the scenario's Answer
+	// takes it, and prints "dialog: X" and "message: ...". Once the main window shows its start page: in first|second it
+	// prints what the window shows ("menus: ...", "bars: ...", "tree: ...", "browser: URL | title", "size: WxH"; first
+	// then resizes it); any other MODE is a scenario, a method MODE(Prospector) of this class (in the test's own file),
+	// which acts and prints what the test checks. Then it closes the window, and after Main returns prints the files in
+	// Prospector's data folder ("saved: ...").
+	public static partial class User
+	{
+		/// <summary>A scenario's own answer to a modal dialog; true when it answered it.</summary>
+		internal static Func<Form, bool> Answer;
+		const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+		static string mode;
+		static int waited;
+		static readonly HashSet<Form> closed = new HashSet<Form>();
+
+		public static int Main(string[] args)
+		{
+			mode = args[0];
+			var timer = new Timer { Interval = 200 };
+			bool busy = false;
+			timer.Tick += (s, e) =>
+			{
+				try
+				{
+					if (Dialog() || busy) return;
+					busy = true;
+					Act();
+				}
+				catch (Exception x) { Console.WriteLine("driver: " + x); }
+				busy = false;
+			};
+			timer.Start();
+			typeof(ZalvoTra.Prospector).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
+			timer.Dispose();
+			string data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Prospector");
+			Console.WriteLine("saved: " + string.Join(",", Directory.GetFiles(data).Select(Path.GetFileName).OrderBy(f => f)));
+			return 0;
+		}
+
+		/// <summary>Answers a modal dialog, also while a scenario waits in one; true when there was one. Message boxes
+		/// first: one may stand over a dialog, which cannot close before it.</summary>
+		static bool Dialog()
+		{
+			Form form = Application.OpenForms.Cast<Form>().Where(f => f.Modal).OrderBy(f => f.GetType().GetField("msgbox_text", Private) == null).FirstOrDefault();
+			if (form == null)
+				return false;
+			FieldInfo text = form.GetType().GetField("msgbox_text", Private);
+			if (text != null || closed.Add(form))
+				Console.WriteLine(text != null ? "message: " + text.GetValue(form) : "dialog: " + form.GetType().Name);
+			if (Answer != null && Answer(form))
+				return true;
+			if (text != null)
+				Buttons(form).First(b => b.Visible).PerformClick();
+			else
+				form.Close();
+			return true;
+		}
+
+		/// <summary>Lets the program run (its events and timers) until the condition holds or the seconds have passed.</summary>
+		internal static bool WaitFor(Func<bool> condition, int seconds = 60)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!condition() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(50);
+			}
+			return condition();
+		}
+
+		static void Act()
+		{
+			List<Form> forms = Application.OpenForms.Cast<Form>().ToList();
+			var main = forms.OfType<ZalvoTra.Prospector>().FirstOrDefault();
+			if (main == null || !main.Visible || forms.Count > 1)
+				return;
+			var browser = Controls(main).OfType<AxSHDocVw.AxWebBrowser>().FirstOrDefault(b => b.Visible && b.LocationURL.Length > 0);
+			if (browser == null && ++waited < 150)
+				return;
+			if (mode != "first" && mode != "second")
+			{
+				typeof(User).GetMethod(mode, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { main });
+				main.Close();
+				return;
+			}
+			Console.WriteLine("title: " + main.Text);
+			Console.WriteLine("menus: " + string.Join(",", main.Menu.MenuItems.Cast<MenuItem>().Select(m => m.Text)));
+			Console.WriteLine("bars: " + string.Join(",", new[] { "bar01", "bar02", "bar03", "bar04", "bar05", "bar06", "bar07", "bar08", "bar09", "statusBar", "extraBar" }
+				.Select(n => (Control)typeof(ZalvoTra.Prospector).GetField(n, Private).GetValue(main)).Where(b => b != null && b.Visible).Select(b => b.Name + (b.Text.Length > 0 ? "=" + b.Text : ""))));
+			var tree = (TreeView)typeof(ZalvoTra.Prospector).GetField("searchTree", Private).GetValue(main);
+			Console.WriteLine("tree: " + tree.Visible + " " + string.Join(",", tree.Nodes.Cast<TreeNode>().Select(n => n.Text)));
+			Console.WriteLine("details: " + ((Control)typeof(ZalvoTra.Prospector).GetField("detailPanel", Private).GetValue(main)).Visible);
+			Console.WriteLine("bidstatus: " + ((ListView)typeof(ZalvoTra.Prospector).GetField("bidListHost", Private).FieldType.GetMethod("BidList", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+				.Invoke(typeof(ZalvoTra.Prospector).GetField("bidListHost", Private).GetValue(main), null)).Visible);
+			Console.WriteLine("browser: " + (browser == null ? "none" : browser.LocationURL + " | " + browser.LocationName));
+			Console.WriteLine("size: " + main.ClientSize.Width + "x" + main.ClientSize.Height);
+			if (mode == "first")
+				main.ClientSize = new Size(1000, 700);
+			main.Close();
+		}
+
+		static IEnumerable<Control> Controls(Control parent)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				yield return c;
+				foreach (Control d in Controls(c)) yield return d;
+			}
+		}
+
+		static IEnumerable<Button> Buttons(Control parent)
+		{
+			return Controls(parent).OfType<Button>();
+		}
+	}
+}
