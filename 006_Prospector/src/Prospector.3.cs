@@ -562,7 +562,7 @@ namespace ZalvoTra {
 					if(dr == DialogResult.Yes) {
 						ProcessStartInfo psi = new ProcessStartInfo();
 						//
-						psi.FileName = Application.StartupPath + StringDecoder.Decode("ᓅᒾᓙᓍᓊᓝᓎᒪᓜᓜᓝᒗᓎᓡᓎ");
+						psi.FileName = System.IO.Path.Combine(Application.StartupPath, StringDecoder.Decode("ᒾᓙᓍᓊᓝᓎᒪᓜᓜᓝᒗᓎᓡᓎ"));
 						psi.Arguments = StringDecoder.Decode("ᒖᓚ");
 						psi.WorkingDirectory = Application.StartupPath;
 						psi.WindowStyle = ProcessWindowStyle.Normal;

@@ -40,6 +40,11 @@ namespace ZalvoTra
 				dlg.ShowDialog(this);
 				dlg.Dispose();
 			}
+			// then the maker's update, the daily category check and the automatic update at its frequency
+			// (ResetUpdateTimer when it changes)
+			PromptForUpdate();
+			RunDailyCatalogCheck();
+			pollTimer = new System.Threading.Timer(new TimerCallback(RunAutoUpdate), null, settings.AutoUpdateMsecs, settings.AutoUpdateMsecs);
 		}
 
 		#endregion
@@ -240,14 +245,14 @@ namespace ZalvoTra
 				RunQuickSearch(kind - SearchKindUrls.Length, text);
 				return;
 			}
-			string url = (kind <= 0 ? AppInfo.SearchUrl() : SearchKindUrls[kind]) + XmlHelper.UrlEncode(text);
+			string url = SearchKindUrls[Math.Max(kind, 0)] + XmlHelper.UrlEncode(text);
 			browser.NavigateCurrent(ref url);
 		}
 
 		// by the combo's first twelve entries: eBay Search, Item Number, Seller, Bidder, Completed, Stores, Amazon,
 		// Cnet, Google, Google Product Search, Half, Yahoo Shopping
 		private static readonly string[] SearchKindUrls = {
-			"", "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=",
+			"http://search.ebay.com/search/search.dll?MfcISAPICommand=GetResult&query=", "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=",
 			"http://search.ebay.com/ws/search/SaleSearch?sass=", "http://offer.ebay.com/ws/eBayISAPI.dll?ViewBidItems&userid=",
 			"http://search-completed.ebay.com/search/search.dll?query=", "http://search.stores.ebay.com/search/search.dll?query=",
 			"http://www.amazon.com/s?field-keywords=", "http://search.cnet.com/search?q=", "http://www.google.com/search?q=",
@@ -397,12 +402,19 @@ namespace ZalvoTra
 				((ResultPage)sf).AppendUpdateDelegates(job, job.Tasks, job.Args, stats, page, true, SearchFilter.SubtractFilterLevel.None);
 			job.Start();
 			job.WaitForCompletion();
+			ArrayList rps = new ArrayList();	// the searches run: new listings get the sound and the e-mail, the popup says so
+			foreach (ResultPage rp in sf is SearchPage ? ((SearchPage)sf).Children : new ArrayList { sf })
+				rp.AddRPs(rps);
+			haveNewListings = NotifyNewListings(rps);
 		}
+
+		private bool haveNewListings;
 
 		private void FinishWorker(TabPage tp)
 		{
 			SetUpdating(false);
-			NotifyUpdateComplete(null, null, true, false);
+			NotifyUpdateComplete(null, null, haveNewListings, false);
+			haveNewListings = false;
 			if (tp != null)
 				BeginInvoke(new VoidInvoker(delegate { if (browser.SelectedTab == tp) browser.ReloadSelected(); }));
 		}

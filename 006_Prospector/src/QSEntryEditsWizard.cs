@@ -263,7 +263,7 @@ class QuickSearchEntryDialog : Form
         this.wizardQSEnd.Controls.Add(this.labelPageTypeValues);
         this.wizardQSEnd.Controls.Add(this.labelWelcomeTitle);
         this.wizardQSEnd.Controls.Add(this.labelWelcomeLine);
-        this.wizardQSEnd.FinishButtonEnabled = ActiproSoftware.Wizard.WizardButtonEnabledDefault.False;
+        this.wizardQSEnd.FinishButtonEnabled = ActiproSoftware.Wizard.WizardButtonEnabledDefault.Default;
         this.wizardQSEnd.IsInteriorPage = false;
         this.wizardQSEnd.Location = new System.Drawing.Point(0, 0);
         this.wizardQSEnd.Name = StringDecoder.Decode("ᓙᓐᒬᓘᓖᓙᓕᓎᓝᓒᓘᓗ");

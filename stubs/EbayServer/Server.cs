@@ -3,7 +3,7 @@
 // the programs reach it through http_proxy (plain http URLs, answered by the Host header) or through
 // the URL setting that their code already has. Every answer is computed from data.xml and from what
 // was posted before (Store keeps the data in memory and adds to it).
-//   mono EbayServer.exe PORT [data.xml]
+//   mono EbayServer.exe PORT [data.xml|"" [MAILPORT [MAILFOLDER]]]   (MAILPORT: the SMTP stand-in, SmtpServer.cs)
 // Tests start it in-process: var server = Server.Start(0); ... server.Stop();
 using System;
 using System.IO;
@@ -142,8 +142,10 @@ namespace EbayServer
 
 		static void Main(string[] args)
 		{
-			var server = Start(args.Length > 0 ? int.Parse(args[0]) : 8085, args.Length > 1 ? args[1] : null);
+			var server = Start(args.Length > 0 ? int.Parse(args[0]) : 8085, args.Length > 1 && args[1].Length > 0 ? args[1] : null);
 			Console.WriteLine("EbayServer listening on " + server.ProxyUrl);
+			if (args.Length > 2)	// the mail stand-in: mono EbayServer.exe PORT DATA|"" MAILPORT [MAILFOLDER]
+				Console.WriteLine("SMTP stand-in on port " + SmtpServer.Start(int.Parse(args[2]), args.Length > 3 ? args[3] : "mail").Port);
 			Thread.Sleep(Timeout.Infinite);
 		}
 	}

@@ -131,8 +131,10 @@ namespace EbayServer
 				}
 				case "FetchToken":
 				{
-					XElement user = Find(c.Store, "users", c.R("UserID"));
-					if (user == null || A(user, "password") != c.R("SecretID"))
+					// the secret is the session id of a sign-in (MakerSite's sign-in page) or the user's password
+					XElement signIn = Section(c.Store, "signIns").FirstOrDefault(s => A(s, "secretId") == c.R("SecretID"));
+					XElement user = Find(c.Store, "users", signIn != null && string.IsNullOrEmpty(c.R("UserID")) ? A(signIn, "user") : c.R("UserID"));
+					if (user == null || (signIn != null ? !string.Equals(A(signIn, "user"), A(user, "id"), StringComparison.OrdinalIgnoreCase) : A(user, "password") != c.R("SecretID")))
 						throw new Failure("931", "Validation of the authentication token in API request failed.");
 					DateTime expires = DateTime.UtcNow.AddDays(540);
 					string token = "AgAAAA**" + Guid.NewGuid().ToString("N");
@@ -188,7 +190,7 @@ namespace EbayServer
 
 		internal static bool InCategory(Store s, XElement it, string category)
 		{
-			if (category == null) return true;
+			if (string.IsNullOrEmpty(category)) return true;
 			string id = A(it, "category", "categoryId");
 			for (int n = 0; id != null && n < 20; n++)
 			{

@@ -160,6 +160,9 @@ namespace AxSHDocVw
         public void GoBack() { if (historyIndex > 0) Go(history[historyIndex - 1], 0, null, null, null, historyIndex - 1); }
         public void GoForward() { if (historyIndex < history.Count - 1) Go(history[historyIndex + 1], 0, null, null, null, historyIndex + 1); }
 
+        /// <summary>IE's Refresh: the page shown is loaded again (the control's repaint is Control.Refresh).</summary>
+        public new void Refresh() { if (historyIndex >= 0 && historyIndex < history.Count) Go(history[historyIndex], 0, null, null, null, historyIndex); }
+
         /// <summary>The home page of this stand-in is the blank page.</summary>
         public void GoHome() { Go("about:blank", 0, null, null, null, -1); }
 

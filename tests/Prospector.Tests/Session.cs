@@ -43,9 +43,10 @@ namespace Prospector.Tests
 			info.EnvironmentVariables["no_proxy"] = "127.0.0.1,localhost";
 			using (Process p = Process.Start(info))
 			{
-				string output = p.StandardOutput.ReadToEndAsync().Result;
+				var reading = p.StandardOutput.ReadToEndAsync();
 				bool ended = p.WaitForExit(180000);
 				if (!ended) p.Kill();
+				string output = reading.Result;
 				Assert.True(ended, "Prospector did not end:\n" + output);
 				Assert.True(p.ExitCode == 0, "Prospector failed:\n" + output);
 				return output.Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.Length > 0 && !l.StartsWith("driver:")).ToArray();

@@ -90,8 +90,8 @@ namespace Prospector.Tests
 				return;
 			if (mode != "first" && mode != "second")
 			{
-				typeof(User).GetMethod(mode, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { main });
-				main.Close();
+				try { typeof(User).GetMethod(mode, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { main }); }
+				finally { main.Close(); }	// once, also when the scenario failed
 				return;
 			}
 			Console.WriteLine("title: " + main.Text);

@@ -24,10 +24,10 @@ internal static class AppInfo
     internal static string LinkPrefix() { return GetBaseUrl() + "?loc="; }
     internal static string GetRedirectBase() { return LinkPrefix(); }
 
-    internal static string GetHomeUrl() { return "http://www.ebay.com/"; }
+    internal static string GetHomeUrl() { return Page("Latest Listings from all Searches"); }
     internal static string ItemUrl() { return "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item="; }
-    internal static string SearchUrl() { return "http://search.ebay.com/search/search.dll?MfcISAPICommand=GetResult&query="; }
-    internal static string GetSearchUrl() { return "http://search.ebay.com/search/search.dll?MfcISAPICommand=GetResult&ht=1"; }
+    internal static string SearchUrl() { return GetBaseUrl() + ItemListMarker(); }
+    internal static string GetSearchUrl() { return Page("Latest Listings"); }
     internal static string GetPasteSearchUrl() { return "http://search.ebay.com/ws/search/AdvSearch"; }
     internal static string GetFeedbackUrl() { return "http://feedback.ebay.com/ws/eBayISAPI.dll?ViewFeedback2&userid="; }
 

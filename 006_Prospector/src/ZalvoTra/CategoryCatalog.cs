@@ -251,7 +251,7 @@ namespace ZalvoTra
 			try
 			{
 				catalog = (CategoryCatalog) SerializationHelper.DecryptObjectWithFlag(typeof(CategoryCatalog), CipherKind.Data, catalogPath, 
-					false);
+					false) ?? throw new System.IO.FileNotFoundException(catalogPath);
 			}
 			catch (Exception e)
 			{

@@ -140,7 +140,7 @@ namespace ZalvoTra
 
         internal bool IsNewerThanRunning()
         {
-            string path = Application.StartupPath + global::StringDecoder.Decode("ᓅᒹᓛᓘᓜᓙᓎᓌᓝᓘᓛᒗᓎᓡᓎ");
+            string path = Path.Combine(Application.StartupPath, global::StringDecoder.Decode("ᒹᓛᓘᓜᓙᓎᓌᓝᓘᓛᒗᓎᓡᓎ"));
             Assembly asy = Assembly.LoadFrom(path);
             AssemblyName name =  asy.GetName();
             Version ver = name.Version;

@@ -427,7 +427,7 @@ using System.Text.RegularExpressions;
 				sMsg = "Email address to send notifications from";
 			} else if(this.ToAddress.Length == 0) {
 				sMsg = "Email address to send notifications to";
-			} else if(this.PortText.Length == 0) {
+			} else if(this.Host.Length == 0) {
 				sMsg = "SMTP mail server to use for sending notifications";
 			}
 
@@ -441,9 +441,9 @@ using System.Text.RegularExpressions;
 			} else {
 				Regex emailPat = new Regex(@"(?<User>[a-zA-Z0-9_\-\.]+)@((?<Domain>"
 					+@"\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\])|((?<Domain>"
-					+@"[a-zA-Z0-9\-]+)(?<SubDomain>\.[a-zA-Z0-9_\-]+)*{2,}))");
-				Match matsEmail = emailPat.Match(this.PortText);
-				if(matsEmail.Success) {
+					+@"[a-zA-Z0-9\-]+)(?<SubDomain>\.[a-zA-Z0-9_\-]+)+))");
+				Match matsEmail = emailPat.Match(this.ToAddress);
+				if(!matsEmail.Success) {
 					sMsg = "Email address to send notifications to is not valid";
 				}
 			}

@@ -1,0 +1,254 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using Steps = Prospector.Tests.User.UpdateSteps;
+
+namespace Prospector.Tests
+{
+	// Issue 19: the Help menu (the maker's pages, registration, About and diagnostics) and the user information.
+	public class HelpTests
+	{
+		[Fact]
+		public void HelpMenuOpensTheMakersPagesInTheBrowserTab()
+		{
+			using var session = new Session();
+			// Help > Contents goes to Help.ShowHelp, which Mono hands to the help viewer that MONO_HELP_VIEWER names
+			string root = AppDomain.CurrentDomain.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(root, "stubs")))
+				root = Path.GetDirectoryName(root.TrimEnd('/'));
+			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", Path.Combine(root, "stubs", "WindowsHost", "helpviewer"));
+			string[] lines = session.Run("HelpPages");
+			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null);
+			Assert.Equal("Prospector - Help contents", Session.Line(lines, "help viewer"));
+			Assert.Equal("http://www.moxieproxy.com/index.htm | Prospector - Home", Session.Line(lines, "&Home"));
+			Assert.Equal("http://www.moxieproxy.com/download.htm | Prospector - Download", Session.Line(lines, "&Download"));
+			Assert.Equal("http://www.moxieproxy.com/versions.htm | Prospector - Versions and upgrades", Session.Line(lines, "&Upgrade"));
+			Assert.StartsWith("http://search.ebay.com/ws/search/AdvSearch | ", Session.Line(lines, "Prospector &start page"));
+		}
+
+		[Fact]
+		public void RegistrationIsCheckedAndRefusedAndTheProgramStaysUnregistered()
+		{
+			using var session = new Session();
+			string[] lines = session.Run("Register");
+			Assert.Contains("message: The registration was refused: this copy of Prospector has no valid licence.", lines);
+			Assert.Equal("wizardPageLicenseKey", Session.Line(lines, "page"));	// the refused key keeps the wizard on its page
+			Assert.Equal("False", Session.Line(lines, "registered"));
+		}
+
+		[Fact]
+		public void RenewedAuthorizationKeepsTheTokenAndItsExpiry()
+		{
+			using var session = new Session();
+			string[] lines = session.Run("Authorize");
+			Assert.StartsWith("AgAAAA**", Session.Line(lines, "token"));
+			Assert.InRange(int.Parse(Session.Line(lines, "expires in")), 539, 540);	// the stand-in's tokens last 540 days
+		}
+
+		[Fact]
+		public void UserInformationIsCheckedAndTheLicenceServerRefusesTheChange()
+		{
+			using var session = new Session();
+			string[] lines = session.Run("UserInfo");
+			Assert.Contains("message: User id or password mismatch.", lines);
+			Assert.Contains("message: The passwords do not match.", lines);
+			Assert.Contains("message: The change of your details was refused: this copy of Prospector has no valid licence.", lines);
+			Assert.Equal("[|]", Session.Line(lines, "user"));	// refused: nothing of it is kept
+		}
+
+		[Fact]
+		public void ASecondStartLeavesTheRunningWindowAlone()
+		{
+			using var session = new Session();
+			string[] lines = session.Run("SecondStart");
+			Assert.Equal("returned, 1 window", Session.Line(lines, "second"));
+		}
+
+		[Fact]
+		public void AboutShowsTheDiagnosticsReport()
+		{
+			using var session = new Session();
+			string[] lines = session.Run("About");
+			Assert.Contains("dialog: AboutDialog2", lines);
+			Assert.StartsWith("Prospector Lite ", Session.Line(lines, "report"));	// unregistered, and it says so
+			Assert.Contains("eBay authorization expires:", Session.Line(lines, "report"));
+		}
+	}
+
+	// The options that Main reads, given to Prospector.exe itself (the driver's runs pass none): -dd shows the console
+	// log from Debug up, -t writes events.log in the data folder, -fw from Warning up.
+	public class OptionTests
+	{
+		[Fact]
+		public void LogOptionsSetTheConsoleAndEventLogLevels()
+		{
+			using var session = new Session();
+			var info = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Prospector.exe") + " -dd -t -fw")
+				{ UseShellExecute = false, RedirectStandardError = true, WorkingDirectory = session.Folder };
+			info.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(session.Folder, "config");
+			info.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(session.Folder, "registry");
+			info.EnvironmentVariables["http_proxy"] = session.Server.ProxyUrl;
+			info.EnvironmentVariables["no_proxy"] = "127.0.0.1,localhost";
+			var console = new List<string>();
+			using (Process p = Process.Start(info))
+			using (new System.Threading.Timer(_ => p.Kill(), null, 120000, System.Threading.Timeout.Infinite))
+			{
+				string line;
+				while ((line = p.StandardError.ReadLine()) != null && !line.Contains("WebServer ready"))	// its local server is up: enough
+					console.Add(line);
+				p.Kill();
+				p.WaitForExit();
+			}
+			Assert.Contains(console, l => l.Contains(" OS version: "));	// an Info line
+			string[] log = File.ReadAllLines(Path.Combine(session.DataFolder, "events.log"));
+			Assert.Contains(log, l => l.Contains(" Error "));
+			Assert.DoesNotContain(log, l => l.Contains(" OS version: ") || l.Contains(" Debug "));
+		}
+	}
+
+	public static partial class User
+	{
+		// each page of Help and Help > Prospector on the web, by its menu item: the address and title the browser shows
+		static void HelpPages(ZalvoTra.Prospector main)
+		{
+			Steps.AfterStart(main);
+			((MenuItem)Steps.Field(main, "menuItem068")).PerformClick();	// Contents
+			var seen = new HashSet<string>();
+			foreach (string name in new[] { "menuItem069", "menuItem073", "menuItem074", "menuItem075" })
+			{
+				var item = (MenuItem)Steps.Field(main, name);
+				item.PerformClick();
+				AxSHDocVw.AxWebBrowser shown = null;
+				WaitFor(() => (shown = Controls(main).OfType<AxSHDocVw.AxWebBrowser>().FirstOrDefault(b => b.Visible && !b.LocationURL.StartsWith("http://localhost") && !seen.Contains(b.LocationURL) && b.LocationName.Length > 0)) != null, 20);
+				Console.WriteLine(item.Text + ": " + (shown == null ? "none" : shown.LocationURL + " | " + shown.LocationName));
+				if (shown != null)
+					seen.Add(shown.LocationURL);
+			}
+		}
+
+		// Help > Register Application: the wizard's pages to the licence key, which the licence server refuses; then cancelled
+		static void Register(ZalvoTra.Prospector main)
+		{
+			Steps.AfterStart(main);
+			string page = "";
+			Answer = form =>
+			{
+				if (form.GetType().Name != "RegistrationWizardForm" || page.Length > 0)
+					return page.Length > 0 && form.GetType().Name == "RegistrationWizardForm";
+				page = "?";
+				var wizard = Controls(form).OfType<ActiproSoftware.Wizard.Wizard>().First();
+				Controls(form).OfType<TextBox>().First(t => t.Name == "tbLicenseKey").Text = "BP-0000-0000";
+				Button next = Buttons(form).First(b => b.Text == "&Next >");
+				for (int i = 0; i < 10 && wizard.SelectedPage.Name != "wizardPageLicenseKey"; i++)
+				{
+					if (wizard.SelectedPage.Name == "wizardPageEbayAuth")
+						Buttons(form).First(b => b.Name == "btnAuth").PerformClick();	// opens the sign-in address, enables Next
+					next.PerformClick();
+				}
+				next.PerformClick();	// the key goes to the licence server
+				page = wizard.SelectedPage.Name;
+				Answer = null;	// Cancel, then "Confirm exit": its first button (Yes)
+				Buttons(form).First(b => b.Text == "Cancel").PerformClick();
+				return true;
+			};
+			Steps.Answering(main, ((MenuItem)Steps.Field(main, "menuItem076")).PerformClick);
+			Answer = null;
+			Console.WriteLine("page: " + page);
+			Console.WriteLine("registered: " + Steps.Call(Steps.Field(main, "listManager"), "IsRegistered"));
+		}
+
+		// Tools > Renew eBay Authorization: the user signs in at the address the wizard shows (in a browser of its own:
+		// here posted as plain http through the proxy, which carries no https), then Next fetches the token, Finish keeps it
+		static void Authorize(ZalvoTra.Prospector main)
+		{
+			Steps.AfterStart(main);
+			var user = (ZalvoTra.eBayUser)typeof(ZalvoTra.eBayUser).GetMethod("GetCurrent", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+			user._UserId = "bargainhunter";
+			bool answered = false;
+			Answer = form =>
+			{
+				if (form.GetType().Name != "ActivationWizardForm" || answered)
+					return answered && form.GetType().Name == "ActivationWizardForm";
+				answered = true;
+				string address = Controls(form).OfType<TextBox>().First(t => t.Name == "tbAuthUrl").Text;
+				using (var web = new System.Net.WebClient())
+				{
+					web.Headers[System.Net.HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+					web.UploadString("http" + address.Substring(5), "runame=MoxieProxy.Prospector&sid="
+						+ System.Text.RegularExpressions.Regex.Match(address, "sid=([^&]+)").Groups[1].Value + "&userid=bargainhunter&pass=secret");
+				}
+				Buttons(form).First(b => b.Text == "&Next >").PerformClick();
+				Buttons(form).First(b => b.Text == "&Next >").PerformClick();
+				Buttons(form).First(b => b.Text == "&Finish").PerformClick();
+				return true;
+			};
+			Steps.Answering(main, ((MenuItem)Steps.Field(main, "menuItem065")).PerformClick);
+			Answer = null;
+			Console.WriteLine("token: " + user._Token);
+			Console.WriteLine("expires in: " + (int)Math.Round((user._Expiry.ToUniversalTime() - DateTime.UtcNow).TotalDays));
+		}
+
+		// Tools > Change User Information (OnAboutClick): the wizard's checks, then the new details, whose name goes to the
+		// licence server first: refused, the wizard stays on its page and nothing is kept
+		static void UserInfo(ZalvoTra.Prospector main)
+		{
+			Steps.AfterStart(main);
+			bool answered = false;
+			Answer = form =>
+			{
+				if (form.GetType().Name != "AboutDialog" || answered)
+					return answered && form.GetType().Name == "AboutDialog";
+				answered = true;
+				Func<string, TextBox> box = name => Controls(form).OfType<TextBox>().First(t => t.Name == name);
+				Action next = () => Buttons(form).First(b => b.Text == "&Next >").PerformClick();
+				next();
+				box("tbOldEid").Text = "someone";	// not the user's id
+				next();
+				box("tbOldEid").Text = "";
+				next();
+				box("tbEpw").Text = "secret";
+				box("tbEpw2").Text = "secrets";
+				next();
+				box("tbEpw2").Text = "secret";
+				box("tbEid").Text = "bargainhunter";
+				box("tbPostalCode").Text = "95125";
+				box("tbFn").Text = "Ann";	// a change of name goes to the licence server first
+				next();
+				form.Close();
+				return true;
+			};
+			Steps.Answering(main, ((MenuItem)Steps.Field(main, "menuItem064")).PerformClick);
+			Answer = null;
+			var user = (ZalvoTra.eBayUser)typeof(ZalvoTra.eBayUser).GetMethod("GetCurrent", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+			Console.WriteLine("user: [" + user._UserId + "|" + user._PostalCode + "]");
+		}
+
+		// Main once more while the program runs: its single-instance mutex is taken (under Mono a named mutex is seen only
+		// within its process, so this is where a second start can meet it): it looks for the window (FindWindow) and returns
+		static void SecondStart(ZalvoTra.Prospector main)
+		{
+			Steps.AfterStart(main);
+			typeof(ZalvoTra.Prospector).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
+			Console.WriteLine("second: returned, " + Application.OpenForms.Count + " window");
+		}
+
+		// Help > About Prospector: the diagnostics report
+		static void About(ZalvoTra.Prospector main)
+		{
+			Steps.AfterStart(main);
+			Answer = form =>
+			{
+				Console.WriteLine("report: " + string.Join(" / ", Controls(form).OfType<TextBoxBase>().Select(t => t.Text.Replace(Environment.NewLine, " / "))));
+				form.Close();
+				return true;
+			};
+			Steps.Answering(main, ((MenuItem)Steps.Field(main, "menuItem078")).PerformClick);
+			Answer = null;
+		}
+	}
+}

@@ -1,0 +1,222 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Prospector.Tests
+{
+	// Searching eBay (issue 10): new searches of every kind through the search editor, Update / Stop, the result
+	// pages of the local web server, the quick-search bar, the address box and the quick links.
+	public class SearchTests
+	{
+		[Fact]
+		public void StandardSearchIsAddedUpdatedAndItsResultsShown()
+		{
+			using var session = new Session();
+			string[] lines = session.Run("StandardSearch");
+
+			Assert.Equal("Cameras: Canon", Session.Line(lines, "tree"));
+			Assert.StartsWith("New ItemSearch | name,text,", Session.Line(lines, "editor"));
+			Assert.Contains("Cameras & Photo", Session.Line(lines, "editor"));
+			Assert.Equal("3", Session.Line(lines, "found"));
+			Assert.Matches(@"^http://localhost:\d+/\?pg=Cameras \| Cameras \|", Session.Line(lines, "results"));
+			Assert.Contains("Canon AE-1 Program", Session.Line(lines, "results"));
+			Assert.Contains("st.cfg", Session.Line(lines, "saved"));
+		}
+
+		[Fact]
+		public void SearchesOfEveryKindAreAddedAndUpdated()
+		{
+			using var session = new Session();
+			string[] lines = session.Run("EveryKindOfSearch");
+
+			Assert.Equal("All: Store,Hobbit,Seller,Bidder,Film,Captured,Half,Rss,Amazon", Session.Line(lines, "tree"));
+			foreach (string kind in new[] { "Stores", "ProductId", "Seller", "Bidder", "Category", "Captured", "Half", "Rss", "Amazon" })
+				Assert.Contains(lines, l => l.StartsWith("editor: New " + kind + "Search |"));
+			Assert.Equal("Store=2,Hobbit=1,Seller=3,Bidder=7,Film=3,Captured=1,Half=2,Rss=1,Amazon=1", Session.Line(lines, "found"));
+		}
+
+		[Fact]
+		public void QuickSearchAddressBoxAndQuickLinksShowTheirPages()
+		{
+			using var session = new Session();
+			string[] lines = session.Run("QuickSearchBar");
+
+			Assert.StartsWith("http://search.ebay.com/search/search.dll?MfcISAPICommand=GetResult&query=nikon | Search: nikon", Session.Line(lines, "eBay Search"));
+			Assert.Contains("Canon AE-1 Program", Session.Line(lines, "Item Number"));
+			Assert.Contains("Harry Potter", Session.Line(lines, "Seller"));
+			Assert.Contains("Nikon FM2", Session.Line(lines, "address"));
+			Assert.StartsWith("http://www.ebay.com/ |", Session.Line(lines, "quick link"));
+			// a new search without a name: the editor's own message, and it stays open
+			Assert.Contains("message: Please enter a name.", lines);
+		}
+	}
+
+	public static partial class User
+	{
+		// New > Tab Page "Cameras", New > Standard search "Canon" (text "canon") in it, Update Tab Page (F8),
+		// Show Results (F6)
+		static void StandardSearch(ZalvoTra.Prospector main)
+		{
+			Srch.Answering();
+			Srch.NewPage(main, "Cameras");
+			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" } });
+			Console.WriteLine("tree: " + string.Join(";", Srch.Tree(main).Nodes.Cast<TreeNode>().Select(n => n.Text + ": " + string.Join(",", n.Nodes.Cast<TreeNode>().Select(c => c.Text)))));
+			Srch.Update(main, "menuItem024");
+			Console.WriteLine("found: " + Srch.Found(Srch.Tree(main).Nodes[0].Nodes[0]));
+			Console.WriteLine("results: " + Srch.Show(main, "menuItem029"));
+		}
+
+		// one search of each other kind on the page "All" (Search > New > ...), then Update Tab Page (F8)
+		static void EveryKindOfSearch(ZalvoTra.Prospector main)
+		{
+			Srch.Answering();
+			Srch.NewPage(main, "All");
+			Srch.NewSearch(main, "menuItem015", new Dictionary<string, string> { { "name", "Store" }, { "text", "film" }, { "store", "Joes Camera Shop" } });
+			Srch.NewSearch(main, "menuItem016", new Dictionary<string, string> { { "name", "Hobbit" }, { "prodId", "0345339681" } });
+			Srch.NewSearch(main, "menuItem017", new Dictionary<string, string> { { "name", "Seller" }, { "sellers", "bookworm_books" } });
+			Srch.NewSearch(main, "menuItem018", new Dictionary<string, string> { { "name", "Bidder" }, { "bidders", "collector99" } });
+			Srch.NewSearch(main, "menuItem019", new Dictionary<string, string> { { "name", "Film" }, { "category", "35mm SLR" } });
+			Srch.NewSearch(main, "menuItem020", new Dictionary<string, string> { { "name", "Captured" }, { "url", "http://search.ebay.com/search/search.dll?MfcISAPICommand=GetResult&query=nikon" } });
+			Srch.NewSearch(main, "menuItem022", new Dictionary<string, string> { { "name", "Half" }, { "prodCode", "0345339681" } });
+			Srch.NewSearch(main, "menuItem023", new Dictionary<string, string> { { "name", "Rss" }, { "url", "http://rss.api.ebay.com/ws/rssapi?FeedName=SearchResults&satitle=pentax" } });
+			Srch.NewSearch(main, "menuItem021", new Dictionary<string, string> { { "name", "Amazon" }, { "prodCode", "0747532699" } });
+			Console.WriteLine("tree: " + string.Join(";", Srch.Tree(main).Nodes.Cast<TreeNode>().Select(n => n.Text + ": " + string.Join(",", n.Nodes.Cast<TreeNode>().Select(c => c.Text)))));
+			Srch.Update(main, "menuItem024");
+			Console.WriteLine("found: " + string.Join(",", Srch.Tree(main).Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text + "=" + Srch.Found(n))));
+		}
+
+		// the quick-search bar (type, query, Search), the address box with Go, the first quick link, an unnamed search
+		static void QuickSearchBar(ZalvoTra.Prospector main)
+		{
+			Srch.Answering();
+			var types = Srch.Get<ComboBox>(main, "bidCombo");
+			var query = Srch.Get<ComboBox>(main, "autoCompleteCombo");
+			foreach (var q in new[] { new[] { "0", "nikon" }, new[] { "1", "110000000001" }, new[] { "2", "bookworm_books" } })
+			{
+				types.SelectedIndex = int.Parse(q[0]);
+				query.Text = q[1];
+				Console.WriteLine(types.Text + ": " + Srch.Browse(main, () => Srch.Get<Button>(main, "browseButton").PerformClick()));
+			}
+			Srch.Get<ComboBox>(main, "searchBox").Text = "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000002";
+			Console.WriteLine("address: " + Srch.Browse(main, () => Srch.Get<Button>(main, "defaultButton").PerformClick()));
+			Console.WriteLine("quick link: " + Srch.Browse(main, () => Srch.Call<object>(main, "OnQuickFilter1Click", main, EventArgs.Empty)));
+			Srch.NewPage(main, "Cameras");
+			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "text", "canon" } });
+		}
+
+		// the scenarios' steps, as a user takes them
+		static class Srch
+		{
+			// User's timer is busy while a scenario runs (Mono fires no busy timer): the dialogs a scenario opens
+			// are answered by a timer of its own
+			static Timer answering;
+			internal static void Answering()
+			{
+				answering = new Timer { Interval = 200 };
+				answering.Tick += (s, e) => { try { Dialog(); } catch (Exception x) { Console.WriteLine("driver: " + x); } };
+				answering.Start();
+			}
+
+			// the items a search's node holds
+			internal static int Found(TreeNode node) { return ((System.Collections.ArrayList)node.Tag.GetType().GetProperty("ItemList", Private).GetValue(node.Tag)).Count; }
+
+			internal static TreeView Tree(ZalvoTra.Prospector main) { return Get<TreeView>(main, "searchTree"); }
+
+			// a field of the object, also a private one of a base class
+			internal static T Get<T>(object o, string field)
+			{
+				Type t = o.GetType();
+				while (t.GetField(field, Private) == null)
+					t = t.BaseType;
+				return (T)t.GetField(field, Private).GetValue(o);
+			}
+
+			internal static T Call<T>(object o, string method, params object[] args)
+			{
+				return (T)o.GetType().GetMethod(method, Private, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(o, args);
+			}
+
+			// File > New > Tab Page: the new page dialog named
+			internal static void NewPage(ZalvoTra.Prospector main, string name)
+			{
+				Answer = form =>
+				{
+					if (form.GetType().Name != "NewSearchDialog")
+						return false;
+					Get<Dictionary<string, Control>>(form, "values")["GetSearchPageText"].Text = name;
+					Get<Button>(form, "okButton").PerformClick();
+					return true;
+				};
+				Get<MenuItem>(main, "menuItem010").PerformClick();
+				Answer = null;
+			}
+
+			// a Search > New item on the selected page: the search editor filled with the fields (by key) and OK'd;
+			// prints "editor: <title> | <the fields' texts>"
+			internal static void NewSearch(ZalvoTra.Prospector main, string menuItem, Dictionary<string, string> values, int page = 0)
+			{
+				TreeView tree = Tree(main);
+				tree.SelectedNode = tree.Nodes[page];
+				tree.Focus();
+				DateTime clicked = DateTime.MaxValue;
+				Answer = form =>
+				{
+					if (form.GetType().Name != "SearchCriteria")
+						return false;
+					if (clicked == DateTime.MaxValue)
+					{
+						var fields = Get<Dictionary<string, Control>>(form, "fields");
+						Console.WriteLine("editor: " + form.Text + " | " + string.Join(",", fields.Keys)
+							+ (fields.ContainsKey("category") ? " | " + string.Join(",", ((ComboBox)fields["category"]).Items.Cast<object>().Select(i => i.ToString().Trim())) : ""));
+						foreach (var v in values)
+							if (fields[v.Key] is ComboBox combo)
+								combo.SelectedItem = combo.Items.Cast<object>().First(i => i.ToString().Trim() == v.Value);
+							else
+								fields[v.Key].Text = v.Value;
+						clicked = DateTime.Now;
+						// OK after this tick: a message it shows is answered by the next ones
+						form.BeginInvoke(new Action(() => Buttons(form).First(b => b.Text == "OK").PerformClick()));
+					}
+					else if (DateTime.Now > clicked.AddSeconds(2))	// still open: its message was shown
+						Buttons(form).First(b => b.Text == "Cancel").PerformClick();
+					return true;
+				};
+				Get<MenuItem>(main, menuItem).PerformClick();
+				Answer = null;
+			}
+
+			// an update menu item (F8, F7) with the page's tab selected through its tree node; waits until it ends
+			internal static void Update(ZalvoTra.Prospector main, string menuItem, int page = 0)
+			{
+				TreeView tree = Tree(main);
+				tree.SelectedNode = tree.Nodes[page];
+				tree.Focus();
+				Get<MenuItem>(main, menuItem).PerformClick();
+				WaitFor(() => !Call<bool>(main, "IsUpdating") && !Get<System.Threading.Thread>(main, "monitorThread").IsAlive, 120);
+			}
+
+			// a menu item that shows a page in the browser: "URL | title | text"
+			internal static string Show(ZalvoTra.Prospector main, string menuItem) { return Browse(main, () => Get<MenuItem>(main, menuItem).PerformClick()); }
+
+			// an action that shows a page in the browser (a new document in one): "URL | title | text"
+			internal static string Browse(ZalvoTra.Prospector main, Action action)
+			{
+				var before = Controls(main).OfType<AxSHDocVw.AxWebBrowser>().ToDictionary(b => b, b => b.Document);
+				action();
+				AxSHDocVw.AxWebBrowser browser = null;
+				WaitFor(() => (browser = Controls(main).OfType<AxSHDocVw.AxWebBrowser>().FirstOrDefault(b => b.Visible && b.Document != null
+					&& (!before.ContainsKey(b) || before[b] != b.Document) && b.ReadyState == SHDocVw.tagREADYSTATE.READYSTATE_COMPLETE)) != null, 30);
+				return browser == null ? "none" : browser.LocationURL + " | " + browser.LocationName + " | " + Text(browser);
+			}
+
+			internal static string Text(AxSHDocVw.AxWebBrowser browser)
+			{
+				var doc = (mshtml.IHTMLDocument2)browser.Document;
+				return doc == null || doc.body == null ? "" : (doc.body.innerText ?? "").Replace('\n', ' ').Replace('\r', ' ');
+			}
+		}
+	}
+}

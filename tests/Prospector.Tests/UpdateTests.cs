@@ -1,0 +1,202 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Xunit;
+using Steps = Prospector.Tests.User.UpdateSteps;
+
+namespace Prospector.Tests
+{
+	// Issue 18: the maker's update (PromptForUpdate), the daily category check, the automatic update, the maintenance
+	// tick and the power-mode events, from the program's start (OnFormShown, the Idle event).
+	public class UpdateTests
+	{
+		[Fact]
+		public void UpdatePromptStartsTheUpdateAssistantOnlyForANewerVersion()
+		{
+			using var session = new Session();
+			// the data offers Prospector's own version (0.0.0): no question, nothing started
+			string[] same = session.Run("UpdateStarted");
+			Assert.DoesNotContain(same, l => l.StartsWith("message: An update"));
+			Assert.Equal("none", Session.Line(same, "started"));
+
+			XElement offer = session.Server.Store.Section("update").Element("description");
+			offer.SetAttributeValue("major", 3);
+			offer.SetAttributeValue("build", 120);
+			// the Update Assistant started asks the stand-in for its own description, not the address in its code
+			Environment.SetEnvironmentVariable("ZALVOTRA_UPDATE_URL", session.Server.ProxyUrl + "/utility/TaldeZa-Enterprise/TaldeZa-Enterprise.xml");
+			string[] newer = session.Run("UpdateStarted");
+			Environment.SetEnvironmentVariable("ZALVOTRA_UPDATE_URL", null);
+
+			Assert.Contains("message: An update, v3.0.120, is available.", newer);	// answered Yes (its first button)
+			Assert.Equal("UpdateAsst.exe -q", Session.Line(newer, "started"));
+		}
+
+		[Fact]
+		public void DailyCategoryCheckDownloadsANewCategoryVersionThatTheSearchEditorLists()
+		{
+			using var session = new Session();
+			// the first start downloads the categories (version 112); a day later the version is the same: nothing asked
+			string[] same = session.Run("CategoryCheck");
+			Assert.Equal("112", Session.Line(same, "version"));
+			Assert.DoesNotContain(same, l => l.StartsWith("message: eBay has updated the categories."));
+
+			XElement categories = session.Server.Store.Section("categories");
+			categories.SetAttributeValue("version", 113);
+			categories.Add(new XElement("category", new XAttribute("id", "99001"), new XAttribute("name", "Instant Cameras"), new XAttribute("parent", "625")));
+			string[] changed = session.Run("CategoryCheck");
+
+			Assert.Contains("message: eBay has updated the categories.", changed);	// OK, then DlgUpdateCategories' OK
+			Assert.Contains("dialog: DlgUpdateCategories", changed);
+			Assert.Equal("113", Session.Line(changed, "version"));
+			Assert.Contains("Instant Cameras", Session.Line(changed, "editor").Split('|'));
+		}
+
+		[Fact]
+		public void AutoUpdateRunsOnItsTimerOnlyWhenEnabledAndWaitsAfterASuspend()
+		{
+			using var session = new Session();
+			string[] lines = session.Run("AutoUpdate");
+			Assert.Equal("True", Session.Line(lines, "timer"));
+			Assert.Equal("False", Session.Line(lines, "off"));
+			Assert.Equal("True", Session.Line(lines, "on"));
+			Assert.Equal("True False", Session.Line(lines, "pending"));	// after Suspend, after Resume
+		}
+
+		[Fact]
+		public void MaintenanceTickSavesTheChangedSearchTree()
+		{
+			using var session = new Session();
+			string[] lines = session.Run("Maintenance");
+			Assert.Equal("False", Session.Line(lines, "early"));	// within a minute of the last flush: not yet
+			Assert.Equal("True", Session.Line(lines, "flushed"));
+		}
+	}
+
+	public static partial class User
+	{
+		// helpers of the scenarios of issues 18 and 19 (a class of their own: other files of User have helpers too)
+		internal static class UpdateSteps
+		{
+			internal static object Field(object o, string name) { return o.GetType().GetField(name, Private).GetValue(o); }
+			internal static void SetField(object o, string name, object value) { o.GetType().GetField(name, Private).SetValue(o, value); }
+			internal static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Private).Invoke(o, args); }
+
+			// the driver's timer does not tick while a scenario runs (Mono's timers do not re-enter): while the scenario acts,
+			// a timer of its own hands the dialogs to the driver's Dialog, from the message loop (a nested one too)
+			internal static void Answering(Control main, Action act)
+			{
+				var timer = new System.Windows.Forms.Timer { Interval = 300 };
+				timer.Tick += (s, e) => main.BeginInvoke(new Func<bool>(Dialog));
+				timer.Start();
+				try { act(); }
+				finally { timer.Dispose(); }
+			}
+
+			// a scenario may be reached in the last loop of the first-run wizard, before OnFormShown has ended (the poll timer
+			// is its last step): it throws, and the driver tries again on its next tick
+			internal static void AfterStart(ZalvoTra.Prospector main)
+			{
+				if (Field(main, "pollTimer") == null)
+					throw new InvalidOperationException("the start has not ended");
+			}
+
+			internal static bool Click(Button button)
+			{
+				button.PerformClick();
+				return true;
+			}
+		}
+
+		// the Update Assistant started by the start's PromptForUpdate (a child of this process): its arguments; then it ends
+		static void UpdateStarted(ZalvoTra.Prospector main)
+		{
+			Steps.AfterStart(main);
+			string path = Path.Combine(Application.StartupPath, "UpdateAsst.exe");
+			int me = System.Diagnostics.Process.GetCurrentProcess().Id;
+			foreach (string dir in Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit)))
+			{
+				string[] cmd, stat;
+				try { cmd = File.ReadAllText(dir + "/cmdline").Split('\0'); stat = File.ReadAllText(dir + "/stat").Split(')')[1].Split(' '); }
+				catch (IOException) { continue; }
+				int at = Array.IndexOf(cmd, path);
+				if (at < 0 || stat[2] != me.ToString())
+					continue;
+				Console.WriteLine("started: UpdateAsst.exe " + string.Join(" ", cmd.Skip(at + 1).Where(a => a.Length > 0)));
+				System.Diagnostics.Process.GetProcessById(int.Parse(Path.GetFileName(dir))).Kill();
+				return;
+			}
+			Console.WriteLine("started: none");
+		}
+
+		// a day after the last check: the daily check; then the categories that the search editor lists
+		static void CategoryCheck(ZalvoTra.Prospector main)
+		{
+			Steps.AfterStart(main);
+			object settings = Steps.Field(main, "settings");
+			settings.GetType().GetProperty("CatCheck").SetValue(settings, DateTime.Now.AddDays(-1));
+			bool updated = false;
+			Answer = form => form is ZalvoTra.DlgUpdateCategories && (updated || (updated = Steps.Click((Button)form.AcceptButton)));
+			Steps.Answering(main, () => Steps.Call(main, "RunDailyCatalogCheck"));
+			Answer = null;
+			var catalog = (ZalvoTra.CategoryCatalog)typeof(ZalvoTra.CategoryCatalog).GetMethod("GetInstance", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+			Console.WriteLine("version: " + catalog.MainVersion);
+			// a new item search's editor, as ShowSearchEditor makes it with the catalog: its category list
+			Type editor = typeof(ZalvoTra.Prospector).Assembly.GetType("ZalvoTra.SearchCriteria");
+			Type kind = editor.GetConstructors(Private).First(c => c.GetParameters().Length == 5).GetParameters()[0].ParameterType;
+			var form = (Form)Activator.CreateInstance(editor, Private, null, new object[] { Enum.Parse(kind, "ItemSearch"), catalog, "", Steps.Field(main, "searchTree"), null }, null);
+			ComboBox list = Controls(form).OfType<ComboBox>().First(c => c.Items.Count > 0 && c.Items[0].ToString() == "All categories");
+			Console.WriteLine("editor: " + string.Join("|", list.Items.Cast<object>().Select(i => i.ToString().Trim())));
+			form.Dispose();
+		}
+
+
+		// the poll timer made at the start; its tick with the automatic update off, then on; a suspend and a resume
+		static void AutoUpdate(ZalvoTra.Prospector main)
+		{
+			Steps.AfterStart(main);
+			var timer = (System.Threading.Timer)Steps.Field(main, "pollTimer");
+			Console.WriteLine("timer: " + (timer != null));
+			object settings = Steps.Field(main, "settings");
+			PropertyInfo auto = settings.GetType().GetProperty("AutoUpdate");
+			Steps.Answering(main, () =>	// the update's end may be told in a dialog
+			{
+				foreach (bool on in new[] { false, true })
+				{
+					auto.SetValue(settings, on);
+					timer.Change(0, Timeout.Infinite);
+					Console.WriteLine((on ? "on: " : "off: ") + WaitFor(() => (DateTime)Steps.Field(main, "lastUpdateCheck") != DateTime.MinValue, on ? 30 : 3));
+				}
+				WaitFor(() => (bool)Steps.Field(main, "isInitialized"), 30);	// the update's last step
+			});
+			string pending = "";
+			foreach (var mode in new[] { Microsoft.Win32.PowerModes.Suspend, Microsoft.Win32.PowerModes.Resume })
+			{
+				Steps.Call(main, "OnPowerModeChanged", null, new Microsoft.Win32.PowerModeChangedEventArgs(mode));
+				pending += Steps.Field(main, "isRefreshPending") + " ";
+			}
+			Console.WriteLine("pending: " + pending.Trim());
+		}
+
+		// a changed search tree: kept until a minute has passed since the last flush, then saved on an idle tick
+		static void Maintenance(ZalvoTra.Prospector main)
+		{
+			Steps.AfterStart(main);
+			string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Prospector", "st.cfg");
+			WaitFor(() => File.Exists(file), 10);
+			File.Delete(file);
+			object tree = Steps.Field(main, "searchTree");
+			tree.GetType().GetMethod("IsDirty", new[] { typeof(bool) }).Invoke(tree, new object[] { true });
+			// the Idle event's handler (the driver's waits do not raise Idle), within a minute of the last flush, then after
+			Steps.SetField(main, "lastRefreshAt", DateTime.Now);
+			Steps.Call(main, "OnMaintenanceTick", main, EventArgs.Empty);
+			Console.WriteLine("early: " + File.Exists(file));
+			Steps.SetField(main, "lastRefreshAt", DateTime.Now.AddMinutes(-2));
+			Steps.Call(main, "OnMaintenanceTick", main, EventArgs.Empty);
+			Console.WriteLine("flushed: " + File.Exists(file));
+		}
+	}
+}
