@@ -17,6 +17,9 @@ spid=$!
 trap 'kill $spid 2>/dev/null' EXIT
 for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.2; done
 sed -i "s|key=\"ApiServerUrl\" value=\"[^\"]*\"|key=\"ApiServerUrl\" value=\"http://127.0.0.1:$port/ws/api.dll\"|" "$bin/Prospector.exe.config"
+# Help > E-mail Moxie Proxy: the maker's mail server settings (MakerMailServer, MakerMailPort) point at the mail stand-in
+sed -i -e "s|key=\"MakerMailServer\" value=\"[^\"]*\"|key=\"MakerMailServer\" value=\"127.0.0.1\"|" \
+  -e "s|key=\"MakerMailPort\" value=\"[^\"]*\"|key=\"MakerMailPort\" value=\"${MAIL_PORT:-$((port+1))}\"|" "$bin/Prospector.exe.config"
 export http_proxy=http://127.0.0.1:$port no_proxy=127.0.0.1,localhost
 # Help > Contents: Mono's Help.ShowHelp runs this help viewer stand-in
 export MONO_HELP_VIEWER=$here/../stubs/WindowsHost/helpviewer

@@ -118,7 +118,7 @@ internal abstract class ListingFormatter
         ResultPage.SortEnum next = current == asc ? desc : asc;
         int pack = ResultPage.PackSettings(true, rp.ShowReducedImages, next, rp.OptimizeSubtractiveSearching, rp.UseSubtractiveAsTarget);
         string arrow = current == asc ? "&nbsp;&uarr;" : current == desc ? "&nbsp;&darr;" : "";
-        return string.Format("<a href=\"{0}{1}&{2}={3}\">{4}</a>{5}", baseUrl, HtmlMinifier.EncodeText(rp.BuildPageUrl()),
+        return string.Format("<a href=\"{0}&{1}={2}\">{3}</a>{4}", HtmlMinifier.EncodeText(rp.BuildPageUrl()),	// the page's full address
             rp.rpid, pack, label, arrow);
     }
 

@@ -291,7 +291,7 @@ namespace ZalvoTra
 			}
 			Point pt = searchTree.PointToClient(new Point(e.X, e.Y));
 			TreeNode tn = searchTree.GetNodeAt(pt);
-			if (tn == null)
+			if (tn == null || !searchTree.DropFits(GetSearchContext(GetDropPosition(tn, pt)), tn, rootNode))
 			{
 				e.Effect = DragDropEffects.None;
 				return;
@@ -396,12 +396,18 @@ namespace ZalvoTra
 			SearchPage page = pageNode == null ? sf as SearchPage : (SearchPage)pageNode.Tag;
 			Job job = new SequentialJob(true);
 			UpdateStats stats = new UpdateStats();
+			ProgressTracker tracker = new ProgressTracker(progressContainerItem, loadProgress);	// the figures of the statistics after the update
 			if (sf is SearchPage)
 				((SearchPage)sf).QueueUpdate(job, job.Tasks, job.Args, stats, true, SearchFilter.SubtractFilterLevel.None);
 			else
 				((ResultPage)sf).AppendUpdateDelegates(job, job.Tasks, job.Args, stats, page, true, SearchFilter.SubtractFilterLevel.None);
+			tracker.Begin(job.Tasks.Count);
 			job.Start();
-			job.WaitForCompletion();
+			try { job.WaitForCompletion(); }
+			catch (ThreadAbortException) { job.Stop(); }	// Stop Update (F9): the job's searches stop too
+			tracker.Finish();
+			updateTracker = tracker;
+			updateStats = stats;
 			ArrayList rps = new ArrayList();	// the searches run: new listings get the sound and the e-mail, the popup says so
 			foreach (ResultPage rp in sf is SearchPage ? ((SearchPage)sf).Children : new ArrayList { sf })
 				rp.AddRPs(rps);
@@ -409,12 +415,17 @@ namespace ZalvoTra
 		}
 
 		private bool haveNewListings;
+		private ProgressTracker updateTracker;
+		private UpdateStats updateStats;
 
 		private void FinishWorker(TabPage tp)
 		{
 			SetUpdating(false);
-			NotifyUpdateComplete(null, null, haveNewListings, false);
+			if ((Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) == 0)	// stopped: the UI thread waits in Join
+				NotifyUpdateComplete(updateTracker, updateStats, haveNewListings, false);
 			haveNewListings = false;
+			updateTracker = null;
+			updateStats = null;
 			if (tp != null)
 				BeginInvoke(new VoidInvoker(delegate { if (browser.SelectedTab == tp) browser.ReloadSelected(); }));
 		}

@@ -57,7 +57,7 @@ internal class ReportFormatter2
         listRespage = new ArrayList();
         if (ixTab < 0 || ixTab >= pages.Count)
             ixTab = 0;
-        string url = sUrlPage + XmlHelper.UrlEncode(((SearchFilter)sp).GetNameKey());
+        string url = sUrlPage + XmlHelper.UrlEncode(sp.Name);	// the name the server finds the page by (FindRootNodeByKey)
         sb.Append("<html>");
         AppendHead(sb, sp.Name, true);
         sb.AppendFormat("<body><p class=\"primary\"><b>{0}</b></p>", HtmlMinifier.EncodeText(sp.Name));

@@ -33,6 +33,9 @@ internal partial class SearchTreeView
         return Fits(removedNode, ParentFor(context, target));
     }
 
+    // can the dragged node be dropped there (the rule of the paste)
+    public bool DropFits(SearchContext context, TreeNode target, TreeNode node) { return Fits(node, ParentFor(context, target)); }
+
     // pastes the cut node (moved) or a copy of the copied one; node: the pasted node
     public void CreateSearchGroup(SearchContext context, TreeNode target, out TreeNode parent, out TreeNode after, out TreeNode node, out bool copy)
     {

@@ -75,7 +75,7 @@ namespace ZalvoTra
         private bool autoTracking = true;
         private bool progressIcons = true;
         private bool syncClock;
-        private string archivePath = System.IO.Path.Combine(AppPaths.bfs, StringDecoder.Decode("ᒵᓒᓜᓝᓒᓗᓐᓜᓅ"));
+        private string archivePath = System.IO.Path.Combine(AppPaths.bfs, StringDecoder.Decode("ᒵᓒᓜᓝᓒᓗᓐᓜ"));
         private bool archiveUseTitle = true;
         private bool archiveUseItemId;
         private bool archivePrefixItemId = true;

@@ -1,6 +1,7 @@
 // Stands in for ActiproSoftware.Wizard.Wizard (Actipro's WinForms wizard control): a UserControl that
 // holds its pages, shows one at a time under a header (interior pages) above a row of Help, Back, Next,
-// Finish and Cancel buttons, and moves between the pages, raising the pages' button events.
+// Finish and Cancel buttons, and moves between the pages, raising the pages' button events; Finish and Cancel
+// then end the modal dialog that holds the wizard.
 using System;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -49,10 +50,14 @@ namespace ActiproSoftware.Wizard {
             helpButton.Click += delegate { if (SelectedPage != null) SelectedPage.RaiseHelp(); };
             backButton.Click += delegate { GoBack(); };
             nextButton.Click += delegate { GoNext(); };
-            finishButton.Click += delegate { if (SelectedPage != null) SelectedPage.RaiseFinish(); };
+            finishButton.Click += delegate {
+                if (SelectedPage != null) SelectedPage.RaiseFinish();
+                CloseForm(DialogResult.OK);
+            };
             cancelButton.Click += delegate {
                 if (SelectedPage != null) SelectedPage.RaiseCancel();
                 if (CancelButtonClick != null) CancelButtonClick(this, EventArgs.Empty);
+                CloseForm(DialogResult.Cancel);
             };
 
             header.Dock = DockStyle.Top;
@@ -98,6 +103,13 @@ namespace ActiproSoftware.Wizard {
         public Color NextButtonBackColor { get { return nextButton.BackColor; } set { nextButton.BackColor = value; } }
         public Color FinishButtonBackColor { get { return finishButton.BackColor; } set { finishButton.BackColor = value; } }
         public Color CancelButtonBackColor { get { return cancelButton.BackColor; } set { cancelButton.BackColor = value; } }
+
+        // Finish and Cancel end the dialog the wizard sits on, after the handlers ran (unless one already ended it;
+        // the form's closing handlers may still keep it open).
+        private void CloseForm(DialogResult result) {
+            Form form = FindForm();
+            if (form != null && form.Modal && form.Visible && form.DialogResult == DialogResult.None) form.DialogResult = result;
+        }
 
         private void GoNext() {
             WizardPage page = SelectedPage;

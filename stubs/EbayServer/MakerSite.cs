@@ -2,6 +2,7 @@
 // - the licence and bid server (as1.moxieproxy.com: /ar register, /av validate, /acu change user, /ace, /asc ...):
 //   it always refuses. The answer is the XML of 006's ResponseRec telling the client to show the refusal as an
 //   error and to clear its licence id; no licence is ever granted.
+//   Each request is kept in the data's <licenceRequests> (its path).
 // - the maker's web pages (www.moxieproxy.com: index, download, versions, help/*.htm, ebay.php, half.php) and the
 //   help hosts named in the code: a plain page naming what was asked for.
 // - eBay's sign-in (signin.ebay.com/ws/eBayISAPI.dll?SignIn&runame=..&sid=..): a form checked against the
@@ -38,7 +39,11 @@ namespace EbayServer
 		public bool Handle(Request request, Store store)
 		{
 			if (request.Host == LicenceHost)
+			{
+				lock (store.Data)	// each request is kept, as a licence server logs them
+					store.Section("licenceRequests").Add(new XElement("request", new XAttribute("path", request.Path)));
 				request.Reply(Refusal(request.Path).ToString(), "text/xml; charset=utf-8");
+			}
 			else if (request.Host == SignInHost && request.Path.Equals("/ws/eBayISAPI.dll", StringComparison.OrdinalIgnoreCase))
 				SignIn(request, store);
 			else if (PageHosts.Contains(request.Host))

@@ -484,7 +484,13 @@ namespace EbayServer
 			}
 			string name = r.Host.EndsWith("google.com") ? (r.Path.StartsWith("/products") ? "Google Product Search" : "Google") : r.Host.Contains("cnet.") ? "CNET"
 				: r.Host == "shopping.yahoo.com" ? "Yahoo! Shopping" : null;
-			return name == null ? null : Html(name + ": " + query, "<p>" + E(name) + " results for \"" + E(query) + "\".</p>");
+			if (name == null) return null;
+			// a plain results page: the data's listings and catalog products whose titles hold every word asked for
+			string[] asked = query.ToLowerInvariant().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			Func<string, bool> has = t => asked.Length > 0 && asked.All(w => (t ?? "").ToLowerInvariant().Contains(w));
+			var hits = Active(s).Where(it => has(A(it, "title"))).Select(it => Link("http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=" + A(it, "id"), A(it, "title")))
+				.Concat(s.Section("catalog").Elements().Where(p => has(A(p, "title") + " " + A(p, "author"))).Select(p => Link("http://www.amazon.com/dp/" + A(p, "asin"), A(p, "title")))).ToList();
+			return Html(name + ": " + query, "<p>" + hits.Count + " " + E(name) + " results for \"" + E(query) + "\"</p><ul>" + string.Concat(hits.Select(h => "<li>" + h + "</li>")) + "</ul>");
 		}
 
 		/// <summary>Amazon's ItemLookup (ECS 4.0): the product by ASIN, ISBN, EAN/JAN or UPC, with its offer summary in the site's currency.</summary>

@@ -83,6 +83,7 @@ namespace eBay.Service.Core.Sdk
 				http.Method = "POST";
 				http.ContentType = "text/xml; charset=utf-8";
 				http.Timeout = ApiContext.Timeout;
+				http.KeepAlive = false;	// a connection per call: a kept-alive one may have been closed by the server while idle
 				http.Headers["X-EBAY-API-CALL-NAME"] = verb;
 				http.Headers["X-EBAY-API-SITEID"] = Site.ToString();
 				byte[] body = Encoding.UTF8.GetBytes(request.ToString());

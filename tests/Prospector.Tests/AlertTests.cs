@@ -38,6 +38,7 @@ namespace Prospector.Tests
 				Assert.Equal("1", Session.Line(lines, "new listings"));
 				Assert.Equal("There are new listings. | Press F2 to view them.", Session.Line(lines, "popup"));
 				Assert.Equal("True", Session.Line(lines, "popup closed"));
+				Assert.Equal("True", Session.Line(lines, "sound loaded"));	// the new-listing sound's file, read by SoundPlayer
 				// the e-mail is a feature of the registered program: unregistered, SendNotifications sends nothing
 				Assert.Empty(Directory.GetFiles(mail.Folder));
 			}
@@ -55,13 +56,47 @@ namespace Prospector.Tests
 		}
 
 		[Fact]
-		public void EmailMoxieProxyChecksItsEntries()
+		public void EmailMoxieProxyChecksItsEntriesAndSendsToTheMakersMailServer()
 		{
 			using var session = new Session();
-			string[] lines = session.Run("EmailMoxieProxy");
-			Assert.Contains("dialog: SubmitDialog", lines);
-			Assert.Contains("message: Please enter an email address.", lines);
-			Assert.Contains("message: Please enter a message.", lines);
+			var mail = EbayServer.SmtpServer.Start(0, Path.Combine(session.Folder, "mail"));
+			try
+			{
+				string[] lines = RunWithSettings(session, "EmailMoxieProxy", "MakerMailServer", "127.0.0.1", "MakerMailPort", mail.Port.ToString());
+				Assert.Contains("dialog: SubmitDialog", lines);
+				Assert.Contains("message: Please enter an email address.", lines);
+				Assert.Contains("message: Please enter a message.", lines);
+				Assert.Contains("message: Message sent.  ", lines);
+				string sent = File.ReadAllText(Directory.GetFiles(mail.Folder).Single());
+				Assert.Contains("X-Rcpt-To: custsvc@moxieproxy.com", sent);	// the first topic, Customer Service
+				Assert.Contains("Subject: CustSvc: Thank you", sent);
+				Assert.Contains("Prospector found my camera.", sent);
+			}
+			finally { mail.Stop(); }
+		}
+
+		/// <summary>Session.Run with more appSettings in the config of the run (Session.Run writes only ApiServerUrl).</summary>
+		static string[] RunWithSettings(Session session, string mode, params string[] keyValues)
+		{
+			string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Prospector.Tests.exe.config");
+			var info = new System.Diagnostics.ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Prospector.Tests.exe") + " " + mode)
+				{ UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = session.Folder };
+			var settings = new XElement("appSettings", new XElement("add", new XAttribute("key", "ApiServerUrl"), new XAttribute("value", session.Server.ProxyUrl + "/ws/api.dll")));
+			for (int i = 0; i < keyValues.Length; i += 2)
+				settings.Add(new XElement("add", new XAttribute("key", keyValues[i]), new XAttribute("value", keyValues[i + 1])));
+			File.WriteAllText(config, new XElement("configuration", settings).ToString());
+			info.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(session.Folder, "config");
+			info.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(session.Folder, "registry");
+			info.EnvironmentVariables["http_proxy"] = session.Server.ProxyUrl;
+			info.EnvironmentVariables["no_proxy"] = "127.0.0.1,localhost";
+			using (var p = System.Diagnostics.Process.Start(info))
+			{
+				var reading = p.StandardOutput.ReadToEndAsync();
+				bool ended = p.WaitForExit(180000);
+				if (!ended) p.Kill();
+				Assert.True(ended && p.ExitCode == 0, "Prospector did not end well:\n" + reading.Result);
+				return reading.Result.Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.Length > 0 && !l.StartsWith("driver:")).ToArray();
+			}
 		}
 	}
 
@@ -90,7 +125,6 @@ namespace Prospector.Tests
 		// Options: new-listing sound and e-mail on, a popup after each update; a search, updated; a new listing; updated again
 		static void NewListingAlert(ZalvoTra.Prospector main)
 		{
-			AnswerDialogs();
 			string wav = Path.GetFullPath("new.wav");
 			File.WriteAllBytes(wav, Wav());
 			Answer = form =>
@@ -121,6 +155,7 @@ namespace Prospector.Tests
 			WaitFor(() => !Application.OpenForms.OfType<Form>().Any(f => f.GetType().Name == "AlertForm"), 30);
 			File.WriteAllText("list-new-item", "");
 			WaitFor(() => File.Exists("listed"), 30);
+			File.SetLastAccessTimeUtc(wav, new DateTime(2001, 1, 1));	// read since: the sound was loaded to play
 			Srch.Update(main, "menuItem024");
 			var search = Srch.Tree(main).Nodes[0].Nodes[0].Tag;
 			Console.WriteLine("new listings: " + ((System.Collections.ArrayList)search.GetType().GetProperty("NewListings", Private).GetValue(search)).Count);
@@ -129,6 +164,7 @@ namespace Prospector.Tests
 			if (popup != null)
 				Console.WriteLine("popup: " + string.Join(" | ", popup.Controls.OfType<Label>().Select(l => l.Text)));
 			Console.WriteLine("popup closed: " + WaitFor(() => popup == null || popup.IsDisposed || !popup.Visible, 30));
+			Console.WriteLine("sound loaded: " + (File.GetLastAccessTimeUtc(wav).Year > 2001));
 		}
 
 		// a short silent PCM wave file
@@ -144,25 +180,25 @@ namespace Prospector.Tests
 		// the test mail of the notification settings, to a port where no mail server listens
 		static void NotificationTestMail(ZalvoTra.Prospector main)
 		{
-			AnswerDialogs();
 			PointNotificationsAtMailServer(main, true);
 		}
 
-		// Help > E-mail Moxie Proxy: Send with no address, then with no message; then Cancel
+		// Help > E-mail Moxie Proxy: Send with no address, then with no message; then with both, twice: Mono's Form
+		// raises Closing (OnClosing: the send, or a cancel while the last check failed) as the button sets DialogResult,
+		// before the button's Click (OnSendClick: the checks), so each check takes effect at the next Send
 		static void EmailMoxieProxy(ZalvoTra.Prospector main)
 		{
-			AnswerDialogs();
 			int step = 0;
 			Answer = form =>
 			{
 				if (form.GetType().Name != "SubmitDialog") return false;
-				if (step++ == 0) Button(form, "Send").PerformClick();
-				else if (step == 2)
+				if (++step == 2) Field<TextBox>(form, "addressTextBox").Text = "me@example.com";
+				if (step == 3)
 				{
-					Field<TextBox>(form, "addressTextBox").Text = "me@example.com";
-					Button(form, "Send").PerformClick();
+					Field<TextBox>(form, "subjectTextBox").Text = "Thank you";
+					Field<TextBox>(form, "messageTextBox").Text = "Prospector found my camera.";
 				}
-				else Button(form, "Cancel").PerformClick();
+				Button(form, step > 4 ? "Cancel" : "Send").PerformClick();
 				return true;
 			};
 			Field<MenuItem>(main, "menuItem077").PerformClick();

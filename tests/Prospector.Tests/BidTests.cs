@@ -2,12 +2,14 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Xunit;
 using static Prospector.Tests.BidDriver;
 
 namespace Prospector.Tests
 {
-	// Issue 13: bidding — the bid dialog (Tools > Bid), the bid placed through eBay's bid form, the Bid Status panel.
+	// Issue 13: bidding — the bid dialog (Tools > Bid), the bid placed through eBay's bid form, the Bid Status panel and
+	// the outcome at the auction's end, Bidders' Bids and the bidder look-ups, feedback, the seller blocker.
 	public class BidTests
 	{
 		[Fact]
@@ -28,9 +30,68 @@ namespace Prospector.Tests
 			Assert.EndsWith(": You are the current high bidder.", status);
 
 			// the bid list is kept: the next start lists the bid again, with the price the bid raised
-			string next = Session.Line(session.Run("BidStatus"), "status");
+			lines = session.Run("BidCancel");
+			string next = Session.Line(lines, "status");
 			Assert.StartsWith("110000000001 | Canon AE-1 Program 35mm SLR Camera with 50mm Lens | camera_joe | $62.00 | $100.00 |", next);
 			Assert.EndsWith(": You are the current high bidder.", next);
+			// the panel's Stop asks first and drops the bid, also on the next start; Change is for server bids only
+			Assert.Equal("False", Session.Line(lines, "change"));
+			Assert.Contains(lines, l => l.StartsWith("message: Delete the selected entries?"));
+			Assert.Equal("", Session.Line(lines, "after stop"));
+			Assert.Equal("", Session.Line(session.Run("BidCancel"), "status"));
+		}
+
+		[Fact]
+		public void WatcherShowsWonAndOutbidWhenTheAuctionsEnd()
+		{
+			using var session = new Session();
+			foreach (string id in new[] { "110000000001", "110000000009" })
+				session.Server.Store.Find("items", "id", id).SetAttributeValue("end", EbayServer.XmlApi.T(DateTime.UtcNow.AddSeconds(90)));
+			string[] lines = session.Run("BidOutcome");
+
+			// over bargainhunter's maximum: won; the minimum, under it: outbid at once, and not the high bidder at the end
+			Assert.Contains("| $100.00 | High bidder |", Session.Line(lines, "outcome 110000000001"));
+			string outbid = Session.Line(lines, "outcome 110000000009");
+			Assert.Contains("| Not high bidder |", outbid);
+			Assert.Contains("You have been outbid", outbid);
+		}
+
+		[Fact]
+		public void BiddersBidsReportsAndLookUps()
+		{
+			using var session = new Session();
+			// the Dutch lot has ended (collector99 bid for 2 of 5); collector99 left feedback for it on eBay meanwhile
+			session.Server.Store.Find("items", "id", "110000000012").SetAttributeValue("end", EbayServer.XmlApi.T(DateTime.UtcNow.AddHours(-1)));
+			session.Server.Store.Section("feedback").Add(new XElement("entry", new XAttribute("user", "vintage_vinyl"), new XAttribute("from", "collector99"),
+				new XAttribute("type", "Positive"), new XAttribute("item", "110000000012"), new XAttribute("role", "S"),
+				new XAttribute("time", EbayServer.XmlApi.T(DateTime.UtcNow.AddMinutes(-10))), new XAttribute("text", "Fine records.")));
+			string[] lines = session.Run("BidLookups");
+
+			// Bidders' Bids: the local server's page of the item's bidders (all bidders) and what else each bids on
+			string bb = Session.Line(lines, "bidders' bids");
+			Assert.Matches(@"^http://localhost:\d+/\?fn=bb&id=110000000009 \| .*Bidders' bids for item 110000000009", bb);
+			Assert.Matches("<b>bargainhunter</b>.*Canon AE-1.*<b>collector99</b>.*Harry Potter", bb);
+			// the bids-by-bidder report of the local web server
+			string report = Session.Line(lines, "bids by bidder");
+			Assert.Matches(@"^http://localhost:\d+/\?fn=b3&id=bargainhunter&ic=0 \| .*Bids made by bargainhunter", report);
+			Assert.Contains("Apple MacBook", report);
+			// the Dutch lot's high bidders include the user (a buyer), and eBay's feedback lists the feedback already left
+			Assert.Equal("Left", Session.Line(lines, "feedback"));
+			Assert.Contains("message: You have already left feedback", lines);
+		}
+
+		[Fact]
+		public void BlockedSellersItemsAreLeftOutOfResults()
+		{
+			using var session = new Session();
+			string[] lines = session.Run("BidSellerBlocker");
+
+			Assert.Equal("camera_joe", Session.Line(lines, "blocked"));
+			// "canon" finds 3 listings, two of them camera_joe's
+			Assert.Equal("1", Session.Line(lines, "found"));
+			string results = Session.Line(lines, "results");
+			Assert.Contains("Canon PowerShot G9", results);
+			Assert.DoesNotContain("Canon AE-1", results);
 		}
 
 		[Fact]
@@ -116,16 +177,11 @@ namespace Prospector.Tests
 	public static partial class User
 	{
 
-		// User's timer is busy while a scenario runs (Mono fires no busy timer): a timer of the scenario answers the dialogs
-		// it opens, and the answers act through BeginInvoke so that this timer stays free for the dialogs opened next
-		static Timer bidAnswering;
+		// the answers act through BeginInvoke, so that the dialogs they open are answered meanwhile
 		static readonly Action Wait = () => { };
 		static readonly System.Collections.Generic.HashSet<Form> acted = new System.Collections.Generic.HashSet<Form>();
 		static void AnswerBidDialogs(Func<Form, Action> act)
 		{
-			bidAnswering = new Timer { Interval = 200 };
-			bidAnswering.Tick += (s, e) => { try { Dialog(); } catch (Exception x) { Console.WriteLine("driver: " + x); } };
-			bidAnswering.Start();
 			Answer = form =>
 			{
 				Form top = Top();
@@ -155,7 +211,8 @@ namespace Prospector.Tests
 							Console.WriteLine("price: " + ((Control)Get(top, "priceText")).Text);
 							Console.WriteLine("minimum: " + ((NumericUpDown)Get(top, "bidAmountUpDown")).Minimum);
 							Console.WriteLine("ends: " + ((Control)Get(top, "endTimeText")).Text);
-							((NumericUpDown)Get(top, "bidAmountUpDown")).Value = max;
+							if (max > 0)	// else the minimum bid the dialog offers
+								((NumericUpDown)Get(top, "bidAmountUpDown")).Value = max;
 							((Button)Get(top, "bidButton")).PerformClick();
 						});
 					case "BidDetailsDialog":
@@ -168,7 +225,6 @@ namespace Prospector.Tests
 			});
 			Menu(main, "&Tools", "Bi&d...").PerformClick();
 			Answer = null;
-			bidAnswering.Stop();
 		}
 
 		static void BidPlace(ZalvoTra.Prospector main)
@@ -207,10 +263,128 @@ namespace Prospector.Tests
 			Menu(main, "&Tools", "&Leave Feedback...").PerformClick();
 		}
 
-		static void BidStatus(ZalvoTra.Prospector main)
+		/// <summary>The Bid Status panel on a start: its rows; then the first row selected, Change's state, Stop (asks first).</summary>
+		static void BidCancel(ZalvoTra.Prospector main)
 		{
-			WaitFor(() => BidRows(main).Contains("$62.00"), 20);
+			object panel = Get(main, "bidListHost");
+			var list = (ListView)Get(panel, "BidList");
+			WaitFor(() => BidRows(main).Contains("$62.00"), list.Items.Count > 0 ? 20 : 3);
 			Console.WriteLine("status: " + BidRows(main));
+			if (list.Items.Count == 0)
+				return;
+			list.Items[0].Selected = true;
+			Console.WriteLine("change: " + ((Button)Get(panel, "btnChangeBid")).Enabled);
+			((Button)Get(panel, "btnRetractBid")).PerformClick();
+			Console.WriteLine("after stop: " + BidRows(main));
+		}
+
+		/// <summary>Bids on two auctions that end soon, one over the other bidder's maximum, one at the minimum; the
+		/// watcher (BidReaper.cs) reports each outcome in the panel once the auction has ended.</summary>
+		static void BidOutcome(ZalvoTra.Prospector main)
+		{
+			SignIn("collector99");
+			WaitFor(() => false, 3);
+			Select(main, "110000000001");
+			BidThroughDialog(main, 100);
+			Select(main, "110000000009");
+			BidThroughDialog(main, 0);
+			Func<string[]> rows = () => BidRows(main).Split(new[] { " / " }, StringSplitOptions.None);
+			WaitFor(() => rows().All(r => r.Contains("| High bidder |") || r.Contains("| Not high bidder |")), 150);
+			foreach (string row in rows())
+				Console.WriteLine("outcome " + row.Substring(0, 12) + ": " + row);
+		}
+
+		/// <summary>The bids-by-bidder report of the local server through the address box; then Bidders' Bids (toolbar) for the
+		/// selected item; each: the page of the local server that the browser is sent to. Then Leave Feedback on the ended Dutch
+		/// lot (its high bidders, then eBay's feedback looked up).</summary>
+		static void BidLookups(ZalvoTra.Prospector main)
+		{
+			SignIn("collector99");
+			WaitFor(() => false, 3);
+			Console.WriteLine("bids by bidder: " + LocalPage(main, () =>
+			{
+				Srch.Get<ComboBox>(main, "searchBox").Text = Get("AppInfo", "GetBaseUrl") + "?fn=b3&id=bargainhunter&ic=0";
+				Srch.Get<Button>(main, "defaultButton").PerformClick();
+			}));
+			WaitFor(() => false, 5);	// the pages loaded meanwhile have set the current item from their addresses
+			object shown = Get("ItemCache", "SelectItemId", "110000000009", 2);	// held, as by the result page showing it
+			Console.WriteLine("bidders' bids: " + LocalPage(main, () =>
+			{
+				Select(main, "110000000009");
+				Get(main, "RunTreeCommand", "btnBiddersBids");
+			}));
+			GC.KeepAlive(shown);
+			object lot = Get("ItemCache", "SelectItemId", "110000000012", 2);
+			Select(main, "110000000012");
+			Menu(main, "&Tools", "&Leave Feedback...").PerformClick();
+			Console.WriteLine("feedback: " + Get(lot, "m_FeedbackStatus"));
+		}
+
+		/// <summary>Seller Blocker (toolbar): camera_joe added and OK'd; then a new search for "canon", updated and shown.</summary>
+		static void BidSellerBlocker(ZalvoTra.Prospector main)
+		{
+			bool added = false;
+			AnswerBidDialogs(top =>
+			{
+				switch (top.GetType().Name)
+				{
+					case "DlgExcludedSellers":
+						var sellers = (ListBox)Get(top, "listBoxSellers");
+						if (sellers.Items.Count == 0)
+							return Once(top, () => ((Button)Get(top, "buttonAdd")).PerformClick());
+						if (added)
+							return Wait;
+						added = true;
+						return () =>
+						{
+							Console.WriteLine("blocked: " + string.Join(",", sellers.Items.Cast<string>()));
+							((Button)Get(top, "buttonOK")).PerformClick();
+						};
+					case "TextValidationDialog":
+						return Once(top, () =>
+						{
+							((TextBox)Get(top, "names")).Text = "camera_joe";
+							((Button)Get(top, "okButton")).PerformClick();
+						});
+				}
+				return null;
+			});
+			Get(main, "RunTreeCommand", "btnSellerBlocker");
+			Answer = null;
+			Srch.NewPage(main, "Cameras");
+			Srch.NewSearch(main, "menuItem014", new System.Collections.Generic.Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" } });
+			Srch.Update(main, "menuItem024");
+			Console.WriteLine("found: " + Srch.Found(Srch.Tree(main).Nodes[0].Nodes[0]));
+			Console.WriteLine("results: " + Page(main, () => Srch.Get<MenuItem>(main, "menuItem029").PerformClick(), "pg=Cameras", "Canon"));
+		}
+
+		/// <summary>An action that sends the browser to a page of the local web server: "URL | the page's HTML" (fetched as the
+		/// browser fetches it).</summary>
+		static string LocalPage(ZalvoTra.Prospector main, Action action)
+		{
+			var sent = new System.Collections.Generic.List<string>();
+			AxSHDocVw.DWebBrowserEvents2_BeforeNavigate2EventHandler record = (s, e) => sent.Add((string)e.uRL);
+			var browsers = Controls(main).OfType<AxSHDocVw.AxWebBrowser>().ToList();
+			browsers.ForEach(b => b.BeforeNavigate2 += record);
+			action();
+			WaitFor(() => sent.Count > 0, 10);
+			browsers.ForEach(b => b.BeforeNavigate2 -= record);
+			string url = sent.FirstOrDefault() ?? "";
+			var fetch = System.Threading.Tasks.Task.Run(() => new System.Net.WebClient { Proxy = null }.DownloadString(url));
+			WaitFor(() => fetch.IsCompleted, 60);
+			return url + " | " + (fetch.IsCompleted && !fetch.IsFaulted ? fetch.Result.Replace("\n", " ") : "none");
+		}
+
+		/// <summary>An action that shows a page: "URL | title | text" of the browser once it shows the address with the text
+		/// (or whatever it shows after 30 seconds).</summary>
+		static string Page(ZalvoTra.Prospector main, Action action, string url, string text)
+		{
+			action();
+			AxSHDocVw.AxWebBrowser browser = null;
+			WaitFor(() => (browser = Controls(main).OfType<AxSHDocVw.AxWebBrowser>().FirstOrDefault(b => b.Visible && b.LocationURL.Contains(url)
+				&& b.ReadyState == SHDocVw.tagREADYSTATE.READYSTATE_COMPLETE && Srch.Text(b).Contains(text))) != null, 30);
+			browser = browser ?? Controls(main).OfType<AxSHDocVw.AxWebBrowser>().First(b => b.Visible);
+			return browser.LocationURL + " | " + browser.LocationName + " | " + Srch.Text(browser);
 		}
 	}
 }

@@ -70,6 +70,16 @@ namespace Prospector.Tests
 		}
 
 		[Fact]
+		public void AnErrorOnTheWindowsThreadIsShownAndTheProgramCloses()
+		{
+			using var session = new Session();
+			string[] lines = session.Run("UiThreadError");
+			Assert.Equal("System.InvalidOperationException: the status bar could not be drawn", Session.Line(lines, "error"));	// ErrorDialog's details
+			Assert.Contains("message: Prospector is unable to proceed  ", lines);	// then ShowCrashPrompt, then Application.Exit
+			Assert.Equal("True", Session.Line(lines, "closed"));
+		}
+
+		[Fact]
 		public void AboutShowsTheDiagnosticsReport()
 		{
 			using var session = new Session();
@@ -80,34 +90,90 @@ namespace Prospector.Tests
 		}
 	}
 
-	// The options that Main reads, given to Prospector.exe itself (the driver's runs pass none): -dd shows the console
-	// log from Debug up, -t writes events.log in the data folder, -fw from Warning up.
+	// The options that Main reads, given to Prospector.exe itself (the driver's runs pass none); its console log
+	// (stderr) is read line by line.
 	public class OptionTests
 	{
-		[Fact]
-		public void LogOptionsSetTheConsoleAndEventLogLevels()
+		static Process Start(Session session, string options)
 		{
-			using var session = new Session();
-			var info = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Prospector.exe") + " -dd -t -fw")
+			var info = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Prospector.exe") + " " + options)
 				{ UseShellExecute = false, RedirectStandardError = true, WorkingDirectory = session.Folder };
 			info.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(session.Folder, "config");
 			info.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(session.Folder, "registry");
 			info.EnvironmentVariables["http_proxy"] = session.Server.ProxyUrl;
 			info.EnvironmentVariables["no_proxy"] = "127.0.0.1,localhost";
+			return Process.Start(info);
+		}
+
+		/// <summary>The console lines up to the first that holds the text (the process is killed after 120 s).</summary>
+		static List<string> ReadUntil(Process p, string text)
+		{
 			var console = new List<string>();
-			using (Process p = Process.Start(info))
-			using (new System.Threading.Timer(_ => p.Kill(), null, 120000, System.Threading.Timeout.Infinite))
+			using (new System.Threading.Timer(_ => { try { p.Kill(); } catch (Exception) { } }, null, 120000, System.Threading.Timeout.Infinite))
 			{
 				string line;
-				while ((line = p.StandardError.ReadLine()) != null && !line.Contains("WebServer ready"))	// its local server is up: enough
+				while ((line = p.StandardError.ReadLine()) != null && !line.Contains(text))
 					console.Add(line);
-				p.Kill();
-				p.WaitForExit();
+				if (line != null) console.Add(line);
 			}
+			return console;
+		}
+
+		static void Stop(Process p)
+		{
+			p.Kill();
+			p.WaitForExit();
+			p.Dispose();
+		}
+
+		// -dd shows the console log from Debug up, -t writes events.log in the data folder, -fw from Warning up
+		[Fact]
+		public void LogOptionsSetTheConsoleAndEventLogLevels()
+		{
+			using var session = new Session();
+			Process p = Start(session, "-dd -t -fw");
+			List<string> console = ReadUntil(p, "WebServer ready");	// its local server is up: enough
+			Stop(p);
 			Assert.Contains(console, l => l.Contains(" OS version: "));	// an Info line
 			string[] log = File.ReadAllLines(Path.Combine(session.DataFolder, "events.log"));
 			Assert.Contains(log, l => l.Contains(" Error "));
 			Assert.DoesNotContain(log, l => l.Contains(" OS version: ") || l.Contains(" Debug "));
+		}
+
+		// -lognav logs each page the browser tabs go to (at Debug: -dd), -noaffltags leaves the affiliate link off the
+		// local web server's links to eBay, -update checks the licence at this start though it was checked today, and
+		// -noupdate keeps that check from being sent
+		[Fact]
+		public void NavigationLogAffiliateTagAndLicenceCheckOptions()
+		{
+			using var session = new Session();
+			Func<int> checks = () => { lock (session.Server.Store.Data) return session.Server.Store.Section("licenceRequests").Elements().Count(e => (string)e.Attribute("path") == "/av"); };
+			// a start without options: the licence was never checked, so it is (refused), and the day is kept; Options
+			// gives the local web server a port of its own
+			Environment.SetEnvironmentVariable("PROSPECTOR_TEST_PORT", User.FreePort().ToString());
+			session.Run("OptionsChange");
+			Assert.Equal(1, checks());
+
+			Process p = Start(session, "-dd -lognav -noaffltags -update");
+			string recorded = ReadUntil(p, "Recorded GET to http://localhost:").Last();
+			string item = "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000001", location;
+			var request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(System.Text.RegularExpressions.Regex.Match(recorded, @"http://localhost:\d+/").Value
+				+ "?loc=" + Uri.EscapeDataString(item));
+			request.Proxy = null;
+			request.AllowAutoRedirect = false;
+			using (var response = request.GetResponse())
+				location = response.Headers["Location"];
+			for (int i = 0; i < 300 && checks() < 2; i++) System.Threading.Thread.Sleep(100);
+			int checkedNow = checks();
+			Stop(p);
+			Assert.Equal(item, location);	// not wrapped in rover.ebay.com's affiliate link
+			Assert.Equal(2, checkedNow);
+
+			p = Start(session, "-dd -update -noupdate");
+			ReadUntil(p, "WS GET Watch");	// the start page is served: the window is up (its Shown handler starts the licence manager)
+			System.Threading.Thread.Sleep(10000);	// time enough for the check to be sent, were it sent
+			Stop(p);
+			Assert.Equal(2, checks());
 		}
 	}
 
@@ -116,7 +182,6 @@ namespace Prospector.Tests
 		// each page of Help and Help > Prospector on the web, by its menu item: the address and title the browser shows
 		static void HelpPages(ZalvoTra.Prospector main)
 		{
-			Steps.AfterStart(main);
 			((MenuItem)Steps.Field(main, "menuItem068")).PerformClick();	// Contents
 			var seen = new HashSet<string>();
 			foreach (string name in new[] { "menuItem069", "menuItem073", "menuItem074", "menuItem075" })
@@ -134,7 +199,6 @@ namespace Prospector.Tests
 		// Help > Register Application: the wizard's pages to the licence key, which the licence server refuses; then cancelled
 		static void Register(ZalvoTra.Prospector main)
 		{
-			Steps.AfterStart(main);
 			string page = "";
 			Answer = form =>
 			{
@@ -156,7 +220,7 @@ namespace Prospector.Tests
 				Buttons(form).First(b => b.Text == "Cancel").PerformClick();
 				return true;
 			};
-			Steps.Answering(main, ((MenuItem)Steps.Field(main, "menuItem076")).PerformClick);
+			((MenuItem)Steps.Field(main, "menuItem076")).PerformClick();
 			Answer = null;
 			Console.WriteLine("page: " + page);
 			Console.WriteLine("registered: " + Steps.Call(Steps.Field(main, "listManager"), "IsRegistered"));
@@ -166,7 +230,6 @@ namespace Prospector.Tests
 		// here posted as plain http through the proxy, which carries no https), then Next fetches the token, Finish keeps it
 		static void Authorize(ZalvoTra.Prospector main)
 		{
-			Steps.AfterStart(main);
 			var user = (ZalvoTra.eBayUser)typeof(ZalvoTra.eBayUser).GetMethod("GetCurrent", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 			user._UserId = "bargainhunter";
 			bool answered = false;
@@ -187,7 +250,7 @@ namespace Prospector.Tests
 				Buttons(form).First(b => b.Text == "&Finish").PerformClick();
 				return true;
 			};
-			Steps.Answering(main, ((MenuItem)Steps.Field(main, "menuItem065")).PerformClick);
+			((MenuItem)Steps.Field(main, "menuItem065")).PerformClick();
 			Answer = null;
 			Console.WriteLine("token: " + user._Token);
 			Console.WriteLine("expires in: " + (int)Math.Round((user._Expiry.ToUniversalTime() - DateTime.UtcNow).TotalDays));
@@ -197,7 +260,6 @@ namespace Prospector.Tests
 		// licence server first: refused, the wizard stays on its page and nothing is kept
 		static void UserInfo(ZalvoTra.Prospector main)
 		{
-			Steps.AfterStart(main);
 			bool answered = false;
 			Answer = form =>
 			{
@@ -222,7 +284,7 @@ namespace Prospector.Tests
 				form.Close();
 				return true;
 			};
-			Steps.Answering(main, ((MenuItem)Steps.Field(main, "menuItem064")).PerformClick);
+			((MenuItem)Steps.Field(main, "menuItem064")).PerformClick();
 			Answer = null;
 			var user = (ZalvoTra.eBayUser)typeof(ZalvoTra.eBayUser).GetMethod("GetCurrent", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 			Console.WriteLine("user: [" + user._UserId + "|" + user._PostalCode + "]");
@@ -232,22 +294,39 @@ namespace Prospector.Tests
 		// within its process, so this is where a second start can meet it): it looks for the window (FindWindow) and returns
 		static void SecondStart(ZalvoTra.Prospector main)
 		{
-			Steps.AfterStart(main);
 			typeof(ZalvoTra.Prospector).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
 			Console.WriteLine("second: returned, " + Application.OpenForms.Count + " window");
+		}
+
+		// an error in a handler of the window's messages (a paint): Application.ThreadException's handler (OnThreadException)
+		static void UiThreadError(ZalvoTra.Prospector main)
+		{
+			Answer = form =>
+			{
+				if (form.GetType().Name != "ErrorDialog") return false;
+				Console.WriteLine("error: " + Controls(form).OfType<TextBox>().First().Text.Split('\n')[0].TrimEnd('\r'));
+				form.Close();
+				return true;
+			};
+			var bar = (Control)Steps.Field(main, "statusBar");
+			bool thrown = false;
+			bar.Paint += (s, e) => { if (!thrown) { thrown = true; throw new InvalidOperationException("the status bar could not be drawn"); } };
+			bar.Invalidate();
+			bar.Update();	// the paint now, through the window's message handler (a wait's DoEvents would take the exit's quit message)
+			Answer = null;
+			Console.WriteLine("closed: " + main.IsDisposed);
 		}
 
 		// Help > About Prospector: the diagnostics report
 		static void About(ZalvoTra.Prospector main)
 		{
-			Steps.AfterStart(main);
 			Answer = form =>
 			{
 				Console.WriteLine("report: " + string.Join(" / ", Controls(form).OfType<TextBoxBase>().Select(t => t.Text.Replace(Environment.NewLine, " / "))));
 				form.Close();
 				return true;
 			};
-			Steps.Answering(main, ((MenuItem)Steps.Field(main, "menuItem078")).PerformClick);
+			((MenuItem)Steps.Field(main, "menuItem078")).PerformClick();
 			Answer = null;
 		}
 	}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Xunit;
 
 namespace Prospector.Tests
@@ -49,8 +50,34 @@ namespace Prospector.Tests
 			Assert.Contains("Harry Potter", Session.Line(lines, "Seller"));
 			Assert.Contains("Nikon FM2", Session.Line(lines, "address"));
 			Assert.StartsWith("http://www.ebay.com/ |", Session.Line(lines, "quick link"));
+			Assert.StartsWith("Camera Finder | http://search.ebay.com/search/search.dll?satitle=leica |", Session.Line(lines, "saved quick search"));
+			Assert.Contains("Leica M3", Session.Line(lines, "saved quick search"));
 			// a new search without a name: the editor's own message, and it stays open
 			Assert.Contains("message: Please enter a name.", lines);
+		}
+
+		[Fact]
+		public void UpdateAllStopLatestListingsAndResultPages()
+		{
+			using var session = new Session();
+			string[] lines = session.Run("UpdateAllAndStop");
+			Assert.Equal("Canon=0,Nikon=1", Session.Line(lines, "update all"));		// F7: the selected search
+			Assert.Equal("Canon=3,Nikon=1", Session.Line(lines, "update"));
+			Assert.Equal("Update stopped. | updating False", Session.Line(lines, "stopped"));	// F9 during F8
+
+			// a new Canon listing on the stand-in: the next update finds it new
+			var item = XElement.Parse("<item id='110000000099' title='Canon FD 50mm f/1.4 Lens' category='15247' seller='camera_joe' type='Chinese' startPrice='30.00' currency='USD' end='+3d'/>");
+			item.SetAttributeValue("start", EbayServer.XmlApi.T(DateTime.UtcNow));
+			session.Server.Store.Section("items").Add(item);
+			lines = session.Run("LatestListingsAndPaging");
+			Assert.Matches(@"^http://localhost:\d+/\?pg=Latest\+Listings&id=Cameras \| Cameras: Latest Listings \|", Session.Line(lines, "latest"));
+			Assert.Contains("Canon FD 50mm", Session.Line(lines, "latest"));
+			Assert.DoesNotContain("Canon AE-1", Session.Line(lines, "latest"));
+			Assert.Contains("Canon FD 50mm", Session.Line(lines, "latest of all"));
+			Assert.Contains("Page: 1 2 Next", Session.Line(lines, "page 1"));
+			Assert.DoesNotContain("Kodak Portra", Session.Line(lines, "page 1"));
+			Assert.Matches(@"^http://localhost:\d+/\?pg=Cameras&pi=1 \| Cameras \| Cameras    Page: 1 2 ", Session.Line(lines, "page 2"));
+			Assert.Contains("Kodak Portra", Session.Line(lines, "page 2"));
 		}
 	}
 
@@ -60,7 +87,6 @@ namespace Prospector.Tests
 		// Show Results (F6)
 		static void StandardSearch(ZalvoTra.Prospector main)
 		{
-			Srch.Answering();
 			Srch.NewPage(main, "Cameras");
 			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" } });
 			Console.WriteLine("tree: " + string.Join(";", Srch.Tree(main).Nodes.Cast<TreeNode>().Select(n => n.Text + ": " + string.Join(",", n.Nodes.Cast<TreeNode>().Select(c => c.Text)))));
@@ -72,7 +98,6 @@ namespace Prospector.Tests
 		// one search of each other kind on the page "All" (Search > New > ...), then Update Tab Page (F8)
 		static void EveryKindOfSearch(ZalvoTra.Prospector main)
 		{
-			Srch.Answering();
 			Srch.NewPage(main, "All");
 			Srch.NewSearch(main, "menuItem015", new Dictionary<string, string> { { "name", "Store" }, { "text", "film" }, { "store", "Joes Camera Shop" } });
 			Srch.NewSearch(main, "menuItem016", new Dictionary<string, string> { { "name", "Hobbit" }, { "prodId", "0345339681" } });
@@ -91,7 +116,6 @@ namespace Prospector.Tests
 		// the quick-search bar (type, query, Search), the address box with Go, the first quick link, an unnamed search
 		static void QuickSearchBar(ZalvoTra.Prospector main)
 		{
-			Srch.Answering();
 			var types = Srch.Get<ComboBox>(main, "bidCombo");
 			var query = Srch.Get<ComboBox>(main, "autoCompleteCombo");
 			foreach (var q in new[] { new[] { "0", "nikon" }, new[] { "1", "110000000001" }, new[] { "2", "bookworm_books" } })
@@ -103,23 +127,68 @@ namespace Prospector.Tests
 			Srch.Get<ComboBox>(main, "searchBox").Text = "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000002";
 			Console.WriteLine("address: " + Srch.Browse(main, () => Srch.Get<Button>(main, "defaultButton").PerformClick()));
 			Console.WriteLine("quick link: " + Srch.Browse(main, () => Srch.Call<object>(main, "OnQuickFilter1Click", main, EventArgs.Empty)));
+			QuickSearchAdd(main);	// Options > Add Quick Search...: "Camera Finder", after the combo's twelve kinds
+			types.SelectedIndex = 12;
+			query.Text = "leica";
+			Console.WriteLine("saved quick search: " + types.Text + " | " + Srch.Browse(main, () => Srch.Get<Button>(main, "browseButton").PerformClick()));
 			Srch.NewPage(main, "Cameras");
 			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "text", "canon" } });
+		}
+
+		// page "Cameras" with the searches Canon and Nikon; Update All (F7) with Nikon selected; Update Tab Page (F8);
+		// F8 again, stopped by Stop Update (F9) as it runs
+		static void UpdateAllAndStop(ZalvoTra.Prospector main)
+		{
+			Srch.NewPage(main, "Cameras");
+			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" } });
+			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Nikon" }, { "text", "nikon" } });
+			TreeNode[] searches = Srch.Tree(main).Nodes[0].Nodes.Cast<TreeNode>().ToArray();
+			Srch.Update(main, "menuItem025", searches[1]);
+			Console.WriteLine("update all: " + string.Join(",", searches.Select(n => n.Text + "=" + Srch.Found(n))));
+			Srch.Update(main, "menuItem024");
+			Console.WriteLine("update: " + string.Join(",", searches.Select(n => n.Text + "=" + Srch.Found(n))));
+			Srch.Get<MenuItem>(main, "menuItem024").PerformClick();
+			var worker = Srch.Get<System.Threading.Thread>(main, "monitorThread");
+			while ((worker.ThreadState & (System.Threading.ThreadState.WaitSleepJoin | System.Threading.ThreadState.Stopped)) == 0)	// F9 once the update runs
+				System.Threading.Thread.Sleep(1);
+			Srch.Get<MenuItem>(main, "menuItem026").PerformClick();
+			Console.WriteLine("stopped: " + Srch.StatusText(main) + " | updating " + Srch.Call<bool>(main, "IsUpdating"));
+			// Options: ten listings a page (its least); the local web server on a free port from the next start (other
+			// Prospectors may hold the default)
+			var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+			Answer = form =>
+			{
+				if (form.GetType().Name != "PreferencesForm") return false;
+				((NumericUpDown)Srch.Get<Dictionary<string, Control>>(form, "values")["Port"]).Value = port;
+				((NumericUpDown)Srch.Get<Dictionary<string, Control>>(form, "values")["ItemsPerPage"]).Value = 10;
+				Buttons(form).First(b => b.Text == "OK").PerformClick();
+				return true;
+			};
+			free.Stop();
+			Srch.Get<MenuItem>(main, "menuItem062").PerformClick();
+			Answer = null;
+		}
+
+		// the next start, after a new Canon listing: F8, Show Latest Listings (F2) and from All Tab Pages (F3); then a
+		// search of three sellers' listings, F8, Show Results (F6): more than a page of ten listings, and its page 2
+		static void LatestListingsAndPaging(ZalvoTra.Prospector main)
+		{
+			Srch.Update(main, "menuItem024");
+			Console.WriteLine("latest: " + Srch.Show(main, "menuItem027"));
+			Console.WriteLine("latest of all: " + Srch.Show(main, "menuItem028"));
+			Srch.NewSearch(main, "menuItem017", new Dictionary<string, string> { { "name", "Sellers" }, { "sellers", "camera_joe,techdeals,vintage_vinyl" } });
+			Srch.Update(main, "menuItem024");
+			Console.WriteLine("page 1: " + Srch.Show(main, "menuItem029"));
+			var browser = Controls(main).OfType<AxSHDocVw.AxWebBrowser>().First(b => b.Visible && b.Document != null);
+			var link = ((mshtml.IHTMLDocument2)browser.Document).all.Cast<mshtml.IHTMLElement>().First(e => e.tagName == "A" && e.innerText == "2");
+			Console.WriteLine("page 2: " + Srch.Browse(main, link.click));
 		}
 
 		// the scenarios' steps, as a user takes them
 		static class Srch
 		{
-			// User's timer is busy while a scenario runs (Mono fires no busy timer): the dialogs a scenario opens
-			// are answered by a timer of its own
-			static Timer answering;
-			internal static void Answering()
-			{
-				answering = new Timer { Interval = 200 };
-				answering.Tick += (s, e) => { try { Dialog(); } catch (Exception x) { Console.WriteLine("driver: " + x); } };
-				answering.Start();
-			}
-
 			// the items a search's node holds
 			internal static int Found(TreeNode node) { return ((System.Collections.ArrayList)node.Tag.GetType().GetProperty("ItemList", Private).GetValue(node.Tag)).Count; }
 
@@ -188,14 +257,21 @@ namespace Prospector.Tests
 				Answer = null;
 			}
 
-			// an update menu item (F8, F7) with the page's tab selected through its tree node; waits until it ends
-			internal static void Update(ZalvoTra.Prospector main, string menuItem, int page = 0)
+			// an update menu item (F8, F7) with the page (or the node) selected in the tree; waits until it ends
+			internal static void Update(ZalvoTra.Prospector main, string menuItem, int page = 0) { Update(main, menuItem, Tree(main).Nodes[page]); }
+
+			internal static void Update(ZalvoTra.Prospector main, string menuItem, TreeNode node)
 			{
 				TreeView tree = Tree(main);
-				tree.SelectedNode = tree.Nodes[page];
+				tree.SelectedNode = node;
 				tree.Focus();
 				Get<MenuItem>(main, menuItem).PerformClick();
 				WaitFor(() => !Call<bool>(main, "IsUpdating") && !Get<System.Threading.Thread>(main, "monitorThread").IsAlive, 120);
+			}
+
+			internal static string StatusText(ZalvoTra.Prospector main)
+			{
+				return ((DevComponents.DotNetBar.BaseItem)typeof(ZalvoTra.Prospector).GetField("activeItem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Text;
 			}
 
 			// a menu item that shows a page in the browser: "URL | title | text"

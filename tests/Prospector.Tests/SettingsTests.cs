@@ -59,6 +59,27 @@ namespace Prospector.Tests
 		}
 
 		[Fact]
+		public void QuickSearchAndNotificationDialogsCheckTheirFields()
+		{
+			using var session = new Session();
+			string[] lines = session.Run("DialogChecks");
+			// the quick-search template: no query, no placeholder, two placeholders (asked, Yes)
+			Assert.Contains("message: Please verify that the templatized URL is correct.", lines);
+			Assert.Contains("message: The placeholder was not found.", lines);
+			Assert.Contains("message: 2 instances of the placeholder were found.", lines);
+			Assert.Contains("Two Fields", Session.Line(lines, "quick searches").Split(','));
+			// the new-listing notification settings: no recipient, no server, a recipient that is no address, a port that is no number
+			Assert.Contains("message: Email address to send notifications to is not specified", lines);
+			Assert.Contains("message: SMTP mail server to use for sending notifications is not specified", lines);
+			Assert.Contains("message: Email address to send notifications to is not valid", lines);
+			Assert.Contains("message: Error: Input string was not in a correct format.", lines);
+			// the quick-search entry wizard: no search term, a term not in the page's address, no name
+			Assert.Contains("message: The search term that was used is needed.", lines);
+			Assert.Contains("message: The search term was not found. Please note that this", lines);
+			Assert.Contains("message: The name must not be blank", lines);
+		}
+
+		[Fact]
 		public void InternetOptionsRunsTheHandlerItsWiringNames()
 		{
 			using var session = new Session();
@@ -73,33 +94,11 @@ namespace Prospector.Tests
 		// Tools > Internet Options...
 		static void InternetOptions(ZalvoTra.Prospector main)
 		{
-			AnswerDialogs();
 			var browser = Controls(main).OfType<AxSHDocVw.AxWebBrowser>().First(b => b.Visible && b.LocationURL.Length > 0);
 			int loads = 0;
 			browser.DocumentComplete += (s, e) => loads++;
 			MenuItem(main, "Internet O&ptions...").PerformClick();
 			Console.WriteLine("reloaded: " + WaitFor(() => loads > 0, 30) + " " + browser.LocationURL);
-		}
-
-		// User's timer is busy while a scenario runs (Mono fires no busy timer): the dialogs a scenario opens, and a
-		// message box over one of them, are answered by timers of their own
-		static readonly List<Timer> answerers = new List<Timer>();
-		static readonly HashSet<Form> answering = new HashSet<Form>();
-		internal static void AnswerDialogs()
-		{
-			for (int i = 0; i < 3; i++)
-			{
-				var t = new Timer { Interval = 200 + 50 * i };
-				t.Tick += (s, e) =>
-				{
-					Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-					if (top == null || !answering.Add(top)) return;	// one answer per dialog at a time (a message box over it comes next)
-					try { Dialog(); } catch (Exception x) { Console.WriteLine("driver: " + x); }
-					finally { answering.Remove(top); }
-				};
-				t.Start();
-				answerers.Add(t);
-			}
 		}
 
 		internal static int FreePort()
@@ -160,7 +159,6 @@ namespace Prospector.Tests
 		// Tools > Prospector Options: the web server's port, the auto-update frequency, the site, the notice after an update
 		static void OptionsChange(ZalvoTra.Prospector main)
 		{
-			AnswerDialogs();
 			string port = Environment.GetEnvironmentVariable("PROSPECTOR_TEST_PORT");
 			Answer = form =>
 			{
@@ -180,7 +178,6 @@ namespace Prospector.Tests
 
 		static void OptionsShown(ZalvoTra.Prospector main)
 		{
-			AnswerDialogs();
 			PrintOptions(main);
 			var browser = Controls(main).OfType<AxSHDocVw.AxWebBrowser>().First(b => b.Visible && b.LocationURL.Length > 0);
 			Console.WriteLine("browser: " + browser.LocationURL);
@@ -190,7 +187,6 @@ namespace Prospector.Tests
 		// Options > Add Quick Search...: the wizard, first with no template, then with one and no name, then named
 		static void QuickSearchAdd(ZalvoTra.Prospector main)
 		{
-			AnswerDialogs();
 			int step = 0;
 			Answer = form =>
 			{
@@ -219,11 +215,88 @@ namespace Prospector.Tests
 			Console.WriteLine("quick searches: " + string.Join(",", combo.Items.Cast<object>().Select(i => i.ToString())));
 		}
 
+		// Options > Add Quick Search... with templates the wizard refuses or asks about, then the notification settings'
+		// checks (NewListingNotifyForm, shown here as nothing in the code opens it)
+		static void DialogChecks(ZalvoTra.Prospector main)
+		{
+			bool added = false;
+			Answer = form =>
+			{
+				Form top = Application.OpenForms.Cast<Form>().Last(f => f.Modal);
+				if (top.GetType().Name == "PreferencesForm")
+				{
+					Button(top, added ? "OK" : "Add Quick Search...").PerformClick();
+					return true;
+				}
+				if (top.GetType().Name != "QuickSearchEntryDialog") return false;
+				added = true;
+				Button(top, "&Next >").PerformClick();			// welcome -> template page
+				foreach (string template in new[] { "http://search.ebay.com/search/search.dll", "http://search.ebay.com/search/search.dll?satitle=camera",
+					"http://search.ebay.com/search/search.dll?satitle=%%%&sofindtype=%%%" })
+				{
+					Field<TextBox>(top, "textboxPosExprHelpQSName").Text = template;
+					Button(top, "&Next >").PerformClick();
+				}
+				Field<TextBox>(top, "textboxValQSValue").Text = "Two Fields";
+				Button(top, "&Next >").PerformClick();
+				Button(top, "&Finish").PerformClick();
+				top.Close();
+				return true;
+			};
+			MenuItem(main, "Prospector &Options...").PerformClick();
+			var combo = (ComboBox)Field<object>(main, "bidCombo");
+			Console.WriteLine("quick searches: " + string.Join(",", combo.Items.Cast<object>().Select(i => i.ToString())));
+
+			Form dlg = (Form)Activator.CreateInstance(typeof(ZalvoTra.Prospector).Assembly.GetType("NewListingNotifyForm"), true);
+			Answer = form =>
+			{
+				if (form != dlg) return false;
+				Action<string, string> set = (box, text) => Field<TextBox>(form, box).Text = text;
+				set("tbFrom", "me@example.com");
+				set("tbRecipient", "");
+				Button(form, "OK").PerformClick();
+				set("tbRecipient", "alerts@example.com");
+				set("tbSmtpHost", "");
+				Button(form, "OK").PerformClick();
+				set("tbSmtpHost", "127.0.0.1");
+				set("tbRecipient", "alerts");
+				Button(form, "OK").PerformClick();
+				set("tbRecipient", "alerts@example.com");
+				set("tbSmtpPort", "twenty-five");
+				Button(form, "Send").PerformClick();
+				form.Close();
+				return true;
+			};
+			dlg.ShowDialog(main);
+			dlg.Dispose();
+
+			// the quick-search entry wizard of customsearchwizard.cs (nothing in the code opens it either), over the
+			// browser tab's page: no search term, a term the page's address lacks, one it has; then no name
+			object browser = Field<object>(main, "browser");
+			dlg = (Form)Activator.CreateInstance(typeof(ZalvoTra.Prospector).Assembly.GetType("QuickSearchEntryWizard"), BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null,
+				new[] { Field<object>(main, "quickSearchEntries"), browser.GetType().GetMethod("ActiveTab", Private).Invoke(browser, null) }, null);
+			Answer = form =>
+			{
+				if (form != dlg) return false;
+				Button(form, "&Next >").PerformClick();	// welcome -> search term
+				foreach (string term in new[] { "", "camera", "Watch" })
+				{
+					Field<TextBox>(form, "SearchUrlTextbox").Text = term;
+					Button(form, "&Next >").PerformClick();
+				}
+				Button(form, "&Next >").PerformClick();	// no name
+				form.Close();
+				return true;
+			};
+			dlg.ShowDialog(main);
+			dlg.Dispose();
+			Answer = null;
+		}
+
 		// The new-listing notification settings (NewListingNotifyForm; nothing in the code opens it, so it is shown here):
 		// OK with an empty sender, then the SMTP stand-in's host and port, the test mail, OK.
 		static void NotificationSettings(ZalvoTra.Prospector main)
 		{
-			AnswerDialogs();
 			string port = Environment.GetEnvironmentVariable("PROSPECTOR_TEST_SMTP");
 			Form dlg = (Form)Activator.CreateInstance(typeof(ZalvoTra.Prospector).Assembly.GetType("NewListingNotifyForm"), true);
 			Answer = form =>

@@ -49,6 +49,7 @@ namespace Prospector.Tests
 			using var session = new Session();
 			string[] lines = session.Run("TreeDrag");
 			Assert.Equal("Cameras[Bodies,Lenses],Phones", Session.Line(lines, "moved"));
+			Assert.Equal("Cameras[Bodies,Lenses],Phones", Session.Line(lines, "refused"));
 			Assert.Equal("Cameras[Bodies,Lenses],Cameras*[Bodies,Lenses],Phones", Session.Line(lines, "tree"));
 			Assert.EndsWith(",Cameras,Phones,Cameras*", Session.Line(lines, "tabs"));
 		}
@@ -60,6 +61,7 @@ namespace Prospector.Tests
 			string[] lines = session.Run("TreeSearch");
 			Assert.NotEqual("0", Session.Line(lines, "found"));
 			Assert.Contains("query=nikon", Session.Line(lines, "replay"));
+			Assert.Equal("http://search.ebay.com/search/search.dll?MfcISAPICommand=GetResult&query=canon | Search: canon", Session.Line(lines, "replay standard"));
 			Assert.Equal("edited", Session.Line(lines, "memo"));
 		}
 
@@ -90,16 +92,6 @@ namespace Prospector.Tests
 					if (f != null) return f.GetValue(o);
 				}
 				return null;
-			}
-
-			// User's timer is busy while a scenario runs (Mono fires no busy timer): dialogs that a scenario opens are
-			// answered by a timer of its own
-			static Timer answering;
-			internal static void Answering()
-			{
-				answering = new Timer { Interval = 200 };
-				answering.Tick += (s, e) => { try { Dialog(); } catch (System.Exception x) { System.Console.WriteLine("driver: " + x); } };
-				answering.Start();
 			}
 
 			internal static TreeView Tree(ZalvoTra.Prospector main) { return (TreeView)Get(main, "searchTree"); }
@@ -159,7 +151,6 @@ namespace Prospector.Tests
 		// Search > New Tab Page, New Bookmark Page, then New Search Group on the new page
 		static void TreeNew(ZalvoTra.Prospector main)
 		{
-			TreeDriver.Answering();
 			Answer = form => { if (form.GetType().Name != "NewSearchDialog") return false; TreeDriver.Field(form, "GetSearchPageText").Text = "Cameras"; ((Button)TreeDriver.Get(form, "okButton")).PerformClick(); return true; };
 			TreeDriver.Click(main, "menuItem010");
 			Answer = form => { if (form.GetType().Name != "BookmarkEditForm") return false; ((TextBox)TreeDriver.Get(form, "nameTextBox")).Text = "eBay home"; ((TextBox)TreeDriver.Get(form, "urlTextBox")).Text = "http://www.ebay.com/"; ((Button)TreeDriver.Get(form, "okButton")).PerformClick(); return true; };
@@ -183,7 +174,6 @@ namespace Prospector.Tests
 		// the Edit menu and the tree's context menu on pages and groups
 		static void TreeEdit(ZalvoTra.Prospector main)
 		{
-			TreeDriver.Answering();
 			TreeDriver.NewPage(main, "Cameras");
 			TreeDriver.NewPage(main, "Phones");
 			TreeDriver.NewGroup(main, "Cameras", "Lenses");
@@ -228,7 +218,8 @@ namespace Prospector.Tests
 			TreeDriver.PrintTree(main);
 		}
 
-		// drags a node onto the upper (before) or lower (after) half of another, Ctrl held for a copy
+		// drags a node onto the upper (before) or lower (after) half of another, Ctrl held for a copy; dropped where the
+		// drag-over allowed it (as WinForms raises DragDrop)
 		static void TreeDrop(ZalvoTra.Prospector main, string from, string to, bool above, bool copy)
 		{
 			TreeView tree = TreeDriver.Tree(main);
@@ -237,26 +228,27 @@ namespace Prospector.Tests
 			System.Drawing.Point pt = tree.PointToScreen(new System.Drawing.Point(target.Bounds.Left + 5, above ? target.Bounds.Top + 1 : target.Bounds.Bottom - 2));
 			var args = new DragEventArgs(new DataObject(node), copy ? 8 : 0, pt.X, pt.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
 			foreach (string handler in new[] { "OnDragOver", "OnTreeDragOver", "HandleDrop" })
-				main.GetType().GetMethod(handler, TreeDriver.Any, null, new[] { typeof(object), typeof(DragEventArgs) }, null).Invoke(main, new object[] { tree, args });
+				if (args.Effect != DragDropEffects.None || handler != "HandleDrop")
+					main.GetType().GetMethod(handler, TreeDriver.Any, null, new[] { typeof(object), typeof(DragEventArgs) }, null).Invoke(main, new object[] { tree, args });
 		}
 
 		static void TreeDrag(ZalvoTra.Prospector main)
 		{
-			TreeDriver.Answering();
 			TreeDriver.NewPage(main, "Cameras");
 			TreeDriver.NewPage(main, "Phones");
 			TreeDriver.NewGroup(main, "Cameras", "Lenses");
 			TreeDriver.NewGroup(main, "Cameras", "Bodies");
 			TreeDrop(main, "Cameras\\Bodies", "Cameras\\Lenses", true, false);
 			System.Console.WriteLine("moved: " + TreeDriver.Nodes(TreeDriver.Tree(main).Nodes));
+			TreeDrop(main, "Cameras\\Lenses", "Phones", true, false);	// a group does not go before a page
+			System.Console.WriteLine("refused: " + TreeDriver.Nodes(TreeDriver.Tree(main).Nodes));
 			TreeDrop(main, "Cameras", "Cameras", false, true);
 			TreeDriver.PrintTree(main);
 		}
 
-		// Update Search and Replay on eBay (the tree's context menu) on a captured search
+		// Update Search and Replay on eBay (the tree's context menu) on a captured search, Replay on eBay on a standard one
 		static void TreeSearch(ZalvoTra.Prospector main)
 		{
-			TreeDriver.Answering();
 			TreeDriver.NewPage(main, "All");
 			Srch.NewSearch(main, "menuItem020", new Dictionary<string, string> { { "name", "Captured" }, { "url", "http://search.ebay.com/search/search.dll?MfcISAPICommand=GetResult&query=nikon" } });
 			TreeNode node = TreeDriver.Select(main, "All\\Captured");
@@ -268,6 +260,12 @@ namespace Prospector.Tests
 			var browser = Controls(main).OfType<AxSHDocVw.AxWebBrowser>().First(b => b.Visible);
 			WaitFor(() => browser.LocationURL.Contains("nikon"), 30);
 			System.Console.WriteLine("replay: " + browser.LocationURL);
+			// a standard search is replayed as eBay's search page of its query
+			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Standard" }, { "text", "canon" } });
+			TreeDriver.Select(main, "All\\Standard");
+			TreeDriver.Context(main, "ctxStvReplayOnEbay");
+			WaitFor(() => browser.LocationURL.Contains("canon") && browser.ReadyState == SHDocVw.tagREADYSTATE.READYSTATE_COMPLETE, 30);
+			System.Console.WriteLine("replay standard: " + browser.LocationURL + " | " + browser.LocationName);
 			// Edit...: the search editor over the search, its memo changed
 			TreeDriver.Select(main, "All\\Captured");
 			Answer = form => { if (form.GetType().Name != "SearchCriteria") return false; Srch.Get<Dictionary<string, Control>>(form, "fields")["memo"].Text = "edited"; Buttons(form).First(b => b.Text == "OK").PerformClick(); return true; };
@@ -279,7 +277,6 @@ namespace Prospector.Tests
 		// the code's own checks: Delete asks (Cancel keeps the node), Paste In where it does not fit, empty or taken names
 		static void TreeChecks(ZalvoTra.Prospector main)
 		{
-			TreeDriver.Answering();
 			TreeDriver.NewPage(main, "Cameras");
 			TreeDriver.NewGroup(main, "Cameras", "Lenses");
 			TreeDriver.NewGroup(main, "Cameras", "Bodies");

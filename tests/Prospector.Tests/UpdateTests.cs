@@ -85,25 +85,6 @@ namespace Prospector.Tests
 			internal static void SetField(object o, string name, object value) { o.GetType().GetField(name, Private).SetValue(o, value); }
 			internal static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Private).Invoke(o, args); }
 
-			// the driver's timer does not tick while a scenario runs (Mono's timers do not re-enter): while the scenario acts,
-			// a timer of its own hands the dialogs to the driver's Dialog, from the message loop (a nested one too)
-			internal static void Answering(Control main, Action act)
-			{
-				var timer = new System.Windows.Forms.Timer { Interval = 300 };
-				timer.Tick += (s, e) => main.BeginInvoke(new Func<bool>(Dialog));
-				timer.Start();
-				try { act(); }
-				finally { timer.Dispose(); }
-			}
-
-			// a scenario may be reached in the last loop of the first-run wizard, before OnFormShown has ended (the poll timer
-			// is its last step): it throws, and the driver tries again on its next tick
-			internal static void AfterStart(ZalvoTra.Prospector main)
-			{
-				if (Field(main, "pollTimer") == null)
-					throw new InvalidOperationException("the start has not ended");
-			}
-
 			internal static bool Click(Button button)
 			{
 				button.PerformClick();
@@ -114,7 +95,6 @@ namespace Prospector.Tests
 		// the Update Assistant started by the start's PromptForUpdate (a child of this process): its arguments; then it ends
 		static void UpdateStarted(ZalvoTra.Prospector main)
 		{
-			Steps.AfterStart(main);
 			string path = Path.Combine(Application.StartupPath, "UpdateAsst.exe");
 			int me = System.Diagnostics.Process.GetCurrentProcess().Id;
 			foreach (string dir in Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit)))
@@ -135,12 +115,11 @@ namespace Prospector.Tests
 		// a day after the last check: the daily check; then the categories that the search editor lists
 		static void CategoryCheck(ZalvoTra.Prospector main)
 		{
-			Steps.AfterStart(main);
 			object settings = Steps.Field(main, "settings");
 			settings.GetType().GetProperty("CatCheck").SetValue(settings, DateTime.Now.AddDays(-1));
 			bool updated = false;
 			Answer = form => form is ZalvoTra.DlgUpdateCategories && (updated || (updated = Steps.Click((Button)form.AcceptButton)));
-			Steps.Answering(main, () => Steps.Call(main, "RunDailyCatalogCheck"));
+			Steps.Call(main, "RunDailyCatalogCheck");
 			Answer = null;
 			var catalog = (ZalvoTra.CategoryCatalog)typeof(ZalvoTra.CategoryCatalog).GetMethod("GetInstance", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 			Console.WriteLine("version: " + catalog.MainVersion);
@@ -157,21 +136,17 @@ namespace Prospector.Tests
 		// the poll timer made at the start; its tick with the automatic update off, then on; a suspend and a resume
 		static void AutoUpdate(ZalvoTra.Prospector main)
 		{
-			Steps.AfterStart(main);
 			var timer = (System.Threading.Timer)Steps.Field(main, "pollTimer");
 			Console.WriteLine("timer: " + (timer != null));
 			object settings = Steps.Field(main, "settings");
 			PropertyInfo auto = settings.GetType().GetProperty("AutoUpdate");
-			Steps.Answering(main, () =>	// the update's end may be told in a dialog
+			foreach (bool on in new[] { false, true })	// the update's end may be told in a dialog
 			{
-				foreach (bool on in new[] { false, true })
-				{
-					auto.SetValue(settings, on);
-					timer.Change(0, Timeout.Infinite);
-					Console.WriteLine((on ? "on: " : "off: ") + WaitFor(() => (DateTime)Steps.Field(main, "lastUpdateCheck") != DateTime.MinValue, on ? 30 : 3));
-				}
-				WaitFor(() => (bool)Steps.Field(main, "isInitialized"), 30);	// the update's last step
-			});
+				auto.SetValue(settings, on);
+				timer.Change(0, Timeout.Infinite);
+				Console.WriteLine((on ? "on: " : "off: ") + WaitFor(() => (DateTime)Steps.Field(main, "lastUpdateCheck") != DateTime.MinValue, on ? 30 : 3));
+			}
+			WaitFor(() => (bool)Steps.Field(main, "isInitialized"), 30);	// the update's last step
 			string pending = "";
 			foreach (var mode in new[] { Microsoft.Win32.PowerModes.Suspend, Microsoft.Win32.PowerModes.Resume })
 			{
@@ -184,7 +159,6 @@ namespace Prospector.Tests
 		// a changed search tree: kept until a minute has passed since the last flush, then saved on an idle tick
 		static void Maintenance(ZalvoTra.Prospector main)
 		{
-			Steps.AfterStart(main);
 			string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Prospector", "st.cfg");
 			WaitFor(() => File.Exists(file), 10);
 			File.Delete(file);

@@ -22,23 +22,23 @@ namespace Prospector.Tests
 		const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 		static string mode;
 		static int waited;
-		static readonly HashSet<Form> closed = new HashSet<Form>();
+		static bool started;
+		static readonly HashSet<Form> closed = new HashSet<Form>(), answering = new HashSet<Form>();
 
 		public static int Main(string[] args)
 		{
 			mode = args[0];
+			// Mono fires no timer whose Tick is still running: scenarios and answers run through BeginInvoke, so that
+			// this timer stays free for the dialogs opened meanwhile
 			var timer = new Timer { Interval = 200 };
-			bool busy = false;
 			timer.Tick += (s, e) =>
 			{
 				try
 				{
-					if (Dialog() || busy) return;
-					busy = true;
-					Act();
+					if (!Dialog() && !started)
+						Act();
 				}
 				catch (Exception x) { Console.WriteLine("driver: " + x); }
-				busy = false;
 			};
 			timer.Start();
 			typeof(ZalvoTra.Prospector).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
@@ -52,18 +52,28 @@ namespace Prospector.Tests
 		/// first: one may stand over a dialog, which cannot close before it.</summary>
 		static bool Dialog()
 		{
-			Form form = Application.OpenForms.Cast<Form>().Where(f => f.Modal).OrderBy(f => f.GetType().GetField("msgbox_text", Private) == null).FirstOrDefault();
+			List<Form> modal = Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList();
+			Form form = modal.Where(f => !answering.Contains(f)).OrderBy(f => f.GetType().GetField("msgbox_text", Private) == null).FirstOrDefault();
 			if (form == null)
-				return false;
+				return modal.Count > 0;
 			FieldInfo text = form.GetType().GetField("msgbox_text", Private);
-			if (text != null || closed.Add(form))
-				Console.WriteLine(text != null ? "message: " + text.GetValue(form) : "dialog: " + form.GetType().Name);
-			if (Answer != null && Answer(form))
-				return true;
-			if (text != null)
-				Buttons(form).First(b => b.Visible).PerformClick();
-			else
-				form.Close();
+			answering.Add(form);
+			form.BeginInvoke(new Action(() =>
+			{
+				try
+				{
+					if (text != null || closed.Add(form))
+						Console.WriteLine(text != null ? "message: " + text.GetValue(form) : "dialog: " + form.GetType().Name);
+					if (Answer != null && Answer(form))
+						return;
+					if (text != null)
+						Buttons(form).First(b => b.Visible).PerformClick();
+					else
+						form.Close();
+				}
+				catch (Exception x) { Console.WriteLine("driver: " + x); }
+				finally { answering.Remove(form); }
+			}));
 			return true;
 		}
 
@@ -86,12 +96,17 @@ namespace Prospector.Tests
 			if (main == null || !main.Visible || forms.Count > 1)
 				return;
 			var browser = Controls(main).OfType<AxSHDocVw.AxWebBrowser>().FirstOrDefault(b => b.Visible && b.LocationURL.Length > 0);
-			if (browser == null && ++waited < 150)
-				return;
+			if (browser == null && ++waited < 150 || typeof(ZalvoTra.Prospector).GetField("pollTimer", Private).GetValue(main) == null)
+				return;	// the start (OnFormShown, the poll timer its last step) has not ended
 			if (mode != "first" && mode != "second")
 			{
-				try { typeof(User).GetMethod(mode, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { main }); }
-				finally { main.Close(); }	// once, also when the scenario failed
+				started = true;
+				main.BeginInvoke(new Action(() =>
+				{
+					try { typeof(User).GetMethod(mode, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { main }); }
+					catch (Exception x) { Console.WriteLine("driver: " + x); }
+					finally { main.Close(); }	// once, also when the scenario failed
+				}));
 				return;
 			}
 			Console.WriteLine("title: " + main.Text);

@@ -29,6 +29,8 @@ namespace Prospector.Tests
 			Assert.Equal(new[] { "view: Tile Small 042,092", "view: Report Large 041,094" }, second.Where(l => l.StartsWith("view: ")));
 			Assert.Equal(new[] { "bars: " + AllShown.Replace("True", "False"), "bars: " + AllShown }, second.Where(l => l.StartsWith("bars: ")));
 			Assert.Equal(new[] { "locked: True False", "locked: False True" }, second.Where(l => l.StartsWith("locked: ")));
+			// the result page shown is rendered again in each format chosen
+			Assert.Equal(new[] { "page: Tile", "page: Report", "page: List" }, second.Where(l => l.StartsWith("page: ")));
 		}
 	}
 
@@ -45,6 +47,17 @@ namespace Prospector.Tests
 			}
 
 			internal static void Click(ZalvoTra.Prospector main, string item) { Get<MenuItem>(main, item).PerformClick(); }
+		}
+
+		// the layout of the result page in the browser, once the page has been loaded again after the action
+		static void PrintPage(ZalvoTra.Prospector main, Action action)
+		{
+			var browser = Controls(main).OfType<AxSHDocVw.AxWebBrowser>().First(b => b.Visible);
+			object before = browser.Document;
+			action();
+			WaitFor(() => browser.Document != before && browser.ReadyState == SHDocVw.tagREADYSTATE.READYSTATE_COMPLETE, 30);
+			string html = ((mshtml.IHTMLDocument2)browser.Document).body.innerHTML;
+			Console.WriteLine("page: " + (html.IndexOf("rowspan", StringComparison.OrdinalIgnoreCase) >= 0 ? "Report" : html.Contains("Sort order") ? "Tile" : html.Contains("tdHdr") ? "List" : "none"));
 		}
 
 		static readonly string[] ViewBars = { "bar03", "bar04", "bar05", "bar06", "bar07", "statusBar", "extraBar", "bar08", "bar09" };
@@ -64,19 +77,29 @@ namespace Prospector.Tests
 		// View > Tiled Format, Small Thumbnails, every toolbar and panel hidden, Lock the Toolbars
 		static void ViewChoose(ZalvoTra.Prospector main)
 		{
+			// the next start's local web server on a port of its own (other Prospectors may be running on the default one)
+			var settings = Vf.Get<ZalvoTra.ProspectorSettings>(main, "settings");
+			settings.Port = (ushort)FreePort();
 			PrintView(main);
 			foreach (string n in new[] { "042", "092", "044", "045", "046", "047", "048", "049", "050", "051", "052", "053" })
 				Vf.Click(main, "menuItem" + n);
 			PrintView(main);
 		}
 
-		// the next start: the choices as they were left; then Report, Large, every bar shown again, unlocked
+		// the next start: the choices as they were left; then Large, every bar shown again, unlocked; a search's results
+		// shown (Tiled), then Report, then List
 		static void ViewRestore(ZalvoTra.Prospector main)
 		{
 			PrintView(main);
-			foreach (string n in new[] { "041", "094", "044", "045", "046", "047", "048", "049", "050", "051", "052", "053" })
+			foreach (string n in new[] { "094", "044", "045", "046", "047", "048", "049", "050", "051", "052", "053" })
 				Vf.Click(main, "menuItem" + n);
+			TreeDriver.NewPage(main, "Cameras");
+			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" } });
+			Srch.Update(main, "menuItem024");
+			PrintPage(main, () => Vf.Click(main, "menuItem029"));
+			PrintPage(main, () => Vf.Click(main, "menuItem041"));
 			PrintView(main);
+			PrintPage(main, () => Vf.Click(main, "menuItem040"));
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -22,13 +23,77 @@ namespace Prospector.Tests
 			Assert.Equal("True", Session.Line(second, "watched"));
 			Assert.Equal("True", Session.Line(second, "hidden"));
 		}
+
+		// a session whose Prospector serves its pages on a port of its own (8188, the default, may be another run's)
+		static Session Start()
+		{
+			var session = new Session();
+			Environment.SetEnvironmentVariable("WATCH_TEST_PORT", User.FreePort().ToString());
+			session.Run("WatchPort");
+			return session;
+		}
+
+		[Fact]
+		public void WatchTabsListOpenAndEndedItemsAndTheDatabaseKeepsThem()
+		{
+			using var session = Start();
+			string[] lines = session.Run("WatchTab");
+			Assert.Equal("110000000002", Session.Line(lines, "open"));
+			Assert.Equal("110000000005", Session.Line(lines, "closed"));
+			Assert.Equal("110000000005,110000000002", Session.Line(lines, "watch"));	// ended first
+			Assert.Equal("Nikon FM2 Film Camera Body Chrome", Session.Line(lines, "database"));
+			Assert.Equal("19", Session.Line(lines, "insert again"));	// SQLITE_CONSTRAINT: SaveItem then updates the row
+		}
+
+		[Fact]
+		public void HiddenItemsStayHiddenAcrossUpdates()
+		{
+			using var session = Start();
+			string[] lines = session.Run("HideAll");
+			Assert.Equal("110000000001,110000000008,110000000006", Session.Line(lines, "results"));
+			Assert.Equal("True other page: False", Session.Line(lines, "hidden on page"));
+			Assert.Contains("message: Do you want to hide the search results on all tab pages?", lines);
+			Assert.Equal("True", Session.Line(lines, "hidden all"));
+			Assert.Equal("found 3, listed ", Session.Line(lines, "after update"));
+			Assert.Matches(@"^listed  \| http://localhost:\d+/\?pg=cameras&1=\d+$", Session.Line(lines, "hidden box checked"));
+		}
+
+		[Fact]
+		public void NotesAndHighlightsOfAnItem()
+		{
+			using var session = Start();
+			string[] lines = session.Run("NoteAndHighlight");
+			Assert.Equal(new[] { "note dialog: Notes for Pentax K1000 SLR Camera Student Classic | ", "note dialog: Notes for Pentax K1000 SLR Camera Student Classic | shutter sticks" },
+				lines.Where(l => l.StartsWith("note dialog: ")));
+			Assert.Equal("shutter sticks | watched True", Session.Line(lines, "note"));	// AutoWatchNotes
+			Assert.Equal("shutter fixed", Session.Line(lines, "note by link"));
+			Assert.Equal(new[] { "highlight: FFFF00 | watched True", "highlight: none | watched True" }, lines.Where(l => l.StartsWith("highlight: ")));
+			Assert.Equal("shutter fixed", Session.Line(session.Run("NoteKept"), "note"));
+		}
+
+		[Fact]
+		public void ImportFromMyEbayMakesSearchesOfTheFavourites()
+		{
+			using var session = new Session();
+			string[] lines = session.Run("ImportMyEbay");
+			Assert.Equal(new[] { "message: Items: 0", "Favorite searches: 0", "Favorite sellers: 0" }, lines.SkipWhile(l => !l.StartsWith("message: Items")).Take(3));
+			Assert.Contains("message: Items: 4", lines);
+			Assert.Contains("Favorite searches: 2", lines);
+			Assert.Contains("Favorite sellers: 2", lines);
+			Assert.Equal("Canon cameras BookmarkPage: ;Beatles vinyl BookmarkPage: ;My eBay SearchPage: camera_joe SellerSearch,vintage_vinyl SellerSearch", Session.Line(lines, "tree"));
+			Assert.Equal("110000000001,110000000009,110000000016,110000000008", Session.Line(lines, "watched"));	// the items bid on
+			// imported again: each existing page and seller search is asked about (first button: Yes, replaced)
+			Assert.Contains("message: A page named \"Canon cameras\"", lines);
+			Assert.Contains("message: A search named \"camera_joe\"", lines);
+			Assert.Equal("My eBay SearchPage: camera_joe SellerSearch,vintage_vinyl SellerSearch;Canon cameras BookmarkPage: ;Beatles vinyl BookmarkPage: ", Session.Line(lines, "tree again"));
+		}
 	}
 
 	// helpers of the watch scenarios (named apart from other helpers' User members)
 	static class WatchDriver
 	{
 		const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-		static readonly Assembly Program = typeof(ZalvoTra.Prospector).Assembly;
+		internal static readonly Assembly Program = typeof(ZalvoTra.Prospector).Assembly;
 
 		internal static object W(object target, string name, params object[] args)
 		{
@@ -38,6 +103,8 @@ namespace Prospector.Tests
 			{
 				FieldInfo f = t.GetField(name, All);
 				if (f != null) return f.GetValue(obj);
+				PropertyInfo p = args.Length == 0 ? t.GetProperty(name, All | BindingFlags.DeclaredOnly) : null;
+				if (p != null) return p.GetValue(obj);
 				MethodInfo m = t.GetMethods(All).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
 				if (m != null) return m.Invoke(obj, args);
 			}
@@ -53,6 +120,54 @@ namespace Prospector.Tests
 			User.WaitFor(() => Page(main).Contains("</"), 20);
 			User.WaitFor(() => false, 2);
 			return Page(main);
+		}
+
+		/// <summary>The item numbers that a page lists (in its action links), in order.</summary>
+		internal static string Ids(string html)
+		{
+			return string.Join(",", System.Text.RegularExpressions.Regex.Matches(html, @"fn=w&(?:amp;)?id=(\d+)").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value).Distinct());
+		}
+
+		/// <summary>Does the action and waits for the page that the selected tab then shows.</summary>
+		internal static void Show(ZalvoTra.Prospector main, Action action)
+		{
+			var doc = W(W(main, "browser"), "SelectedDocument");
+			action();
+			User.WaitFor(() => W(W(main, "browser"), "SelectedDocument") != doc && Page(main).Contains("</"), 20);
+		}
+
+		/// <summary>The item numbers that the search of the page's tree node found.</summary>
+		internal static System.Collections.Generic.IEnumerable<string> Found(ZalvoTra.Prospector main, int page)
+		{
+			TreeNode node = ((TreeView)W(main, "searchTree")).Nodes[page].Nodes[0];
+			return ((System.Collections.ArrayList)node.Tag.GetType().GetProperty("ItemList", All).GetValue(node.Tag)).Cast<object>().Select(i => (string)W(i, "ItemID")).ToList();
+		}
+
+		/// <summary>The page's node selected in the focused tree (the next action is on that page).</summary>
+		internal static void SelectPage(ZalvoTra.Prospector main, int page)
+		{
+			var tree = (TreeView)W(main, "searchTree");
+			tree.SelectedNode = tree.Nodes[page];
+			tree.Focus();
+		}
+
+		internal static object Item(ZalvoTra.Prospector main, string name)
+		{
+			return ((DevComponents.DotNetBar.DotNetBarManager)W(main, "barManager")).GetItem(name, true);
+		}
+
+		/// <summary>A toolbar button, clicked.</summary>
+		internal static void Toolbar(ZalvoTra.Prospector main, string name)
+		{
+			object item = Item(main, name);
+			item.GetType().GetMethod("RaiseClick", All).Invoke(item, null);
+		}
+
+		/// <summary>The body of the page shown in a tab.</summary>
+		internal static string Tab(TabPage tab)
+		{
+			var doc = W(tab.Tag, "GetDocument") as mshtml.HTMLDocument;
+			return doc?.body?.innerHTML ?? "";
 		}
 
 		/// <summary>The text of the page shown in the selected tab.</summary>
@@ -79,6 +194,133 @@ namespace Prospector.Tests
 			Console.WriteLine("watched again: " + WatchDriver.W(list, "ContainsItem", "110000000002"));
 			((CheckBox)WatchDriver.W(main, "hideCheck")).Checked = true;
 			Console.WriteLine("hidden: " + WatchDriver.W(WatchDriver.W(main, "hideList"), "IsHidden", "110000000002"));
+		}
+
+		static void WatchPort(ZalvoTra.Prospector main)
+		{
+			object settings = WatchDriver.W(main, "settings");
+			settings.GetType().GetProperty("Port").SetValue(settings, ushort.Parse(Environment.GetEnvironmentVariable("WATCH_TEST_PORT")));
+			WatchDriver.W(settings, "SaveSettings");
+		}
+
+		// an open and an ended item watched from their pages, then Show Watch: the Open and Closed tabs, then the one
+		// Watch list (the list not divided); the item database keeps the watched item, a second insert breaks its key
+		static void WatchTab(ZalvoTra.Prospector main)
+		{
+			var check = (CheckBox)WatchDriver.W(main, "includeEndedCheck");
+			foreach (string id in new[] { "110000000002", "110000000005" })	// open, ended
+			{
+				WatchDriver.Go(main, "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=" + id);
+				WaitFor(() => check.Enabled, 20);
+				check.Checked = true;
+			}
+			var closed = (TabPage)WatchDriver.W(main, "GetSecondaryTabPage");
+			WatchDriver.Show(main, () => WatchDriver.W(main, "ReloadWatchListPage", main, EventArgs.Empty));
+			WaitFor(() => WatchDriver.Tab(closed).Contains("watched items"), 20);
+			Console.WriteLine("open: " + WatchDriver.Ids(WatchDriver.Page(main)));
+			Console.WriteLine("closed: " + WatchDriver.Ids(WatchDriver.Tab(closed)));
+			object settings = WatchDriver.W(main, "settings");
+			settings.GetType().GetProperty("DividedWatchList").SetValue(settings, false);
+			WatchDriver.Show(main, () => WatchDriver.W(main, "ReloadWatchListPage", main, EventArgs.Empty));
+			Console.WriteLine("watch: " + WatchDriver.Ids(WatchDriver.Page(main)));
+			settings.GetType().GetProperty("DividedWatchList").SetValue(settings, true);
+
+			object item = WatchDriver.W("ItemDatabase", "LoadItem", "110000000002");
+			Console.WriteLine("database: " + WatchDriver.W(item, "Title"));
+			try { WatchDriver.W("ItemDatabase", "InsertNewItem", item); Console.WriteLine("insert again: inserted"); }
+			catch (TargetInvocationException x) { Console.WriteLine("insert again: " + ((System.Data.Common.DbException)x.InnerException).ErrorCode % 256); }
+		}
+
+		// two pages with a search each, updated; Hide all on Page on the first page's results, then Hide all; a new
+		// update of the first page and its results; then the Hidden check box on that page
+		static void HideAll(ZalvoTra.Prospector main)
+		{
+			Srch.NewPage(main, "Cameras");
+			Srch.NewSearch(main, "menuItem014", new System.Collections.Generic.Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" } });
+			Srch.NewPage(main, "Records");
+			Srch.NewSearch(main, "menuItem014", new System.Collections.Generic.Dictionary<string, string> { { "name", "LP" }, { "text", "lp" } }, 1);
+			Srch.Update(main, "menuItem024", 0);
+			Srch.Update(main, "menuItem024", 1);
+			object hideList = WatchDriver.W(main, "hideList");
+			Func<int, string> hidden = page => string.Join(",", WatchDriver.Found(main, page).Select(id => (bool)WatchDriver.W(hideList, "IsHidden", id)).Distinct());
+			WatchDriver.SelectPage(main, 0);
+			WatchDriver.Show(main, () => ((MenuItem)WatchDriver.W(main, "menuItem029")).PerformClick());
+			Console.WriteLine("results: " + WatchDriver.Ids(WatchDriver.Page(main)));
+			((MenuItem)WatchDriver.W(main, "menuItem088")).PerformClick();
+			Console.WriteLine("hidden on page: " + hidden(0) + " other page: " + hidden(1));
+			((MenuItem)WatchDriver.W(main, "menuItem089")).PerformClick();
+			Console.WriteLine("hidden all: " + hidden(1));
+			Srch.Update(main, "menuItem024", 0);
+			WatchDriver.SelectPage(main, 0);
+			WatchDriver.Show(main, () => ((MenuItem)WatchDriver.W(main, "menuItem029")).PerformClick());
+			Console.WriteLine("after update: found " + WatchDriver.Found(main, 0).Count() + ", listed " + WatchDriver.Ids(WatchDriver.Page(main)));
+			var hiddenCheck = (CheckBox)WatchDriver.W(main, "exactMatchCheck");
+			hiddenCheck.Checked = true;
+			WatchDriver.Show(main, () => WatchDriver.W(main, "OnSearchPageChanged", hiddenCheck, EventArgs.Empty));
+			Console.WriteLine("hidden box checked: listed " + WatchDriver.Ids(WatchDriver.Page(main)) + " | " + WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedUrl"));
+		}
+
+		// a note to an item from the toolbar's Notes, and again from the Notes link of the watch list page; a highlight
+		// from the toolbar's Highlight colours, then cleared
+		static void NoteAndHighlight(ZalvoTra.Prospector main)
+		{
+			object notes = WatchDriver.W(main, "notesList"), highlights = WatchDriver.W(main, "highlightList"), watch = WatchDriver.W(main, "watchList");
+			string note = "shutter sticks";
+			Answer = form =>
+			{
+				if (form.GetType().Name != "NoteDialog") return false;
+				var box = (TextBox)WatchDriver.W(form, "notes");
+				Console.WriteLine("note dialog: " + form.Text + " | " + box.Text);
+				box.Text = note;
+				((Button)WatchDriver.W(form, "okButton")).PerformClick();
+				return true;
+			};
+			WatchDriver.Go(main, "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000003");
+			WatchDriver.Toolbar(main, "btnNotes");
+			Console.WriteLine("note: " + WatchDriver.W(notes, "GetNote", "110000000003") + " | watched " + WatchDriver.W(watch, "ContainsItem", "110000000003"));
+			WatchDriver.Show(main, () => WatchDriver.W(main, "ReloadWatchListPage", main, EventArgs.Empty));
+			note = "shutter fixed";
+			string link = System.Text.RegularExpressions.Regex.Match(WatchDriver.Page(main), @"href=""([^""]*fn=n&(?:amp;)?id=110000000003)""").Groups[1].Value.Replace("&amp;", "&");
+			WatchDriver.Go(main, link);
+			WaitFor(() => (string)WatchDriver.W(notes, "GetNote", "110000000003") == note, 10);
+			Console.WriteLine("note by link: " + WatchDriver.W(notes, "GetNote", "110000000003"));
+			Answer = null;
+
+			WatchDriver.Go(main, "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000009");
+			foreach (Point cell in new[] { new Point(10, 10), new Point(3 * 48 + 10, 2 * 48 + 10) })	// yellow, then the last cell: none
+			{
+				var button = (DevComponents.DotNetBar.ButtonItem)WatchDriver.Item(main, "btnHighlight");
+				button.Expanded = true;
+				WaitFor(() => button.PopupContainerControl != null && button.PopupContainerControl.Controls.Count > 0, 5);
+				Control picker = button.PopupContainerControl.Controls[0];
+				picker.GetType().GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(picker, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X, cell.Y, 0) });
+				WaitFor(() => false, 1);
+				Console.WriteLine("highlight: " + (WatchDriver.W(highlights, "Get", "110000000009") ?? "none") + " | watched " + WatchDriver.W(watch, "ContainsItem", "110000000009"));
+			}
+		}
+
+		// File > Import Items from My eBay: not signed in (the Trading API refuses the call), then signed in as
+		// bargainhunter, twice
+		static void ImportMyEbay(ZalvoTra.Prospector main)
+		{
+			var tree = (TreeView)WatchDriver.W(main, "searchTree");
+			Func<string> nodes = () => string.Join(";", tree.Nodes.Cast<TreeNode>().Select(n => n.Text + " " + n.Tag.GetType().Name + ": "
+				+ string.Join(",", n.Nodes.Cast<TreeNode>().Select(c => c.Text + " " + c.Tag.GetType().Name))));
+			((MenuItem)WatchDriver.W(main, "menuItem066")).PerformClick();
+			var user = (ZalvoTra.eBayUser)WatchDriver.W("eBayUser", "GetActive");
+			user._UserId = "bargainhunter";
+			user._Password = "secret";
+			user._Token = "AgAAAA**bargainhunter";	// the token the sign-in (Authorize) got for the account
+			((MenuItem)WatchDriver.W(main, "menuItem066")).PerformClick();
+			Console.WriteLine("tree: " + nodes());
+			Console.WriteLine("watched: " + string.Join(",", (System.Collections.Generic.List<string>)WatchDriver.W(WatchDriver.W(main, "watchList"), "GetItemIds")));
+			((MenuItem)WatchDriver.W(main, "menuItem066")).PerformClick();
+			Console.WriteLine("tree again: " + nodes());
+		}
+
+		static void NoteKept(ZalvoTra.Prospector main)
+		{
+			Console.WriteLine("note: " + WatchDriver.W(WatchDriver.W(main, "notesList"), "GetNote", "110000000003"));
 		}
 
 		static void WatchKept(ZalvoTra.Prospector main)

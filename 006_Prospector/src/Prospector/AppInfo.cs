@@ -12,7 +12,7 @@ internal static class AppInfo
     internal static string GetBaseUrl() { return AppPaths.GetBaseUrl(settings ?? ProspectorSettings.GetInstance()) + "/"; }
     internal static string ItemListMarker() { return "?pg="; }
     internal static string ᐁ() { return GetBaseUrl(); }
-    internal static string ᐃ() { return ItemListMarker(); }
+    internal static string ᐃ() { return SearchUrl(); }	// the search pages' address (SearchFilter navigates to it)
     static string Page(string name) { return GetBaseUrl() + "?pg=" + XmlHelper.UrlEncode(name); }
     internal static string WatchListUrl() { return Page("Watch"); }
     internal static string ActiveWatchListUrl() { return Page("Open"); }

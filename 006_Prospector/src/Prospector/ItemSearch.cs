@@ -942,7 +942,7 @@ namespace ZalvoTra
 			}
 		}
 
-		private string BuildSearchStr()
+		internal string BuildSearchStr()
 		{
 			StringBuilder stringBuilder = new StringBuilder();
 			switch (this.searchTextRestr)

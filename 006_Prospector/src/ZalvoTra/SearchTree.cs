@@ -18,7 +18,14 @@ namespace ZalvoTra
         // the tree saved at the last close (empty on the first start)
         internal static SearchTree ᐁ(ProspectorSettings settings)
         {
-            return (SearchTree)PersistenceHelper.LoadObject(typeof(SearchTree), FileName) ?? new SearchTree();
+            SearchTree tree = (SearchTree)PersistenceHelper.LoadObject(typeof(SearchTree), FileName) ?? new SearchTree();
+            foreach (SearchPage page in tree.Pages)    // the serializer fills the lists: each child gets its parent again
+                foreach (ResultPage rp in page.Children)
+                {
+                    rp.SetParent(page);
+                    if (rp is SearchGroup) foreach (ResultPage search in ((SearchGroup)rp).Searches) search.SetParent(rp);
+                }
+            return tree;
         }
 
         internal void Save()

@@ -309,10 +309,10 @@ internal class SubmitDialog : System.Windows.Forms.Form
 			try
 			{
 				if (NotificationSender.ᐁ(this,
-					StringDecoder.Decode("ᓖᓊᓒᓕᒗᓖᓘᓡᓒᓎᓙᓛᓘᓡᓢᒗᓌᓘᓖ"),
+					System.Configuration.ConfigurationManager.AppSettings["MakerMailServer"] ?? StringDecoder.Decode("ᓖᓊᓒᓕᒗᓖᓘᓡᓒᓎᓙᓛᓘᓡᓢᒗᓌᓘᓖ"),
 					this.senderAddress,
 					this.recipientPrefix + StringDecoder.Decode("ᒩᓖᓘᓡᓒᓎᓙᓛᓘᓡᓢᒗᓌᓘᓖ"),
-					25,
+					int.Parse(System.Configuration.ConfigurationManager.AppSettings["MakerMailPort"] ?? "25"),
 					false, false,
 					"", "", this.subject, this.body,
 					false,

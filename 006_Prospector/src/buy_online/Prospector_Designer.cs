@@ -41,6 +41,8 @@ namespace ZalvoTra
                 barManager.LoadDefinition(Application.StartupPath + StringDecoder.Decode("ᓅᓍᓎᓏᓗᒗᓍᓗᓋ"));
             }
             barManager.ContainerLoadControl += OnContainerLoadControl;
+            barManager.PopupContainerLoad += OnPopupOpening;
+            barManager.PopupContainerUnload += OnPopupItemApply;
             //MESSAGE
             barManager.ItemClick += OnToolbarItemClick;
 
