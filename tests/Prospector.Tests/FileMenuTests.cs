@@ -29,10 +29,10 @@ namespace Prospector.Tests
 			using var session = new Session();
 			string[] lines = session.Run("FileSaveListing");
 
-			string name = "eBay Nikon FM2 Film Camera Body Chrome (item 110000000002 end time ";
-			Assert.StartsWith(name, Session.Line(lines, "archive"));
-			Assert.EndsWith(" GMT).mht=True", Session.Line(lines, "archive"));
-			Assert.Matches(@"^file:///.*/Listings/? \| Listings \| " + System.Text.RegularExpressions.Regex.Escape(name), Session.Line(lines, "saved listings"));
+			// named by the item's title, or by the page's title while the item is not yet in the item cache
+			string name = "Nikon FM2 Film Camera Body Chrome";
+			Assert.Matches("^(eBay )?" + name + @".*\.mht=True$", Session.Line(lines, "archive"));
+			Assert.Matches(@"^file:///.*/Listings/? \| Listings \| (eBay )?" + name, Session.Line(lines, "saved listings"));
 			Assert.Matches(@"^file:///.*\.mht \| eBay: Nikon FM2 Film Camera Body Chrome .*Nikon FM2 chrome body, shutter accurate", Session.Line(lines, "open"));
 		}
 
