@@ -62,7 +62,7 @@ namespace Prospector.Tests
 			var mail = EbayServer.SmtpServer.Start(0, Path.Combine(session.Folder, "mail"));
 			try
 			{
-				string[] lines = RunWithSettings(session, "EmailMoxieProxy", "MakerMailServer", "127.0.0.1", "MakerMailPort", mail.Port.ToString());
+				string[] lines = session.Run("EmailMoxieProxy", "MakerMailServer", "127.0.0.1", "MakerMailPort", mail.Port.ToString());
 				Assert.Contains("dialog: SubmitDialog", lines);
 				Assert.Contains("message: Please enter an email address.", lines);
 				Assert.Contains("message: Please enter a message.", lines);
@@ -73,30 +73,6 @@ namespace Prospector.Tests
 				Assert.Contains("Prospector found my camera.", sent);
 			}
 			finally { mail.Stop(); }
-		}
-
-		/// <summary>Session.Run with more appSettings in the config of the run (Session.Run writes only ApiServerUrl).</summary>
-		static string[] RunWithSettings(Session session, string mode, params string[] keyValues)
-		{
-			string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Prospector.Tests.exe.config");
-			var info = new System.Diagnostics.ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Prospector.Tests.exe") + " " + mode)
-				{ UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = session.Folder };
-			var settings = new XElement("appSettings", new XElement("add", new XAttribute("key", "ApiServerUrl"), new XAttribute("value", session.Server.ProxyUrl + "/ws/api.dll")));
-			for (int i = 0; i < keyValues.Length; i += 2)
-				settings.Add(new XElement("add", new XAttribute("key", keyValues[i]), new XAttribute("value", keyValues[i + 1])));
-			File.WriteAllText(config, new XElement("configuration", settings).ToString());
-			info.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(session.Folder, "config");
-			info.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(session.Folder, "registry");
-			info.EnvironmentVariables["http_proxy"] = session.Server.ProxyUrl;
-			info.EnvironmentVariables["no_proxy"] = "127.0.0.1,localhost";
-			using (var p = System.Diagnostics.Process.Start(info))
-			{
-				var reading = p.StandardOutput.ReadToEndAsync();
-				bool ended = p.WaitForExit(180000);
-				if (!ended) p.Kill();
-				Assert.True(ended && p.ExitCode == 0, "Prospector did not end well:\n" + reading.Result);
-				return reading.Result.Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.Length > 0 && !l.StartsWith("driver:")).ToArray();
-			}
 		}
 	}
 

@@ -32,10 +32,13 @@ namespace Prospector.Tests
 		public string DataFolder { get { return Path.Combine(Folder, "config", "Prospector"); } }
 
 		/// <summary>Runs Prospector through User.exe in the mode (first, second, or a scenario of User); returns the lines it printed.</summary>
-		public string[] Run(string mode)
+		/// <summary>Runs the mode; keyValues: more appSettings of the run's config, key then value.</summary>
+		public string[] Run(string mode, params string[] keyValues)
 		{
-			File.WriteAllText(Path.Combine(Bin, "Prospector.Tests.exe.config"), "<configuration><appSettings><add key=\"ApiServerUrl\" value=\""
-				+ Server.ProxyUrl + "/ws/api.dll\"/></appSettings></configuration>");
+			string settings = "<add key=\"ApiServerUrl\" value=\"" + Server.ProxyUrl + "/ws/api.dll\"/>";
+			for (int i = 0; i < keyValues.Length; i += 2)
+				settings += "<add key=\"" + keyValues[i] + "\" value=\"" + keyValues[i + 1] + "\"/>";
+			File.WriteAllText(Path.Combine(Bin, "Prospector.Tests.exe.config"), "<configuration><appSettings>" + settings + "</appSettings></configuration>");
 			var info = new ProcessStartInfo("mono", Path.Combine(Bin, "Prospector.Tests.exe") + " " + mode) { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = Folder };
 			info.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(Folder, "config");
 			info.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(Folder, "registry");
