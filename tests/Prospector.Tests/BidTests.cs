@@ -303,8 +303,8 @@ namespace Prospector.Tests
 			WaitFor(() => false, 3);
 			Console.WriteLine("bids by bidder: " + LocalPage(main, () =>
 			{
-				Srch.Get<ComboBox>(main, "searchBox").Text = Get("AppInfo", "GetBaseUrl") + "?fn=b3&id=bargainhunter&ic=0";
-				Srch.Get<Button>(main, "defaultButton").PerformClick();
+				Field<ComboBox>(main, "searchBox").Text = Get("AppInfo", "GetBaseUrl") + "?fn=b3&id=bargainhunter&ic=0";
+				Field<Button>(main, "defaultButton").PerformClick();
 			}));
 			WaitFor(() => false, 5);	// the pages loaded meanwhile have set the current item from their addresses
 			object shown = Get("ItemCache", "SelectItemId", "110000000009", 2);	// held, as by the result page showing it
@@ -355,7 +355,7 @@ namespace Prospector.Tests
 			Srch.NewSearch(main, "menuItem014", new System.Collections.Generic.Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" } });
 			Srch.Update(main, "menuItem024");
 			Console.WriteLine("found: " + Srch.Found(Srch.Tree(main).Nodes[0].Nodes[0]));
-			Console.WriteLine("results: " + Page(main, () => Srch.Get<MenuItem>(main, "menuItem029").PerformClick(), "pg=Cameras", "Canon"));
+			Console.WriteLine("results: " + Page(main, () => Field<MenuItem>(main, "menuItem029").PerformClick(), "pg=Cameras", "Canon"));
 		}
 
 		/// <summary>An action that sends the browser to a page of the local web server: "URL | the page's HTML" (fetched as the

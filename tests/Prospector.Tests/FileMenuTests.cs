@@ -93,7 +93,7 @@ namespace Prospector.Tests
 
 			internal static void Toolbar(ZalvoTra.Prospector main, string name)
 			{
-				object bi = Srch.Get<DevComponents.DotNetBar.DotNetBarManager>(main, "barManager").GetItem(name, true);
+				object bi = Field<DevComponents.DotNetBar.DotNetBarManager>(main, "barManager").GetItem(name, true);
 				bi.GetType().GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bi, null);
 			}
 
@@ -103,19 +103,19 @@ namespace Prospector.Tests
 				Answer = form =>
 				{
 					if (form.GetType().Name != "SetupWizardForm") return false;
-					var wizard = Srch.Get<ActiproSoftware.Wizard.Wizard>(form, "wizard");
+					var wizard = Field<ActiproSoftware.Wizard.Wizard>(form, "wizard");
 					Button next = Buttons(form).First(b => b.Text == "&Next >");
 					next.PerformClick();
-					Srch.Get<ListBox>(form, "actionListBox").SelectedIndex = action;
+					Field<ListBox>(form, "actionListBox").SelectedIndex = action;
 					next.PerformClick();
-					Srch.Get<TextBox>(form, "fileTextBox").Text = file;
-					Srch.Get<RadioButton>(form, "secondOptionRadioButton").Checked = replace;
+					Field<TextBox>(form, "fileTextBox").Text = file;
+					Field<RadioButton>(form, "secondOptionRadioButton").Checked = replace;
 					next.PerformClick();
 					Console.WriteLine("wizard page: " + wizard.SelectedIndex);
 					Buttons(form).First(b => b.Text == (wizard.SelectedIndex == 3 ? "&Finish" : "Cancel")).PerformClick();
 					return true;
 				};
-				Srch.Get<MenuItem>(main, "menuItem008").PerformClick();
+				Field<MenuItem>(main, "menuItem008").PerformClick();
 				Answer = null;
 			}
 		}
@@ -155,19 +155,19 @@ namespace Prospector.Tests
 			{
 				if (form.GetType().Name != "SearchSummaryForm") return false;
 				Console.WriteLine("statistics: " + string.Join(" | ", new[] { "as_SearchesMadeLabel", "as_ItemsRetrievedLabel", "as_ConnectionErrorsLabel", "as_ParallelizedTasksLabel", "as_TimeTakenLabel" }
-					.Select(n => Srch.Get<Label>(form, n).Text)));
+					.Select(n => Field<Label>(form, n).Text)));
 				Button(form, "Close").PerformClick();
 				return true;
 			};
 			Srch.Update(main, "menuItem024");
 			Answer = null;
-			Srch.Get<MenuItem>(main, "menuItem067").PerformClick();
+			Field<MenuItem>(main, "menuItem067").PerformClick();
 			foreach (string item in new[] { "110000000001", "110000000002" })
 			{
-				Srch.Get<ComboBox>(main, "searchBox").Text = "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=" + item;
-				Srch.Browse(main, () => Srch.Get<Button>(main, "defaultButton").PerformClick());
+				Field<ComboBox>(main, "searchBox").Text = "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=" + item;
+				Srch.Browse(main, () => Field<Button>(main, "defaultButton").PerformClick());
 			}
-			Srch.Get<MenuItem>(main, "menuItem090").PerformClick();
+			Field<MenuItem>(main, "menuItem090").PerformClick();
 		}
 
 		// Import Search Tree: an empty file name, a file that is not there, a file that is not a search tree
@@ -189,10 +189,10 @@ namespace Prospector.Tests
 		// an item's page in the browser; the File menu opened; Save As, Page Setup, Print, Print Preview, Properties, Exit
 		static void FileCommands(ZalvoTra.Prospector main)
 		{
-			Srch.Get<ComboBox>(main, "searchBox").Text = "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000002";
-			Srch.Browse(main, () => Srch.Get<Button>(main, "defaultButton").PerformClick());
+			Field<ComboBox>(main, "searchBox").Text = "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000002";
+			Srch.Browse(main, () => Field<Button>(main, "defaultButton").PerformClick());
 			main.GetType().GetMethod("onQuickSearchSelect", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, EventArgs.Empty });
-			Console.WriteLine("enabled: " + string.Join(",", new[] { "007", "001", "002", "003", "004" }.Select(n => Srch.Get<MenuItem>(main, "menuItem" + n).Enabled)));
+			Console.WriteLine("enabled: " + string.Join(",", new[] { "007", "001", "002", "003", "004" }.Select(n => Field<MenuItem>(main, "menuItem" + n).Enabled)));
 			string page = Path.GetFullPath("page.htm");
 			Answer = form =>
 			{
@@ -201,25 +201,25 @@ namespace Prospector.Tests
 				Buttons(form).First(b => b.Text == "Save").PerformClick();
 				return true;
 			};
-			Srch.Get<MenuItem>(main, "menuItem007").PerformClick();
+			Field<MenuItem>(main, "menuItem007").PerformClick();
 			Console.WriteLine("save as: " + (File.Exists(page) && File.ReadAllText(page).Contains("Nikon FM2 chrome body")));
 			// the print dialog: OK
 			Answer = form => form.GetType().Name == "DialogForm" && Buttons(form).Any(b => b.Text == "OK") && Once(() => Buttons(form).First(b => b.Text == "OK").PerformClick());
 			foreach (string n in new[] { "001", "002", "003", "004" })
 			{
 				Console.WriteLine("cmd: " + n);
-				Srch.Get<MenuItem>(main, "menuItem" + n).PerformClick();
+				Field<MenuItem>(main, "menuItem" + n).PerformClick();
 			}
 			Answer = null;
-			Srch.Get<MenuItem>(main, "menuItem005").PerformClick();
+			Field<MenuItem>(main, "menuItem005").PerformClick();
 			Console.WriteLine("exit: " + main.IsDisposed);
 		}
 
 		// an item's page in the browser, Save Listing, View saved listings, File > Open of the saved listing
 		static void FileSaveListing(ZalvoTra.Prospector main)
 		{
-			Srch.Get<ComboBox>(main, "searchBox").Text = "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000002";
-			Srch.Browse(main, () => Srch.Get<Button>(main, "defaultButton").PerformClick());
+			Field<ComboBox>(main, "searchBox").Text = "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000002";
+			Srch.Browse(main, () => Field<Button>(main, "defaultButton").PerformClick());
 			Answer = form =>
 			{
 				if (form.GetType().Name != "DialogForm") return false;
@@ -229,7 +229,7 @@ namespace Prospector.Tests
 			Fm.Toolbar(main, "btnSaveListing");
 			Answer = null;
 			WaitFor(() => !Application.OpenForms.Cast<Form>().Any(f => f.Modal), 20);
-			string folder = Srch.Get<ZalvoTra.ProspectorSettings>(main, "settings").ArchivePath;
+			string folder = Field<ZalvoTra.ProspectorSettings>(main, "settings").ArchivePath;
 			Console.WriteLine("archive: " + string.Join(",", Directory.GetFiles(folder).Select(f => Path.GetFileName(f) + "=" + File.ReadAllText(f).Contains("Nikon FM2 chrome body"))));
 			Console.WriteLine("saved listings: " + Srch.Browse(main, () => Fm.Toolbar(main, "btnViewSavedListings")));
 			Answer = form =>
@@ -239,7 +239,7 @@ namespace Prospector.Tests
 				Buttons(form).First(b => b.Text == "OK").PerformClick();
 				return true;
 			};
-			Console.WriteLine("open: " + Srch.Browse(main, () => Srch.Get<MenuItem>(main, "menuItem006").PerformClick()));
+			Console.WriteLine("open: " + Srch.Browse(main, () => Field<MenuItem>(main, "menuItem006").PerformClick()));
 			Answer = null;
 		}
 	}

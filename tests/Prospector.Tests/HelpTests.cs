@@ -182,11 +182,11 @@ namespace Prospector.Tests
 		// each page of Help and Help > Prospector on the web, by its menu item: the address and title the browser shows
 		static void HelpPages(ZalvoTra.Prospector main)
 		{
-			((MenuItem)Steps.Field(main, "menuItem068")).PerformClick();	// Contents
+			((MenuItem)Field<object>(main, "menuItem068")).PerformClick();	// Contents
 			var seen = new HashSet<string>();
 			foreach (string name in new[] { "menuItem069", "menuItem073", "menuItem074", "menuItem075" })
 			{
-				var item = (MenuItem)Steps.Field(main, name);
+				var item = (MenuItem)Field<object>(main, name);
 				item.PerformClick();
 				AxSHDocVw.AxWebBrowser shown = null;
 				WaitFor(() => (shown = Controls(main).OfType<AxSHDocVw.AxWebBrowser>().FirstOrDefault(b => b.Visible && !b.LocationURL.StartsWith("http://localhost") && !seen.Contains(b.LocationURL) && b.LocationName.Length > 0)) != null, 20);
@@ -220,10 +220,10 @@ namespace Prospector.Tests
 				Buttons(form).First(b => b.Text == "Cancel").PerformClick();
 				return true;
 			};
-			((MenuItem)Steps.Field(main, "menuItem076")).PerformClick();
+			((MenuItem)Field<object>(main, "menuItem076")).PerformClick();
 			Answer = null;
 			Console.WriteLine("page: " + page);
-			Console.WriteLine("registered: " + Steps.Call(Steps.Field(main, "listManager"), "IsRegistered"));
+			Console.WriteLine("registered: " + Steps.Call(Field<object>(main, "listManager"), "IsRegistered"));
 		}
 
 		// Tools > Renew eBay Authorization: the user signs in at the address the wizard shows (in a browser of its own:
@@ -250,7 +250,7 @@ namespace Prospector.Tests
 				Buttons(form).First(b => b.Text == "&Finish").PerformClick();
 				return true;
 			};
-			((MenuItem)Steps.Field(main, "menuItem065")).PerformClick();
+			((MenuItem)Field<object>(main, "menuItem065")).PerformClick();
 			Answer = null;
 			Console.WriteLine("token: " + user._Token);
 			Console.WriteLine("expires in: " + (int)Math.Round((user._Expiry.ToUniversalTime() - DateTime.UtcNow).TotalDays));
@@ -284,7 +284,7 @@ namespace Prospector.Tests
 				form.Close();
 				return true;
 			};
-			((MenuItem)Steps.Field(main, "menuItem064")).PerformClick();
+			((MenuItem)Field<object>(main, "menuItem064")).PerformClick();
 			Answer = null;
 			var user = (ZalvoTra.eBayUser)typeof(ZalvoTra.eBayUser).GetMethod("GetCurrent", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 			Console.WriteLine("user: [" + user._UserId + "|" + user._PostalCode + "]");
@@ -308,7 +308,7 @@ namespace Prospector.Tests
 				form.Close();
 				return true;
 			};
-			var bar = (Control)Steps.Field(main, "statusBar");
+			var bar = (Control)Field<object>(main, "statusBar");
 			bool thrown = false;
 			bar.Paint += (s, e) => { if (!thrown) { thrown = true; throw new InvalidOperationException("the status bar could not be drawn"); } };
 			bar.Invalidate();
@@ -326,7 +326,7 @@ namespace Prospector.Tests
 				form.Close();
 				return true;
 			};
-			((MenuItem)Steps.Field(main, "menuItem078")).PerformClick();
+			((MenuItem)Field<object>(main, "menuItem078")).PerformClick();
 			Answer = null;
 		}
 	}

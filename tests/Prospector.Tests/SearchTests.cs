@@ -116,21 +116,21 @@ namespace Prospector.Tests
 		// the quick-search bar (type, query, Search), the address box with Go, the first quick link, an unnamed search
 		static void QuickSearchBar(ZalvoTra.Prospector main)
 		{
-			var types = Srch.Get<ComboBox>(main, "bidCombo");
-			var query = Srch.Get<ComboBox>(main, "autoCompleteCombo");
+			var types = Field<ComboBox>(main, "bidCombo");
+			var query = Field<ComboBox>(main, "autoCompleteCombo");
 			foreach (var q in new[] { new[] { "0", "nikon" }, new[] { "1", "110000000001" }, new[] { "2", "bookworm_books" } })
 			{
 				types.SelectedIndex = int.Parse(q[0]);
 				query.Text = q[1];
-				Console.WriteLine(types.Text + ": " + Srch.Browse(main, () => Srch.Get<Button>(main, "browseButton").PerformClick()));
+				Console.WriteLine(types.Text + ": " + Srch.Browse(main, () => Field<Button>(main, "browseButton").PerformClick()));
 			}
-			Srch.Get<ComboBox>(main, "searchBox").Text = "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000002";
-			Console.WriteLine("address: " + Srch.Browse(main, () => Srch.Get<Button>(main, "defaultButton").PerformClick()));
+			Field<ComboBox>(main, "searchBox").Text = "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000002";
+			Console.WriteLine("address: " + Srch.Browse(main, () => Field<Button>(main, "defaultButton").PerformClick()));
 			Console.WriteLine("quick link: " + Srch.Browse(main, () => Srch.Call<object>(main, "OnQuickFilter1Click", main, EventArgs.Empty)));
 			QuickSearchAdd(main);	// Options > Add Quick Search...: "Camera Finder", after the combo's twelve kinds
 			types.SelectedIndex = 12;
 			query.Text = "leica";
-			Console.WriteLine("saved quick search: " + types.Text + " | " + Srch.Browse(main, () => Srch.Get<Button>(main, "browseButton").PerformClick()));
+			Console.WriteLine("saved quick search: " + types.Text + " | " + Srch.Browse(main, () => Field<Button>(main, "browseButton").PerformClick()));
 			Srch.NewPage(main, "Cameras");
 			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "text", "canon" } });
 		}
@@ -147,11 +147,11 @@ namespace Prospector.Tests
 			Console.WriteLine("update all: " + string.Join(",", searches.Select(n => n.Text + "=" + Srch.Found(n))));
 			Srch.Update(main, "menuItem024");
 			Console.WriteLine("update: " + string.Join(",", searches.Select(n => n.Text + "=" + Srch.Found(n))));
-			Srch.Get<MenuItem>(main, "menuItem024").PerformClick();
-			var worker = Srch.Get<System.Threading.Thread>(main, "monitorThread");
+			Field<MenuItem>(main, "menuItem024").PerformClick();
+			var worker = Field<System.Threading.Thread>(main, "monitorThread");
 			while ((worker.ThreadState & (System.Threading.ThreadState.WaitSleepJoin | System.Threading.ThreadState.Stopped)) == 0)	// F9 once the update runs
 				System.Threading.Thread.Sleep(1);
-			Srch.Get<MenuItem>(main, "menuItem026").PerformClick();
+			Field<MenuItem>(main, "menuItem026").PerformClick();
 			Console.WriteLine("stopped: " + Srch.StatusText(main) + " | updating " + Srch.Call<bool>(main, "IsUpdating"));
 			// Options: ten listings a page (its least); the local web server on a free port from the next start (other
 			// Prospectors may hold the default)
@@ -161,13 +161,13 @@ namespace Prospector.Tests
 			Answer = form =>
 			{
 				if (form.GetType().Name != "PreferencesForm") return false;
-				((NumericUpDown)Srch.Get<Dictionary<string, Control>>(form, "values")["Port"]).Value = port;
-				((NumericUpDown)Srch.Get<Dictionary<string, Control>>(form, "values")["ItemsPerPage"]).Value = 10;
+				((NumericUpDown)Field<Dictionary<string, Control>>(form, "values")["Port"]).Value = port;
+				((NumericUpDown)Field<Dictionary<string, Control>>(form, "values")["ItemsPerPage"]).Value = 10;
 				Buttons(form).First(b => b.Text == "OK").PerformClick();
 				return true;
 			};
 			free.Stop();
-			Srch.Get<MenuItem>(main, "menuItem062").PerformClick();
+			Field<MenuItem>(main, "menuItem062").PerformClick();
 			Answer = null;
 		}
 
@@ -192,16 +192,7 @@ namespace Prospector.Tests
 			// the items a search's node holds
 			internal static int Found(TreeNode node) { return ((System.Collections.ArrayList)node.Tag.GetType().GetProperty("ItemList", Private).GetValue(node.Tag)).Count; }
 
-			internal static TreeView Tree(ZalvoTra.Prospector main) { return Get<TreeView>(main, "searchTree"); }
-
-			// a field of the object, also a private one of a base class
-			internal static T Get<T>(object o, string field)
-			{
-				Type t = o.GetType();
-				while (t.GetField(field, Private) == null)
-					t = t.BaseType;
-				return (T)t.GetField(field, Private).GetValue(o);
-			}
+			internal static TreeView Tree(ZalvoTra.Prospector main) { return Field<TreeView>(main, "searchTree"); }
 
 			internal static T Call<T>(object o, string method, params object[] args)
 			{
@@ -215,11 +206,11 @@ namespace Prospector.Tests
 				{
 					if (form.GetType().Name != "NewSearchDialog")
 						return false;
-					Get<Dictionary<string, Control>>(form, "values")["GetSearchPageText"].Text = name;
-					Get<Button>(form, "okButton").PerformClick();
+					Field<Dictionary<string, Control>>(form, "values")["GetSearchPageText"].Text = name;
+					Field<Button>(form, "okButton").PerformClick();
 					return true;
 				};
-				Get<MenuItem>(main, "menuItem010").PerformClick();
+				Field<MenuItem>(main, "menuItem010").PerformClick();
 				Answer = null;
 			}
 
@@ -237,7 +228,7 @@ namespace Prospector.Tests
 						return false;
 					if (clicked == DateTime.MaxValue)
 					{
-						var fields = Get<Dictionary<string, Control>>(form, "fields");
+						var fields = Field<Dictionary<string, Control>>(form, "fields");
 						Console.WriteLine("editor: " + form.Text + " | " + string.Join(",", fields.Keys)
 							+ (fields.ContainsKey("category") ? " | " + string.Join(",", ((ComboBox)fields["category"]).Items.Cast<object>().Select(i => i.ToString().Trim())) : ""));
 						foreach (var v in values)
@@ -253,7 +244,7 @@ namespace Prospector.Tests
 						Buttons(form).First(b => b.Text == "Cancel").PerformClick();
 					return true;
 				};
-				Get<MenuItem>(main, menuItem).PerformClick();
+				Field<MenuItem>(main, menuItem).PerformClick();
 				Answer = null;
 			}
 
@@ -265,8 +256,8 @@ namespace Prospector.Tests
 				TreeView tree = Tree(main);
 				tree.SelectedNode = node;
 				tree.Focus();
-				Get<MenuItem>(main, menuItem).PerformClick();
-				WaitFor(() => !Call<bool>(main, "IsUpdating") && !Get<System.Threading.Thread>(main, "monitorThread").IsAlive, 120);
+				Field<MenuItem>(main, menuItem).PerformClick();
+				WaitFor(() => !Call<bool>(main, "IsUpdating") && !Field<System.Threading.Thread>(main, "monitorThread").IsAlive, 120);
 			}
 
 			internal static string StatusText(ZalvoTra.Prospector main)
@@ -275,7 +266,7 @@ namespace Prospector.Tests
 			}
 
 			// a menu item that shows a page in the browser: "URL | title | text"
-			internal static string Show(ZalvoTra.Prospector main, string menuItem) { return Browse(main, () => Get<MenuItem>(main, menuItem).PerformClick()); }
+			internal static string Show(ZalvoTra.Prospector main, string menuItem) { return Browse(main, () => Field<MenuItem>(main, menuItem).PerformClick()); }
 
 			// an action that shows a page in the browser (a new document in one): "URL | title | text"
 			internal static string Browse(ZalvoTra.Prospector main, Action action)

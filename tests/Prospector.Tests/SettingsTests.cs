@@ -129,11 +129,6 @@ namespace Prospector.Tests
 			return (Dictionary<string, Control>)form.GetType().BaseType.GetField("values", Private).GetValue(form);
 		}
 
-		static T Field<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, Private).GetValue(o);
-		}
-
 		static Button Button(Control form, string text)
 		{
 			return Buttons(form).First(b => b.Text == text && b.Visible);

@@ -253,7 +253,7 @@ namespace Prospector.Tests
 			Srch.NewSearch(main, "menuItem020", new Dictionary<string, string> { { "name", "Captured" }, { "url", "http://search.ebay.com/search/search.dll?MfcISAPICommand=GetResult&query=nikon" } });
 			TreeNode node = TreeDriver.Select(main, "All\\Captured");
 			TreeDriver.Context(main, "ctxStvUpdateSearch");
-			WaitFor(() => !Srch.Call<bool>(main, "IsUpdating") && !Srch.Get<System.Threading.Thread>(main, "monitorThread").IsAlive, 120);
+			WaitFor(() => !Srch.Call<bool>(main, "IsUpdating") && !Field<System.Threading.Thread>(main, "monitorThread").IsAlive, 120);
 			System.Console.WriteLine("found: " + Srch.Found(node));
 			TreeDriver.Select(main, "All\\Captured");
 			TreeDriver.Context(main, "ctxStvReplayOnEbay");
@@ -268,7 +268,7 @@ namespace Prospector.Tests
 			System.Console.WriteLine("replay standard: " + browser.LocationURL + " | " + browser.LocationName);
 			// Edit...: the search editor over the search, its memo changed
 			TreeDriver.Select(main, "All\\Captured");
-			Answer = form => { if (form.GetType().Name != "SearchCriteria") return false; Srch.Get<Dictionary<string, Control>>(form, "fields")["memo"].Text = "edited"; Buttons(form).First(b => b.Text == "OK").PerformClick(); return true; };
+			Answer = form => { if (form.GetType().Name != "SearchCriteria") return false; Field<Dictionary<string, Control>>(form, "fields")["memo"].Text = "edited"; Buttons(form).First(b => b.Text == "OK").PerformClick(); return true; };
 			TreeDriver.Click(main, "menuItem030");
 			Answer = null;
 			System.Console.WriteLine("memo: " + ((ListView)TreeDriver.Get(main, "detailPanel")).Items.Cast<ListViewItem>().Where(i => i.Text == "Memo").Select(i => i.SubItems[1].Text).FirstOrDefault());

@@ -81,7 +81,6 @@ namespace Prospector.Tests
 		// helpers of the scenarios of issues 18 and 19 (a class of their own: other files of User have helpers too)
 		internal static class UpdateSteps
 		{
-			internal static object Field(object o, string name) { return o.GetType().GetField(name, Private).GetValue(o); }
 			internal static void SetField(object o, string name, object value) { o.GetType().GetField(name, Private).SetValue(o, value); }
 			internal static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Private).Invoke(o, args); }
 
@@ -115,7 +114,7 @@ namespace Prospector.Tests
 		// a day after the last check: the daily check; then the categories that the search editor lists
 		static void CategoryCheck(ZalvoTra.Prospector main)
 		{
-			object settings = Steps.Field(main, "settings");
+			object settings = Field<object>(main, "settings");
 			settings.GetType().GetProperty("CatCheck").SetValue(settings, DateTime.Now.AddDays(-1));
 			bool updated = false;
 			Answer = form => form is ZalvoTra.DlgUpdateCategories && (updated || (updated = Steps.Click((Button)form.AcceptButton)));
@@ -126,7 +125,7 @@ namespace Prospector.Tests
 			// a new item search's editor, as ShowSearchEditor makes it with the catalog: its category list
 			Type editor = typeof(ZalvoTra.Prospector).Assembly.GetType("ZalvoTra.SearchCriteria");
 			Type kind = editor.GetConstructors(Private).First(c => c.GetParameters().Length == 5).GetParameters()[0].ParameterType;
-			var form = (Form)Activator.CreateInstance(editor, Private, null, new object[] { Enum.Parse(kind, "ItemSearch"), catalog, "", Steps.Field(main, "searchTree"), null }, null);
+			var form = (Form)Activator.CreateInstance(editor, Private, null, new object[] { Enum.Parse(kind, "ItemSearch"), catalog, "", Field<object>(main, "searchTree"), null }, null);
 			ComboBox list = Controls(form).OfType<ComboBox>().First(c => c.Items.Count > 0 && c.Items[0].ToString() == "All categories");
 			Console.WriteLine("editor: " + string.Join("|", list.Items.Cast<object>().Select(i => i.ToString().Trim())));
 			form.Dispose();
@@ -136,22 +135,22 @@ namespace Prospector.Tests
 		// the poll timer made at the start; its tick with the automatic update off, then on; a suspend and a resume
 		static void AutoUpdate(ZalvoTra.Prospector main)
 		{
-			var timer = (System.Threading.Timer)Steps.Field(main, "pollTimer");
+			var timer = (System.Threading.Timer)Field<object>(main, "pollTimer");
 			Console.WriteLine("timer: " + (timer != null));
-			object settings = Steps.Field(main, "settings");
+			object settings = Field<object>(main, "settings");
 			PropertyInfo auto = settings.GetType().GetProperty("AutoUpdate");
 			foreach (bool on in new[] { false, true })	// the update's end may be told in a dialog
 			{
 				auto.SetValue(settings, on);
 				timer.Change(0, Timeout.Infinite);
-				Console.WriteLine((on ? "on: " : "off: ") + WaitFor(() => (DateTime)Steps.Field(main, "lastUpdateCheck") != DateTime.MinValue, on ? 30 : 3));
+				Console.WriteLine((on ? "on: " : "off: ") + WaitFor(() => (DateTime)Field<object>(main, "lastUpdateCheck") != DateTime.MinValue, on ? 30 : 3));
 			}
-			WaitFor(() => (bool)Steps.Field(main, "isInitialized"), 30);	// the update's last step
+			WaitFor(() => (bool)Field<object>(main, "isInitialized"), 30);	// the update's last step
 			string pending = "";
 			foreach (var mode in new[] { Microsoft.Win32.PowerModes.Suspend, Microsoft.Win32.PowerModes.Resume })
 			{
 				Steps.Call(main, "OnPowerModeChanged", null, new Microsoft.Win32.PowerModeChangedEventArgs(mode));
-				pending += Steps.Field(main, "isRefreshPending") + " ";
+				pending += Field<object>(main, "isRefreshPending") + " ";
 			}
 			Console.WriteLine("pending: " + pending.Trim());
 		}
@@ -162,7 +161,7 @@ namespace Prospector.Tests
 			string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Prospector", "st.cfg");
 			WaitFor(() => File.Exists(file), 10);
 			File.Delete(file);
-			object tree = Steps.Field(main, "searchTree");
+			object tree = Field<object>(main, "searchTree");
 			tree.GetType().GetMethod("IsDirty", new[] { typeof(bool) }).Invoke(tree, new object[] { true });
 			// the Idle event's handler (the driver's waits do not raise Idle), within a minute of the last flush, then after
 			Steps.SetField(main, "lastRefreshAt", DateTime.Now);

@@ -77,6 +77,15 @@ namespace Prospector.Tests
 			return true;
 		}
 
+		/// <summary>A field of the object, also a private one of a base class.</summary>
+		internal static T Field<T>(object o, string name)
+		{
+			Type t = o.GetType();
+			while (t.GetField(name, Private) == null)
+				t = t.BaseType;
+			return (T)t.GetField(name, Private).GetValue(o);
+		}
+
 		/// <summary>Lets the program run (its events and timers) until the condition holds or the seconds have passed.</summary>
 		internal static bool WaitFor(Func<bool> condition, int seconds = 60)
 		{

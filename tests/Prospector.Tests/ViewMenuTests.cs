@@ -39,14 +39,12 @@ namespace Prospector.Tests
 		// helpers of the View menu scenarios (a nested class: other scenario files have helpers of the same names)
 		static class Vf
 		{
-			internal static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, Private).GetValue(o); }
-
 			internal static object Call(object o, string name, params object[] args)
 			{
 				return o.GetType().GetMethod(name, Private | BindingFlags.Public).Invoke(o, args);
 			}
 
-			internal static void Click(ZalvoTra.Prospector main, string item) { Get<MenuItem>(main, item).PerformClick(); }
+			internal static void Click(ZalvoTra.Prospector main, string item) { Field<MenuItem>(main, item).PerformClick(); }
 		}
 
 		// the layout of the result page in the browser, once the page has been loaded again after the action
@@ -66,19 +64,19 @@ namespace Prospector.Tests
 		static void PrintView(ZalvoTra.Prospector main)
 		{
 			Vf.Call(main, "onSetIDSelect", main, EventArgs.Empty);	// the View menu opens
-			var settings = Vf.Get<object>(main, "settings");
+			var settings = Field<object>(main, "settings");
 			Console.WriteLine("view: " + typeof(ZalvoTra.Prospector).Assembly.GetType("Formatters").GetProperty("CurrentState", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)
 				+ " " + settings.GetType().GetProperty("ThumbnailSize").GetValue(settings) + " "
-				+ string.Join(",", new[] { "040", "041", "042", "092", "093", "094" }.Where(n => Vf.Get<MenuItem>(main, "menuItem" + n).Checked)));
-			Console.WriteLine("bars: " + string.Join(",", ViewBars.Select(n => n + "=" + Vf.Get<Control>(main, n).Visible)));
-			Console.WriteLine("locked: " + Vf.Get<MenuItem>(main, "menuItem053").Checked + " " + Vf.Get<DevComponents.DotNetBar.Bar>(main, "bar03").CanUndock);
+				+ string.Join(",", new[] { "040", "041", "042", "092", "093", "094" }.Where(n => Field<MenuItem>(main, "menuItem" + n).Checked)));
+			Console.WriteLine("bars: " + string.Join(",", ViewBars.Select(n => n + "=" + Field<Control>(main, n).Visible)));
+			Console.WriteLine("locked: " + Field<MenuItem>(main, "menuItem053").Checked + " " + Field<DevComponents.DotNetBar.Bar>(main, "bar03").CanUndock);
 		}
 
 		// View > Tiled Format, Small Thumbnails, every toolbar and panel hidden, Lock the Toolbars
 		static void ViewChoose(ZalvoTra.Prospector main)
 		{
 			// the next start's local web server on a port of its own (other Prospectors may be running on the default one)
-			var settings = Vf.Get<ZalvoTra.ProspectorSettings>(main, "settings");
+			var settings = Field<ZalvoTra.ProspectorSettings>(main, "settings");
 			settings.Port = (ushort)FreePort();
 			PrintView(main);
 			foreach (string n in new[] { "042", "092", "044", "045", "046", "047", "048", "049", "050", "051", "052", "053" })
