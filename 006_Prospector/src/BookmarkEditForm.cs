@@ -153,6 +153,8 @@ internal class BookmarkEditForm : System.Windows.Forms.Form
 
     private void OnClosing(object sender, System.ComponentModel.CancelEventArgs e)
     {
+        if(this.DialogResult == DialogResult.OK)
+            OnOkClick(sender, e);
         if(this.DialogResult == DialogResult.OK && !saveAllowed)
         {
             e.Cancel = true;
@@ -237,7 +239,6 @@ internal class BookmarkEditForm : System.Windows.Forms.Form
 			this.okButton.TabIndex = 4;
 			this.okButton.Text = StringDecoder.Decode("ᒸᒴ");
 			this.okButton.UseVisualStyleBackColor = true;
-			this.okButton.Click += new System.EventHandler(this.OnOkClick);
 			// 
 			// cancelButton
 			// 

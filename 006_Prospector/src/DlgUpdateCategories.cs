@@ -110,7 +110,6 @@ namespace ZalvoTra
 			this.btnOk.Name = ᒒ.ᐁ("8.4\u0015\u0011");
 			this.btnOk.TabIndex = 2;
 			this.btnOk.Text = ᒒ.ᐁ("\u0015\u0011");
-			this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
 			// 
 			// btnCancel
 			// 
@@ -190,6 +189,8 @@ namespace ZalvoTra
 
 		private void CheckClose(object sender, CancelEventArgs e)
 		{
+			if (DialogResult == DialogResult.OK)
+				btnOk_Click(sender, e);
 			if (!bOkToClose)
 			{
 				e.Cancel = bOkToClose = true;

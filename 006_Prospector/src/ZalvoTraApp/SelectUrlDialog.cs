@@ -63,7 +63,6 @@ internal class AddressDialog : System.Windows.Forms.Form
     okButton.Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒸᒴ");
     okButton.TabIndex = 2;
     okButton.Text = "OK";
-    okButton.Click += new EventHandler(this.OnOkButtonClicked);
     // 
     // cancelButton
     // 
@@ -144,7 +143,7 @@ internal class AddressDialog : System.Windows.Forms.Form
   }
   private void mMyForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
   {
-  
+    if (DialogResult == DialogResult.OK) OnOkButtonClicked(sender, e);
     if (DialogResult == DialogResult.OK && !doit)
     {
       e.Cancel = true;

@@ -153,7 +153,6 @@ internal class SubmitDialog : System.Windows.Forms.Form
 		this.sendButton.Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒸᒴ");
 		this.sendButton.TabIndex = 7;
 		this.sendButton.Text = StringDecoder.Decode("ᒼᓎᓗᓍ");
-		this.sendButton.Click += new EventHandler(this.OnSendClick);
 		// 
 		// cancelButton
 		// 
@@ -299,6 +298,7 @@ internal class SubmitDialog : System.Windows.Forms.Form
 	{
 		if (this.DialogResult == DialogResult.OK)
 		{
+			this.OnSendClick(a, b);
 			if (!this.isValid)
 			{
 				b.Cancel = true;

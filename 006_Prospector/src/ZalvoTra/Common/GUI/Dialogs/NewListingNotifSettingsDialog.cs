@@ -57,7 +57,6 @@ using System.Text.RegularExpressions;
 			chkHtmlFormat.Checked = m_cfg.NewListingNotifHtml;
 			// wire event handlers
 			chkAuthReqd.CheckedChanged +=new EventHandler(this.chkAuthReqd_CheckedChanged);
-			this.btnOK.Click +=new EventHandler(this.btnOK_Click);
 			this.btnSend.Click +=new EventHandler(this.btnSend_Click);
 			this.btnCancel.Click +=new EventHandler(this.btnCancel_Click);
 			this.btnHelp.Click +=new EventHandler(this.btnHelp_Click);
@@ -455,6 +454,7 @@ using System.Text.RegularExpressions;
 		/// cancelled when the settings failed validation on OK.
 		/// </summary>
 		private void NewListingNotifSettings_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
+			if(this.DialogResult == DialogResult.OK) btnOK_Click(sender, e);
 			e.Cancel = !m_bCloseFormOnCancel;
 			m_bCloseFormOnCancel = true;
 		}
