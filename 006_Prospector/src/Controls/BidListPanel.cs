@@ -204,7 +204,7 @@ internal partial class BidListPanel
 		this.btnChangeBid.FlatStyle = System.Windows.Forms.FlatStyle.System;
 		this.btnChangeBid.Location = new System.Drawing.Point(0, 5);
 		this.btnChangeBid.Name = "btnChangeBid";
-		this.btnChangeBid.Size = new System.Drawing.Size(54, 20);
+		this.btnChangeBid.Size = new System.Drawing.Size(54, 22);
 		this.btnChangeBid.TabIndex = 1;
 		this.btnChangeBid.Text = "Change";
 		if (m_prefs.ServerBidding)
@@ -216,7 +216,7 @@ internal partial class BidListPanel
 		this.btnRetractBid.FlatStyle = System.Windows.Forms.FlatStyle.System;
 		this.btnRetractBid.Location = new System.Drawing.Point(58, 5);
 		this.btnRetractBid.Name = "btnRetractBid";
-		this.btnRetractBid.Size = new System.Drawing.Size(54, 20);
+		this.btnRetractBid.Size = new System.Drawing.Size(54, 22);
 		this.btnRetractBid.TabIndex = 1;
 		this.btnRetractBid.Text = "Stop";
 		this.btnRetractBid.Click += new EventHandler(this.OnRetractBid);
@@ -226,15 +226,15 @@ internal partial class BidListPanel
 		this.btnCleanup.FlatStyle = FlatStyle.System;
 		this.btnCleanup.Location = new System.Drawing.Point(116, 5);
 		this.btnCleanup.Name = "btnCleanup";
-		this.btnCleanup.Size = new System.Drawing.Size(94, 20);
+		this.btnCleanup.Size = new System.Drawing.Size(98, 22);
 		this.btnCleanup.TabIndex = 1;
 		this.btnCleanup.Text = "Remove Passed";
 		this.btnCleanup.Click += new EventHandler(this.OnCleanup);
 
 		this.btnCopyBids.FlatStyle = FlatStyle.System;
-		this.btnCopyBids.Location = new System.Drawing.Point(214, 5);
+		this.btnCopyBids.Location = new System.Drawing.Point(218, 5);
 		this.btnCopyBids.Name = "btnCopyBids";
-		this.btnCopyBids.Size = new System.Drawing.Size(54, 20);
+		this.btnCopyBids.Size = new System.Drawing.Size(54, 22);
 		this.btnCopyBids.TabIndex = 2;
 		this.btnCopyBids.Text = "Copy";
 		this.btnCopyBids.Click += new EventHandler(this.ShowHelp);
