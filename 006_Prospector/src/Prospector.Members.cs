@@ -209,11 +209,27 @@ namespace ZalvoTra
 			wizard.Dispose();
 		}
 
-		// Edit / Edit...: the selected search's filters in the search editor
+		// Edit / Edit...: the selected search's filters in the search editor; a bookmark page's name and address
 		private void OnEditClick(object sender, EventArgs e)
 		{
 			TreeNode tn = searchTree.SelectedNode;
 			Search search = tn == null ? null : tn.Tag as Search;
+			BookmarkPage bp = tn == null ? null : tn.Tag as BookmarkPage;
+			if (bp != null && !IsUpdating())
+			{
+				BookmarkEditForm bdlg = new BookmarkEditForm(bp, searchTree, tn, browser);
+				if (bdlg.ShowDialog(this) == DialogResult.OK)
+				{
+					searchTree.RenameNode(tn, tn.Text = bdlg.GetName());
+					TabPage tpg = (TabPage)((SearchFilter)bp).Tag;
+					tpg.Text = bp.Name;
+					string url = bp.StartPage = bdlg.GetUrl();
+					browser.NavigateTab(tpg, ref url);
+					detailPanel.ShowSearch(bp);
+				}
+				bdlg.Dispose();
+				return;
+			}
 			if (search == null || IsUpdating())
 			{
 				BeepOnce();
