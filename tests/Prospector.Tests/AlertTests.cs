@@ -159,9 +159,8 @@ namespace Prospector.Tests
 			PointNotificationsAtMailServer(main, true);
 		}
 
-		// Help > E-mail Moxie Proxy: Send with no address, then with no message; then with both, twice: Mono's Form
-		// raises Closing (OnClosing: the send, or a cancel while the last check failed) as the button sets DialogResult,
-		// before the button's Click (OnSendClick: the checks), so each check takes effect at the next Send
+		// Help > E-mail Moxie Proxy: Send with no address, then with no message (each check keeps the dialog open); then
+		// with both: sent (were it still open, Cancel)
 		static void EmailMoxieProxy(ZalvoTra.Prospector main)
 		{
 			int step = 0;
@@ -174,7 +173,7 @@ namespace Prospector.Tests
 					Field<TextBox>(form, "subjectTextBox").Text = "Thank you";
 					Field<TextBox>(form, "messageTextBox").Text = "Prospector found my camera.";
 				}
-				Button(form, step > 4 ? "Cancel" : "Send").PerformClick();
+				Button(form, step > 3 ? "Cancel" : "Send").PerformClick();
 				return true;
 			};
 			Field<MenuItem>(main, "menuItem077").PerformClick();

@@ -59,7 +59,7 @@ namespace Prospector.Tests
 		}
 
 		[Fact]
-		public void QuickSearchAndNotificationDialogsCheckTheirFields()
+		public void QuickSearchNotificationAndAddressDialogsCheckTheirFields()
 		{
 			using var session = new Session();
 			string[] lines = session.Run("DialogChecks");
@@ -73,6 +73,9 @@ namespace Prospector.Tests
 			Assert.Contains("message: SMTP mail server to use for sending notifications is not specified", lines);
 			Assert.Contains("message: Email address to send notifications to is not valid", lines);
 			Assert.Contains("message: Error: Input string was not in a correct format.", lines);
+			// the address dialog: no address, then eBay's
+			Assert.Contains("message: The address is invalid.", lines);
+			Assert.Equal("OK http://www.ebay.com/", Session.Line(lines, "address"));
 			// the quick-search entry wizard: no search term, a term not in the page's address, no name
 			Assert.Contains("message: The search term that was used is needed.", lines);
 			Assert.Contains("message: The search term was not found. Please note that this", lines);
@@ -265,6 +268,20 @@ namespace Prospector.Tests
 			dlg.ShowDialog(main);
 			dlg.Dispose();
 
+			// the address dialog (AddressDialog; opened from nowhere too): OK on no address, then (the check keeps it open)
+			// on eBay's; were it still open, Cancel
+			dlg = (Form)Activator.CreateInstance(typeof(ZalvoTra.Prospector).Assembly.GetType("AddressDialog"), "");
+			int step = 0;
+			Answer = form =>
+			{
+				if (form != dlg) return false;
+				if (++step == 2) Field<TextBox>(form, "myBox").Text = "http://www.ebay.com/";
+				Button(form, step > 2 ? "Cancel" : "OK").PerformClick();
+				return true;
+			};
+			Console.WriteLine("address: " + dlg.ShowDialog(main) + " " + dlg.GetType().GetMethod("GetUrl").Invoke(dlg, null));
+			dlg.Dispose();
+
 			// the quick-search entry wizard of customsearchwizard.cs (nothing in the code opens it either), over the
 			// browser tab's page: no search term, a term the page's address lacks, one it has; then no name
 			object browser = Field<object>(main, "browser");
@@ -289,20 +306,26 @@ namespace Prospector.Tests
 		}
 
 		// The new-listing notification settings (NewListingNotifyForm; nothing in the code opens it, so it is shown here):
-		// OK with an empty sender, then the SMTP stand-in's host and port, the test mail, OK.
+		// OK with an empty sender and the SMTP stand-in's host and port; then (the check keeps the dialog open) a sender,
+		// the test mail, OK.
 		static void NotificationSettings(ZalvoTra.Prospector main)
 		{
 			string port = Environment.GetEnvironmentVariable("PROSPECTOR_TEST_SMTP");
 			Form dlg = (Form)Activator.CreateInstance(typeof(ZalvoTra.Prospector).Assembly.GetType("NewListingNotifyForm"), true);
+			int step = 0;
 			Answer = form =>
 			{
 				if (form != dlg) return false;
-				Field<TextBox>(form, "tbFrom").Text = "";
-				Field<TextBox>(form, "tbRecipient").Text = "alerts@example.com";
-				Field<TextBox>(form, "tbSmtpHost").Text = "127.0.0.1";
-				Field<TextBox>(form, "tbSmtpPort").Text = port;
-				Field<CheckBox>(form, "chkHtmlFormat").Checked = false;
-				Button(form, "OK").PerformClick();					// the check: no sender
+				if (++step == 1)
+				{
+					Field<TextBox>(form, "tbFrom").Text = "";
+					Field<TextBox>(form, "tbRecipient").Text = "alerts@example.com";
+					Field<TextBox>(form, "tbSmtpHost").Text = "127.0.0.1";
+					Field<TextBox>(form, "tbSmtpPort").Text = port;
+					Field<CheckBox>(form, "chkHtmlFormat").Checked = false;
+					Button(form, "OK").PerformClick();				// the check: no sender
+					return true;
+				}
 				Field<TextBox>(form, "tbFrom").Text = "me@example.com";
 				Button(form, "Send").PerformClick();
 				Button(form, "OK").PerformClick();

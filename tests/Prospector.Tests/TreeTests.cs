@@ -25,6 +25,20 @@ namespace Prospector.Tests
 		}
 
 		[Fact]
+		public void ABookmarkPageIsNamedPastItsCheckThenEditedAndTheEditIsKept()
+		{
+			using var session = new Session();
+			string[] first = session.Run("TreeBookmark");
+			Assert.Contains("message: Please enter a name.", first);
+			Assert.Equal("eBay Motors", Session.Line(first, "tree"));
+			Assert.EndsWith(",eBay Motors", Session.Line(first, "tabs"));
+
+			string[] second = session.Run("TreeShow");
+			Assert.Equal("eBay Motors", Session.Line(second, "tree"));
+			Assert.Equal("http://motors.ebay.com/", Session.Line(second, "bookmark"));
+		}
+
+		[Fact]
 		public void EditMenuRenamesDisablesCopiesMovesAndDeletesAndTheTreeIsKept()
 		{
 			using var session = new Session();
@@ -169,6 +183,26 @@ namespace Prospector.Tests
 			main.GetType().GetField("lastRefreshAt", TreeDriver.Any).SetValue(main, System.DateTime.MinValue);
 			main.GetType().GetMethod("OnMaintenanceTick", TreeDriver.Any).Invoke(main, new object[] { null, System.EventArgs.Empty });
 			System.Console.WriteLine("tick: " + before + " " + System.IO.File.ReadAllText(file).Contains("Lenses"));
+		}
+
+		// Search > New Bookmark Page: OK with no name (the check keeps the dialog open), then named; Edit on it: a new name and address
+		static void TreeBookmark(ZalvoTra.Prospector main)
+		{
+			string[][] entries = { new[] { "", "http://www.ebay.com/" }, new[] { "eBay home", "http://www.ebay.com/" }, new[] { "eBay Motors", "http://motors.ebay.com/" } };
+			int step = 0;
+			Answer = form =>
+			{
+				if (form.GetType().Name != "BookmarkEditForm" || step == entries.Length) return false;
+				((TextBox)TreeDriver.Get(form, "nameTextBox")).Text = entries[step][0];
+				((TextBox)TreeDriver.Get(form, "urlTextBox")).Text = entries[step++][1];
+				((Button)TreeDriver.Get(form, "okButton")).PerformClick();
+				return true;
+			};
+			TreeDriver.Click(main, "menuItem011");
+			TreeDriver.Select(main, "eBay home");
+			TreeDriver.Click(main, "menuItem030");
+			Answer = null;
+			TreeDriver.PrintTree(main);
 		}
 
 		// the Edit menu and the tree's context menu on pages and groups

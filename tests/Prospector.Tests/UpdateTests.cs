@@ -116,8 +116,14 @@ namespace Prospector.Tests
 		{
 			object settings = Field<object>(main, "settings");
 			settings.GetType().GetProperty("CatCheck").SetValue(settings, DateTime.Now.AddDays(-1));
-			bool updated = false;
-			Answer = form => form is ZalvoTra.DlgUpdateCategories && (updated || (updated = Steps.Click((Button)form.AcceptButton)));
+			int step = 0;	// OK with no category checked (the check keeps the dialog open), then with the main categories
+			Answer = form =>
+			{
+				if (!(form is ZalvoTra.DlgUpdateCategories)) return false;
+				if (++step == 1) Field<CheckBox>(form, "chkPartsAccessories").Checked = Field<CheckBox>(form, "chkCrta").Checked = false;
+				if (step == 2) Field<CheckBox>(form, "chkPartsAccessories").Checked = true;
+				return step > 2 || Steps.Click((Button)form.AcceptButton);
+			};
 			Steps.Call(main, "RunDailyCatalogCheck");
 			Answer = null;
 			var catalog = (ZalvoTra.CategoryCatalog)typeof(ZalvoTra.CategoryCatalog).GetMethod("GetInstance", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
