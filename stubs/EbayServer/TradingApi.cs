@@ -181,11 +181,7 @@ namespace EbayServer
 
 		static bool Matches(XElement it, string query, bool inDescription)
 		{
-			string text = (A(it, "title") + " " + A(it, "subtitle") + (inDescription ? " " + A(it, "description") : "")).ToLowerInvariant();
-			foreach (string word in (query ?? "").ToLowerInvariant().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
-				if (word.StartsWith("-") ? word.Length > 1 && text.Contains(word.Substring(1)) : !text.Contains(word))
-					return false;
-			return true;
+			return WebPages.Matches((A(it, "title") + " " + A(it, "subtitle") + (inDescription ? " " + A(it, "description") : "")).ToLowerInvariant(), query ?? "");
 		}
 
 		internal static bool InCategory(Store s, XElement it, string category)

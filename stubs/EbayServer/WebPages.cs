@@ -134,12 +134,17 @@ namespace EbayServer
 			return "http://cgi.ebay.com/" + Regex.Replace(A(it, "title") ?? "", "[^A-Za-z0-9]+", "-").Trim('-') + "/" + A(it, "id") + "?cmd=ViewItem";
 		}
 
-		/// <summary>The query matches the title (and description with srchdesc=y): all words, -word excluded, "exact phrase", (any|of|these).</summary>
+		/// <summary>The query matches the title (and description with srchdesc=y).</summary>
 		static bool Matches(Store s, XElement it, NameValueCollection f, string query)
 		{
 			if (f["sacat"] != null && f["sacat"] != "-1" && !TradingApi.InCategory(s, it, f["sacat"]))
 				return false;
-			string text = (A(it, "title") + " " + (f["srchdesc"] == "y" ? A(it, "description") : "")).ToLowerInvariant();
+			return Matches((A(it, "title") + " " + (f["srchdesc"] == "y" ? A(it, "description") : "")).ToLowerInvariant(), query);
+		}
+
+		/// <summary>The query matches the (lower case) text: all words, -word excluded, "exact phrase", (any|of|these), -(none|of|these).</summary>
+		internal static bool Matches(string text, string query)
+		{
 			foreach (Match t in Regex.Matches(query.ToLowerInvariant(), @"(-?)(?:\(([^)]*)\)|""([^""]*)""|([^\s()""]+))"))
 			{
 				IEnumerable<string> any = t.Groups[2].Success ? Regex.Matches(t.Groups[2].Value, @"""([^""]*)""|([^\s|,""]+)").Cast<Match>().Select(a => a.Groups[1].Value + a.Groups[2].Value)
