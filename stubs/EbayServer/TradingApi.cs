@@ -277,7 +277,9 @@ namespace EbayServer
 			if (c.Req.Element(ns + "DetailLevel") == null)
 				return answer;
 			int limit = I(c.R("LevelLimit"));
-			var list = section.Elements().Where(k => limit == 0 || Level(c.Store, k) <= limit).ToList();
+			// a site with its own tree in the data (eBay Motors, 100) gets that tree; every other site the data's main tree
+			string site = section.Elements().Any(k => A(k, "site") == c.R("CategorySiteID")) ? c.R("CategorySiteID") : null;
+			var list = section.Elements().Where(k => A(k, "site") == site && (limit == 0 || Level(c.Store, k) <= limit)).ToList();
 			answer.Add(new XElement(ns + "CategoryArray", list.Select(k => new XElement(ns + "Category", E("CategoryID", A(k, "id")),
 				E("CategoryLevel", Level(c.Store, k)), E("CategoryName", A(k, "name")), E("CategoryParentID", A(k, "parent", "parentId") ?? A(k, "id")),
 				E("LeafCategory", !section.Elements().Any(x => A(x, "parent", "parentId") == A(k, "id") && x != k))))));
