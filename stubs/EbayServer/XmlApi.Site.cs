@@ -574,7 +574,7 @@ namespace EbayServer
 		{
 			XElement user = User(c.Store, c.R("RequestUserId"));
 			if (user == null || A(user, "password") != null && A(user, "password") != c.R("RequestPassword"))
-				throw new ApiError(40, "Sorry, the user ID or password you entered is invalid.");
+				throw new ApiError(35, "Sorry, the user ID or password you entered is invalid.");
 			XElement t = NewToken(c.Store, A(user, "id", "userId", "name"));
 			c.Add(new XElement("GetTokenResult", new XElement("Token", A(t, "value")), new XElement("HardExpirationDate", A(t, "expires"))));
 		}

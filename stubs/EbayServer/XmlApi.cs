@@ -151,8 +151,8 @@ namespace EbayServer
 			if (string.IsNullOrEmpty(c.Me)) { c.Me = null; return; }
 			XElement user = User(c.Store, c.Me);
 			string password = user == null ? null : A(user, "password");
-			if (password != null && c.R("RequestPassword") != null && password != c.R("RequestPassword"))
-				throw new ApiError(40, "Sorry, the user ID or password you entered is invalid.");
+			if (user == null || (password != null && c.R("RequestPassword") != null && password != c.R("RequestPassword")))
+				throw new ApiError(35, "Sorry, the user ID or password you entered is invalid.");
 		}
 
 		static readonly string[] TimeNames = { "start", "end", "time", "expires", "created", "modified", "registered", "startTime", "endTime" };

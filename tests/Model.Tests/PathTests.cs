@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Model.Tests
 {
-	// The paths the calls rest on: errors and warnings of a response, a refreshed token, an unreachable server, a missing property.
+	// The paths the calls rest on: errors and warnings of a response, an unknown user refused, a refreshed token, an unreachable server, a missing property.
 	public class PathTests
 	{
 		class ListLog : ILogFile
@@ -30,6 +30,13 @@ namespace Model.Tests
 			var ended = new GetItemCall(s) { ItemId = D.EndedItem };
 			Assert.Equal(D.EndedItem, ended.GetItem().ItemId);
 			Assert.Equal(2, ended.Errors.SeverityCode);
+		}
+
+		[Fact]
+		public void UnknownUserIsRefused()
+		{
+			var e = Assert.Throws<APIException>(() => new GeteBayOfficialTimeCall(Stand.Session("no_such_user")).GeteBayOfficialTime());
+			Assert.Equal((int)APIErrorCode.InvalidUserNameOrPassword, e.Code);
 		}
 
 		[Fact]
