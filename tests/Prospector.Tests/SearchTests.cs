@@ -21,9 +21,13 @@ namespace Prospector.Tests
 			Assert.Equal("Cameras: Canon", Session.Line(lines, "tree"));
 			Assert.StartsWith("New ItemSearch | name,text,", Session.Line(lines, "editor"));
 			Assert.Contains("Cameras & Photo", Session.Line(lines, "editor"));
-			Assert.Equal("3", Session.Line(lines, "found"));
+			// eBay Motors' own categories, not the site's a second time
+			Assert.Contains("Motorcycles (eBay Motors)", Session.Line(lines, "editor"));
+			Assert.DoesNotContain("Digital Cameras (eBay Motors)", Session.Line(lines, "editor"));
+			Assert.Equal("2", Session.Line(lines, "found"));	// "canon" without the words to exclude "powershot"
 			Assert.Matches(@"^http://localhost:\d+/\?pg=Cameras \| Cameras \|", Session.Line(lines, "results"));
 			Assert.Contains("Canon AE-1 Program", Session.Line(lines, "results"));
+			Assert.DoesNotContain("PowerShot", Session.Line(lines, "results"));
 			Assert.Contains("st.cfg", Session.Line(lines, "saved"));
 		}
 
@@ -36,7 +40,7 @@ namespace Prospector.Tests
 			Assert.Equal("All: Store,Hobbit,Seller,Bidder,Film,Captured,Half,Rss,Amazon", Session.Line(lines, "tree"));
 			foreach (string kind in new[] { "Stores", "ProductId", "Seller", "Bidder", "Category", "Captured", "Half", "Rss", "Amazon" })
 				Assert.Contains(lines, l => l.StartsWith("editor: New " + kind + "Search |"));
-			Assert.Equal("Store=2,Hobbit=1,Seller=3,Bidder=7,Film=3,Captured=1,Half=2,Rss=1,Amazon=1", Session.Line(lines, "found"));
+			Assert.Equal("Store=2,Hobbit=1,Seller=3,Bidder=7,Film=5,Captured=1,Half=2,Rss=1,Amazon=1", Session.Line(lines, "found"));
 		}
 
 		[Fact]
@@ -83,12 +87,12 @@ namespace Prospector.Tests
 
 	public static partial class User
 	{
-		// New > Tab Page "Cameras", New > Standard search "Canon" (text "canon") in it, Update Tab Page (F8),
-		// Show Results (F6)
+		// New > Tab Page "Cameras", New > Standard search "Canon" (text "canon", words to exclude "powershot") in it,
+		// Update Tab Page (F8), Show Results (F6)
 		static void StandardSearch(ZalvoTra.Prospector main)
 		{
 			Srch.NewPage(main, "Cameras");
-			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" } });
+			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" }, { "wordsExcl", "powershot" } });
 			Console.WriteLine("tree: " + string.Join(";", Srch.Tree(main).Nodes.Cast<TreeNode>().Select(n => n.Text + ": " + string.Join(",", n.Nodes.Cast<TreeNode>().Select(c => c.Text)))));
 			Srch.Update(main, "menuItem024");
 			Console.WriteLine("found: " + Srch.Found(Srch.Tree(main).Nodes[0].Nodes[0]));
@@ -103,7 +107,7 @@ namespace Prospector.Tests
 			Srch.NewSearch(main, "menuItem016", new Dictionary<string, string> { { "name", "Hobbit" }, { "prodId", "0345339681" } });
 			Srch.NewSearch(main, "menuItem017", new Dictionary<string, string> { { "name", "Seller" }, { "sellers", "bookworm_books" } });
 			Srch.NewSearch(main, "menuItem018", new Dictionary<string, string> { { "name", "Bidder" }, { "bidders", "collector99" } });
-			Srch.NewSearch(main, "menuItem019", new Dictionary<string, string> { { "name", "Film" }, { "category", "35mm SLR" } });
+			Srch.NewSearch(main, "menuItem019", new Dictionary<string, string> { { "name", "Film" }, { "category", "Film Cameras" } });
 			Srch.NewSearch(main, "menuItem020", new Dictionary<string, string> { { "name", "Captured" }, { "url", "http://search.ebay.com/search/search.dll?MfcISAPICommand=GetResult&query=nikon" } });
 			Srch.NewSearch(main, "menuItem022", new Dictionary<string, string> { { "name", "Half" }, { "prodCode", "0345339681" } });
 			Srch.NewSearch(main, "menuItem023", new Dictionary<string, string> { { "name", "Rss" }, { "url", "http://rss.api.ebay.com/ws/rssapi?FeedName=SearchResults&satitle=pentax" } });
