@@ -245,7 +245,14 @@ namespace ZalvoTra
 				RunQuickSearch(kind - SearchKindUrls.Length, text);
 				return;
 			}
-			string url = SearchKindUrls[Math.Max(kind, 0)] + XmlHelper.UrlEncode(text);
+			string url = SearchKindUrls[Math.Max(kind, 0)];
+			if (kind == 1)		// the site's addresses, where SiteContext has them
+				url = SiteContext.ViewItemUrl;
+			else if (kind == 4 || kind == 5)
+				url = (kind == 4 ? SiteContext.CompletedSearchUrl : SiteContext.StoreSearchUrl) + "?query=";
+			url += XmlHelper.UrlEncode(text);
+			if (autoLoadCheckBox.Checked && (kind <= 0 || kind == 4 || kind == 5))	// Include Description (eBay's searches)
+				url += "&srchdesc=y";
 			browser.NavigateCurrent(ref url);
 		}
 

@@ -48,6 +48,9 @@ namespace Prospector.Tests
 			Assert.StartsWith("http://search.ebay.com/search/search.dll?MfcISAPICommand=GetResult&query=nikon | Search: nikon", Session.Line(lines, "eBay Search"));
 			Assert.Contains("Canon AE-1 Program", Session.Line(lines, "Item Number"));
 			Assert.Contains("Harry Potter", Session.Line(lines, "Seller"));
+			Assert.StartsWith("http://search.ebay.com/search/search.dll?MfcISAPICommand=GetResult&query=stickers&srchdesc=y |", Session.Line(lines, "Include Description"));
+			Assert.Contains("Pink Floyd", Session.Line(lines, "Include Description"));	// only its description says stickers
+			Assert.StartsWith("http://cgi.ebay.co.uk/ws/eBayISAPI.dll?ViewItem&item=110000000001 |", Session.Line(lines, "UK item"));
 			Assert.Contains("Nikon FM2", Session.Line(lines, "address"));
 			Assert.StartsWith("http://www.ebay.com/ |", Session.Line(lines, "quick link"));
 			Assert.StartsWith("Camera Finder | http://search.ebay.com/search/search.dll?satitle=leica |", Session.Line(lines, "saved quick search"));
@@ -113,7 +116,8 @@ namespace Prospector.Tests
 			Console.WriteLine("found: " + string.Join(",", Srch.Tree(main).Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text + "=" + Srch.Found(n))));
 		}
 
-		// the quick-search bar (type, query, Search), the address box with Go, the first quick link, an unnamed search
+		// the quick-search bar (type, query, Search; with Include Description ticked), the address box with Go, the first
+		// quick link, an unnamed search; then site UK in Options, and an Item Number quick search
 		static void QuickSearchBar(ZalvoTra.Prospector main)
 		{
 			var types = Field<ComboBox>(main, "bidCombo");
@@ -124,6 +128,11 @@ namespace Prospector.Tests
 				query.Text = q[1];
 				Console.WriteLine(types.Text + ": " + Srch.Browse(main, () => Field<Button>(main, "browseButton").PerformClick()));
 			}
+			Field<CheckBox>(main, "autoLoadCheckBox").Checked = true;
+			types.SelectedIndex = 0;
+			query.Text = "stickers";
+			Console.WriteLine("Include Description: " + Srch.Browse(main, () => Field<Button>(main, "browseButton").PerformClick()));
+			Field<CheckBox>(main, "autoLoadCheckBox").Checked = false;
 			Field<ComboBox>(main, "searchBox").Text = "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000002";
 			Console.WriteLine("address: " + Srch.Browse(main, () => Field<Button>(main, "defaultButton").PerformClick()));
 			Console.WriteLine("quick link: " + Srch.Browse(main, () => Srch.Call<object>(main, "OnQuickFilter1Click", main, EventArgs.Empty)));
@@ -133,6 +142,18 @@ namespace Prospector.Tests
 			Console.WriteLine("saved quick search: " + types.Text + " | " + Srch.Browse(main, () => Field<Button>(main, "browseButton").PerformClick()));
 			Srch.NewPage(main, "Cameras");
 			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "text", "canon" } });
+			Answer = form =>
+			{
+				if (form.GetType().Name != "PreferencesForm") return false;
+				Choose(Fields(form)["SelectedSite"], "UK");
+				Button(form, "OK").PerformClick();
+				return true;
+			};
+			MenuItem(main, "Prospector &Options...").PerformClick();
+			Answer = null;
+			types.SelectedIndex = 1;
+			query.Text = "110000000001";
+			Console.WriteLine("UK item: " + Srch.Browse(main, () => Field<Button>(main, "browseButton").PerformClick()));
 		}
 
 		// page "Cameras" with the searches Canon and Nikon; Update All (F7) with Nikon selected; Update Tab Page (F8);
