@@ -18,12 +18,13 @@ namespace Prospector.Tests
 			using var session = new Session();
 			string[] lines = session.Run("StandardSearch");
 
-			Assert.Equal("Cameras: Canon", Session.Line(lines, "tree"));
-			Assert.StartsWith("New ItemSearch | name,text,", Session.Line(lines, "editor"));
-			Assert.Contains("Cameras & Photo", Session.Line(lines, "editor"));
-			Assert.Equal("3", Session.Line(lines, "found"));
+			Assert.Equal("Cameras: Canon,Pentax", Session.Line(lines, "tree"));
+			Assert.StartsWith("editor: New ItemSearch | name,text,", lines.First(l => l.StartsWith("editor: ")));
+			Assert.Contains("Cameras & Photo", lines.First(l => l.StartsWith("editor: ")));
+			Assert.Equal("Canon=3,Pentax=1", Session.Line(lines, "found"));	// the editor's currency: all, as the search's own
 			Assert.Matches(@"^http://localhost:\d+/\?pg=Cameras \| Cameras \|", Session.Line(lines, "results"));
 			Assert.Contains("Canon AE-1 Program", Session.Line(lines, "results"));
+			Assert.Contains("Pentax K1000", Session.Line(lines, "results"));
 			Assert.Contains("st.cfg", Session.Line(lines, "saved"));
 		}
 
@@ -86,15 +87,16 @@ namespace Prospector.Tests
 
 	public static partial class User
 	{
-		// New > Tab Page "Cameras", New > Standard search "Canon" (text "canon") in it, Update Tab Page (F8),
-		// Show Results (F6)
+		// New > Tab Page "Cameras", New > Standard search "Canon" (text "canon") in it, and "Pentax" (a listing in
+		// euros), Update Tab Page (F8), Show Results (F6)
 		static void StandardSearch(ZalvoTra.Prospector main)
 		{
 			Srch.NewPage(main, "Cameras");
 			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" } });
+			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Pentax" }, { "text", "pentax" } });
 			Console.WriteLine("tree: " + string.Join(";", Srch.Tree(main).Nodes.Cast<TreeNode>().Select(n => n.Text + ": " + string.Join(",", n.Nodes.Cast<TreeNode>().Select(c => c.Text)))));
 			Srch.Update(main, "menuItem024");
-			Console.WriteLine("found: " + Srch.Found(Srch.Tree(main).Nodes[0].Nodes[0]));
+			Console.WriteLine("found: " + string.Join(",", Srch.Tree(main).Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text + "=" + Srch.Found(n))));
 			Console.WriteLine("results: " + Srch.Show(main, "menuItem029"));
 		}
 

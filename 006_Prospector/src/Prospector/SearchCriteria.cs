@@ -135,7 +135,7 @@ namespace ZalvoTra
 			Check("payPal", "PayPal only", false);
 			Choice("regRestr", "Region", ItemSearch.eRegRestr.None);
 			Choice("country", "Country", CountryCodeType.US);
-			Choice("currency", "Currency", CurrencyCodeType.USD);
+			Choice("currency", "Currency", kind == AppPaths.SearchSource.ItemSearch ? CurrencyCodeType.ALL : CurrencyCodeType.USD);	// the search's own default
 			Choice("site", "Search site", default(ItemSearch.eSearchSite));
 			Choice("sellerRestr", "Seller restriction", ItemSearch.eSellerRestr.None);
 			TextField("sellers", "Sellers", "");
