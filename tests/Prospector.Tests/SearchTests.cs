@@ -18,16 +18,19 @@ namespace Prospector.Tests
 			using var session = new Session();
 			string[] lines = session.Run("StandardSearch");
 
-			Assert.Equal("Cameras: Canon", Session.Line(lines, "tree"));
-			Assert.StartsWith("New ItemSearch | name,text,", Session.Line(lines, "editor"));
-			Assert.Contains("Cameras & Photo", Session.Line(lines, "editor"));
+			string editor = lines.First(l => l.StartsWith("editor: "));
+			Assert.Equal("Cameras: Canon,Pentax", Session.Line(lines, "tree"));
+			Assert.StartsWith("editor: New ItemSearch | name,text,", editor);
+			Assert.Contains("Cameras & Photo", editor);
 			// eBay Motors' own categories, not the site's a second time
-			Assert.Contains("Motorcycles (eBay Motors)", Session.Line(lines, "editor"));
-			Assert.DoesNotContain("Digital Cameras (eBay Motors)", Session.Line(lines, "editor"));
-			Assert.Equal("2", Session.Line(lines, "found"));	// "canon" without the words to exclude "powershot"
+			Assert.Contains("Motorcycles (eBay Motors)", editor);
+			Assert.DoesNotContain("Digital Cameras (eBay Motors)", editor);
+			// "canon" without the words to exclude "powershot"; the editor's currency: all, as the search's own
+			Assert.Equal("Canon=2,Pentax=1", Session.Line(lines, "found"));
 			Assert.Matches(@"^http://localhost:\d+/\?pg=Cameras \| Cameras \|", Session.Line(lines, "results"));
 			Assert.Contains("Canon AE-1 Program", Session.Line(lines, "results"));
 			Assert.DoesNotContain("PowerShot", Session.Line(lines, "results"));
+			Assert.Contains("Pentax K1000", Session.Line(lines, "results"));
 			Assert.Contains("st.cfg", Session.Line(lines, "saved"));
 		}
 
@@ -52,6 +55,9 @@ namespace Prospector.Tests
 			Assert.StartsWith("http://search.ebay.com/search/search.dll?MfcISAPICommand=GetResult&query=nikon | Search: nikon", Session.Line(lines, "eBay Search"));
 			Assert.Contains("Canon AE-1 Program", Session.Line(lines, "Item Number"));
 			Assert.Contains("Harry Potter", Session.Line(lines, "Seller"));
+			Assert.StartsWith("http://search.ebay.com/search/search.dll?MfcISAPICommand=GetResult&query=stickers&srchdesc=y |", Session.Line(lines, "Include Description"));
+			Assert.Contains("Pink Floyd", Session.Line(lines, "Include Description"));	// only its description says stickers
+			Assert.StartsWith("http://cgi.ebay.co.uk/ws/eBayISAPI.dll?ViewItem&item=110000000001 |", Session.Line(lines, "UK item"));
 			Assert.Contains("Nikon FM2", Session.Line(lines, "address"));
 			Assert.StartsWith("http://www.ebay.com/ |", Session.Line(lines, "quick link"));
 			Assert.StartsWith("Camera Finder | http://search.ebay.com/search/search.dll?satitle=leica |", Session.Line(lines, "saved quick search"));
@@ -87,15 +93,16 @@ namespace Prospector.Tests
 
 	public static partial class User
 	{
-		// New > Tab Page "Cameras", New > Standard search "Canon" (text "canon", words to exclude "powershot") in it,
-		// Update Tab Page (F8), Show Results (F6)
+		// New > Tab Page "Cameras", New > Standard search "Canon" (text "canon", words to exclude "powershot") in it, and
+		// "Pentax" (a listing in euros), Update Tab Page (F8), Show Results (F6)
 		static void StandardSearch(ZalvoTra.Prospector main)
 		{
 			Srch.NewPage(main, "Cameras");
 			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" }, { "wordsExcl", "powershot" } });
+			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Pentax" }, { "text", "pentax" } });
 			Console.WriteLine("tree: " + string.Join(";", Srch.Tree(main).Nodes.Cast<TreeNode>().Select(n => n.Text + ": " + string.Join(",", n.Nodes.Cast<TreeNode>().Select(c => c.Text)))));
 			Srch.Update(main, "menuItem024");
-			Console.WriteLine("found: " + Srch.Found(Srch.Tree(main).Nodes[0].Nodes[0]));
+			Console.WriteLine("found: " + string.Join(",", Srch.Tree(main).Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text + "=" + Srch.Found(n))));
 			Console.WriteLine("results: " + Srch.Show(main, "menuItem029"));
 		}
 
@@ -117,7 +124,8 @@ namespace Prospector.Tests
 			Console.WriteLine("found: " + string.Join(",", Srch.Tree(main).Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text + "=" + Srch.Found(n))));
 		}
 
-		// the quick-search bar (type, query, Search), the address box with Go, the first quick link, an unnamed search
+		// the quick-search bar (type, query, Search; with Include Description ticked), the address box with Go, the first
+		// quick link, an unnamed search; then site UK in Options, and an Item Number quick search
 		static void QuickSearchBar(ZalvoTra.Prospector main)
 		{
 			var types = Field<ComboBox>(main, "bidCombo");
@@ -128,6 +136,11 @@ namespace Prospector.Tests
 				query.Text = q[1];
 				Console.WriteLine(types.Text + ": " + Srch.Browse(main, () => Field<Button>(main, "browseButton").PerformClick()));
 			}
+			Field<CheckBox>(main, "autoLoadCheckBox").Checked = true;
+			types.SelectedIndex = 0;
+			query.Text = "stickers";
+			Console.WriteLine("Include Description: " + Srch.Browse(main, () => Field<Button>(main, "browseButton").PerformClick()));
+			Field<CheckBox>(main, "autoLoadCheckBox").Checked = false;
 			Field<ComboBox>(main, "searchBox").Text = "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000002";
 			Console.WriteLine("address: " + Srch.Browse(main, () => Field<Button>(main, "defaultButton").PerformClick()));
 			Console.WriteLine("quick link: " + Srch.Browse(main, () => Srch.Call<object>(main, "OnQuickFilter1Click", main, EventArgs.Empty)));
@@ -137,6 +150,18 @@ namespace Prospector.Tests
 			Console.WriteLine("saved quick search: " + types.Text + " | " + Srch.Browse(main, () => Field<Button>(main, "browseButton").PerformClick()));
 			Srch.NewPage(main, "Cameras");
 			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "text", "canon" } });
+			Answer = form =>
+			{
+				if (form.GetType().Name != "PreferencesForm") return false;
+				Choose(Fields(form)["SelectedSite"], "UK");
+				Button(form, "OK").PerformClick();
+				return true;
+			};
+			MenuItem(main, "Prospector &Options...").PerformClick();
+			Answer = null;
+			types.SelectedIndex = 1;
+			query.Text = "110000000001";
+			Console.WriteLine("UK item: " + Srch.Browse(main, () => Field<Button>(main, "browseButton").PerformClick()));
 		}
 
 		// page "Cameras" with the searches Canon and Nikon; Update All (F7) with Nikon selected; Update Tab Page (F8);
