@@ -226,8 +226,9 @@ namespace Prospector.Tests
 			Console.WriteLine("registered: " + Steps.Call(Field<object>(main, "listManager"), "IsRegistered"));
 		}
 
-		// Tools > Renew eBay Authorization: the user signs in at the address the wizard shows (in a browser of its own:
-		// here posted as plain http through the proxy, which carries no https), then Next fetches the token, Finish keeps it
+		// Tools > Renew eBay Authorization: the user clicks Authorize on eBay, signs in at the address the wizard shows (in a
+		// browser of its own: here posted as plain http through the proxy, which carries no https), Next fetches the token,
+		// Finish keeps it
 		static void Authorize(ZalvoTra.Prospector main)
 		{
 			var user = (ZalvoTra.eBayUser)typeof(ZalvoTra.eBayUser).GetMethod("GetCurrent", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
@@ -238,6 +239,8 @@ namespace Prospector.Tests
 				if (form.GetType().Name != "ActivationWizardForm" || answered)
 					return answered && form.GetType().Name == "ActivationWizardForm";
 				answered = true;
+				Buttons(form).First(b => b.Text == "&Next >").PerformClick();
+				Buttons(form).First(b => b.Name == "btnAuth").PerformClick();	// opens the sign-in address (its own browser)
 				string address = Controls(form).OfType<TextBox>().First(t => t.Name == "tbAuthUrl").Text;
 				using (var web = new System.Net.WebClient())
 				{
@@ -245,8 +248,7 @@ namespace Prospector.Tests
 					web.UploadString("http" + address.Substring(5), "runame=MoxieProxy.Prospector&sid="
 						+ System.Text.RegularExpressions.Regex.Match(address, "sid=([^&]+)").Groups[1].Value + "&userid=bargainhunter&pass=secret");
 				}
-				Buttons(form).First(b => b.Text == "&Next >").PerformClick();
-				Buttons(form).First(b => b.Text == "&Next >").PerformClick();
+				Buttons(form).First(b => b.Text == "&Next >").PerformClick();	// fetches the token
 				Buttons(form).First(b => b.Text == "&Finish").PerformClick();
 				return true;
 			};

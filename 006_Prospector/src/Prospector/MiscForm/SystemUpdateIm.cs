@@ -336,7 +336,7 @@ internal partial class ActivationWizardForm : Form
         catch (Exception)
         {
         }
-        wizardPage1.NextButtonEnabled = ActiproSoftware.Wizard.WizardButtonEnabledDefault.False;
+        wizardPage1.NextButtonEnabled = ActiproSoftware.Wizard.WizardButtonEnabledDefault.True;
     }
 
     private void cancelButton_Click(object sender, EventArgs e)
