@@ -37,8 +37,13 @@ namespace ZalvoTra
 			if (settings.InitialRun && !listManager.IsRegistered())
 			{
 				RegistrationWizardForm dlg = new RegistrationWizardForm(listManager);
-				dlg.ShowDialog(this);
+				DialogResult result = dlg.ShowDialog(this);
 				dlg.Dispose();
+				if (result == DialogResult.Cancel)
+				{
+					Close();	// the wizard's Cancel quits, as it says (the normal exit: the settings are saved)
+					return;
+				}
 			}
 			// then the maker's update, the daily category check and the automatic update at its frequency
 			// (ResetUpdateTimer when it changes)

@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Prospector.Tests
@@ -33,6 +36,39 @@ namespace Prospector.Tests
 			Assert.Equal("1000x700", Session.Line(second, "size"));
 			Assert.Equal(Session.Line(first, "bars"), Session.Line(second, "bars"));
 			Assert.Matches(@"^http://localhost:\d+/\?pg=Watch \| Watched items$", Session.Line(second, "browser"));
+		}
+
+		[Fact]
+		public void CancelOfTheFirstRunWizardClosesTheProgramAndTheNextStartHasNoWizard()
+		{
+			using var session = new Session();
+			string[] first = session.Run("CancelSetup");
+			Assert.Contains(first, l => l.StartsWith("message: Prospector cannot run without completing the"));
+			Assert.Equal("False", Session.Line(first, "went on"));	// closed at the wizard, its start not gone on
+			Assert.Contains("p.cfg", Session.Line(first, "saved").Split(','));	// the normal exit: the settings saved
+
+			string[] second = session.Run("second");
+			Assert.DoesNotContain("dialog: RegistrationWizardForm", second);
+			Assert.Equal("Watched items - Prospector", Session.Line(second, "title"));	// the window runs
+		}
+	}
+
+	public static partial class User
+	{
+		// the first run's Setup wizard cancelled, its "Confirm exit" answered Yes (the first button); the window's closing
+		// tells whether the start went on past the wizard (its last step, the poll timer)
+		static void CancelSetup()
+		{
+			Answer = form =>
+			{
+				if (form.GetType().Name != "RegistrationWizardForm")
+					return false;
+				Answer = null;
+				Application.OpenForms.OfType<ZalvoTra.Prospector>().First().Closed += (s, e) => Console.WriteLine("went on: " + (Field<object>(s, "pollTimer") != null));
+				Buttons(form).First(b => b.Text == "&Next >").PerformClick();	// the welcome page has no Cancel
+				Buttons(form).First(b => b.Text == "Cancel").PerformClick();
+				return true;
+			};
 		}
 	}
 }

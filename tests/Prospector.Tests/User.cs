@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace Prospector.Tests
 {
 	// A user of Prospector, in a process of its own (User.exe MODE): runs Prospector's Main, answers each message box
-	// with its first button, closes every other dialog (the first-run registration wizard) unless the scenario's Answer
+	// with its first button, closes every other dialog (finishes the first-run wizard) unless the scenario's Answer
 	// takes it, and prints "dialog: X" and "message: ...". Once the main window shows its start page: in first|second it
 	// prints what the window shows ("menus: ...", "bars: ...", "tree: ...", "browser: URL | title", "size: WxH"; first
 	// then resizes it); any other MODE is a scenario, a method MODE(Prospector) of this class (in the test's own file),
@@ -28,6 +28,8 @@ namespace Prospector.Tests
 		public static int Main(string[] args)
 		{
 			mode = args[0];
+			// a scenario of the start itself (a method MODE() of this class) sets its answers before Main runs
+			typeof(User).GetMethod(mode, BindingFlags.NonPublic | BindingFlags.Static, null, Type.EmptyTypes, null)?.Invoke(null, null);
 			// Mono fires no timer whose Tick is still running: scenarios and answers run through BeginInvoke, so that
 			// this timer stays free for the dialogs opened meanwhile
 			var timer = new Timer { Interval = 200 };
@@ -49,11 +51,11 @@ namespace Prospector.Tests
 		}
 
 		/// <summary>Answers a modal dialog, also while a scenario waits in one; true when there was one. Message boxes
-		/// first: one may stand over a dialog, which cannot close before it.</summary>
+		/// first, the newest first: one may stand over a dialog or another message box, which cannot close before it.</summary>
 		static bool Dialog()
 		{
 			List<Form> modal = Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList();
-			Form form = modal.Where(f => !answering.Contains(f)).OrderBy(f => f.GetType().GetField("msgbox_text", Private) == null).FirstOrDefault();
+			Form form = modal.Where(f => !answering.Contains(f)).Reverse().OrderBy(f => f.GetType().GetField("msgbox_text", Private) == null).FirstOrDefault();
 			if (form == null)
 				return modal.Count > 0;
 			FieldInfo text = form.GetType().GetField("msgbox_text", Private);
@@ -68,6 +70,8 @@ namespace Prospector.Tests
 						return;
 					if (text != null)
 						Buttons(form).First(b => b.Visible).PerformClick();
+					else if (form.GetType().Name == "RegistrationWizardForm")
+						form.DialogResult = DialogResult.OK;	// finished (no key: the program runs unregistered), so that it goes on
 					else
 						form.Close();
 				}
