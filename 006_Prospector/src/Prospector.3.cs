@@ -635,7 +635,7 @@ namespace ZalvoTra {
 				}
 				Logger.LogFatal(StringDecoder.Decode("ᒪᓞᓝᓘᒾᓙᓍᓊᓝᓎᒬᓊᓕᓕᓋᓊᓌᓔ"));
 				lastUpdateCheck = DateTime.Now;
-				this.RunUpdate();
+				this.StartWorkerThread(new UpdateTask(this.UpdateAllPages));
 			}
 		}
 

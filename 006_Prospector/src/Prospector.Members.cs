@@ -354,9 +354,24 @@ namespace ZalvoTra
 			}
 			finally
 			{
-				SetUpdating(false);
-				NotifyUpdateComplete(null, null, false, false);
+				FinishWorker(browser.SelectedTab);
 			}
+		}
+
+		// the automatic update (RunAutoUpdate): the searches of each enabled tab page, as Update Tab Page (F8) runs them
+		private void UpdateAllPages()
+		{
+			bool found = false;
+			foreach (TreeNode pageNode in searchTree.Nodes)
+			{
+				SearchFilter page = (SearchFilter)pageNode.Tag;
+				if (page.Enabled)
+				{
+					UpdateResultPage(page, (TabPage)page.Tag);
+					found |= haveNewListings;
+				}
+			}
+			haveNewListings = found;
 		}
 
 		// updates the searches of one tab page (the thread's argument)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -56,13 +57,14 @@ namespace Prospector.Tests
 		}
 
 		[Fact]
-		public void AutoUpdateRunsOnItsTimerOnlyWhenEnabledAndWaitsAfterASuspend()
+		public void AutoUpdateRunsTheEnabledSearchesOnItsTimerOnlyWhenOnAndWaitsAfterASuspend()
 		{
 			using var session = new Session();
 			string[] lines = session.Run("AutoUpdate");
 			Assert.Equal("True", Session.Line(lines, "timer"));
 			Assert.Equal("False", Session.Line(lines, "off"));
 			Assert.Equal("True", Session.Line(lines, "on"));
+			Assert.Equal("Canon=3,Nikon=0", Session.Line(lines, "found"));	// the page "Off" is disabled
 			Assert.Equal("True False", Session.Line(lines, "pending"));	// after Suspend, after Resume
 		}
 
@@ -132,9 +134,16 @@ namespace Prospector.Tests
 		}
 
 
-		// the poll timer made at the start; its tick with the automatic update off, then on; a suspend and a resume
+		// pages "Cameras" (search Canon) and "Off" (Nikon, the page disabled); the poll timer made at the start; its tick
+		// with the automatic update off, then on: what the searches found; a suspend and a resume
 		static void AutoUpdate(ZalvoTra.Prospector main)
 		{
+			Srch.NewPage(main, "Cameras");
+			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" } });
+			Srch.NewPage(main, "Off");
+			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Nikon" }, { "text", "nikon" } }, 1);
+			TreeNode[] pages = Srch.Tree(main).Nodes.Cast<TreeNode>().ToArray();
+			((ZalvoTra.SearchFilter)pages[1].Tag).Enabled = false;
 			var timer = (System.Threading.Timer)Field<object>(main, "pollTimer");
 			Console.WriteLine("timer: " + (timer != null));
 			object settings = Field<object>(main, "settings");
@@ -145,7 +154,8 @@ namespace Prospector.Tests
 				timer.Change(0, Timeout.Infinite);
 				Console.WriteLine((on ? "on: " : "off: ") + WaitFor(() => (DateTime)Field<object>(main, "lastUpdateCheck") != DateTime.MinValue, on ? 30 : 3));
 			}
-			WaitFor(() => (bool)Field<object>(main, "isInitialized"), 30);	// the update's last step
+			WaitFor(() => Srch.Found(pages[0].Nodes[0]) > 0 && !Srch.Call<bool>(main, "IsUpdating") && !Field<Thread>(main, "monitorThread").IsAlive, 120);
+			Console.WriteLine("found: " + string.Join(",", pages.Select(p => p.Nodes[0].Text + "=" + Srch.Found(p.Nodes[0]))));
 			string pending = "";
 			foreach (var mode in new[] { Microsoft.Win32.PowerModes.Suspend, Microsoft.Win32.PowerModes.Resume })
 			{
