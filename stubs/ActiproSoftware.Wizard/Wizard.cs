@@ -37,6 +37,7 @@ namespace ActiproSoftware.Wizard {
 
         public Wizard() {
             pages = new WizardPageCollection(this);
+            Dock = DockStyle.Fill;  // it fills the dialog it sits on (the forms give it no Dock), its button row at the bottom
             buttonRow.Dock = DockStyle.Bottom;
             buttonRow.Height = 38;
             Button[] buttons = { helpButton, backButton, nextButton, finishButton, cancelButton };
