@@ -136,6 +136,9 @@ namespace AxSHDocVw
             Controls.Add(view);
         }
 
+        /// <summary>Lays the view out again once made: Mono's TextBox takes back its first height when its window is made (a tab page shown later).</summary>
+        protected override void OnCreateControl() { base.OnCreateControl(); PerformLayout(); }
+
         public void BeginInit() { }
         public void EndInit() { }
 
