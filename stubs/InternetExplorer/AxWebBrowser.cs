@@ -287,6 +287,7 @@ namespace AxSHDocVw
                 using (WebResponse response = request.GetResponse())
                 {
                     page.Url = response.ResponseUri.AbsoluteUri;
+                    if (response is HttpWebResponse) page.Status = (int)((HttpWebResponse)response).StatusCode;
                     ReadBody(response, page);
                 }
             }
@@ -340,16 +341,13 @@ namespace AxSHDocVw
             if (id != navigation)
                 return;
             pending = null;
-            if (page.Status >= 400 || page.Status < 0)
+            var error = new DWebBrowserEvents2_NavigateErrorEvent(this, page.Url, null, page.Status, false);
+            if ((page.Status >= 400 || page.Status < 0) && NavigateError != null) NavigateError(this, error);
+            if (error.cancel || id != navigation || page.Status == 204)    // 204 No Content: the page shown stays, as in IE
             {
-                var error = new DWebBrowserEvents2_NavigateErrorEvent(this, page.Url, null, page.Status, false);
-                if (NavigateError != null) NavigateError(this, error);
-                if (error.cancel || id != navigation)
-                {
-                    readyState = tagREADYSTATE.READYSTATE_COMPLETE;
-                    if (DownloadComplete != null) DownloadComplete(this, EventArgs.Empty);
-                    return;
-                }
+                readyState = tagREADYSTATE.READYSTATE_COMPLETE;
+                if (DownloadComplete != null) DownloadComplete(this, EventArgs.Empty);
+                return;
             }
             Progress(ProgressMax / 2);
             document = new HTMLDocument(this, page.Url, page.Html);
