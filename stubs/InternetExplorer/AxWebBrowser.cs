@@ -107,6 +107,7 @@ namespace AxSHDocVw
         private readonly TextBox view = new TextBox();
         private readonly List<string> history = new List<string>();
         private int historyIndex = -1;
+        private int travelTo = -1;  // the history entry that a Back or Forward under way goes to: the next move counts from it
         private int navigation;
         private WebRequest pending;
         private HTMLDocument document;
@@ -160,8 +161,8 @@ namespace AxSHDocVw
             Go(URL, Flags is int ? (int)Flags : 0, TargetFrameName as string, PostData as byte[], Headers as string, -1);
         }
 
-        public void GoBack() { if (historyIndex > 0) Go(history[historyIndex - 1], 0, null, null, null, historyIndex - 1); }
-        public void GoForward() { if (historyIndex < history.Count - 1) Go(history[historyIndex + 1], 0, null, null, null, historyIndex + 1); }
+        public void GoBack() { int at = travelTo >= 0 ? travelTo : historyIndex; if (at > 0) Go(history[at - 1], 0, null, null, null, at - 1); }
+        public void GoForward() { int at = travelTo >= 0 ? travelTo : historyIndex; if (at < history.Count - 1) Go(history[at + 1], 0, null, null, null, at + 1); }
 
         /// <summary>IE's Refresh: the page shown is loaded again (the control's repaint is Control.Refresh).</summary>
         public new void Refresh() { if (historyIndex >= 0 && historyIndex < history.Count) Go(history[historyIndex], 0, null, null, null, historyIndex); }
@@ -174,6 +175,7 @@ namespace AxSHDocVw
             WebRequest request = pending;
             Interlocked.Increment(ref navigation);
             pending = null;
+            travelTo = -1;
             if (request != null)
             {
                 request.Abort();
@@ -210,6 +212,7 @@ namespace AxSHDocVw
             if (before.cancel)
                 return;
             Stop();
+            travelTo = historyAt;
             int id = navigation;
             readyState = tagREADYSTATE.READYSTATE_LOADING;
             if (DownloadBegin != null) DownloadBegin(this, EventArgs.Empty);
@@ -341,6 +344,7 @@ namespace AxSHDocVw
             if (id != navigation)
                 return;
             pending = null;
+            travelTo = -1;
             var error = new DWebBrowserEvents2_NavigateErrorEvent(this, page.Url, null, page.Status, false);
             if ((page.Status >= 400 || page.Status < 0) && NavigateError != null) NavigateError(this, error);
             if (error.cancel || id != navigation || page.Status == 204)    // 204 No Content: the page shown stays, as in IE
