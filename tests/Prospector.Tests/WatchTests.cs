@@ -58,6 +58,25 @@ namespace Prospector.Tests
 			Assert.Matches(@"^listed  \| http://localhost:\d+/\?pg=cameras&1=\d+$", Session.Line(lines, "hidden box checked"));
 		}
 
+		// issue 26: a new tab page's results fill it; a row's Watch link (answered 204) is not sent again by Refresh
+		[Fact]
+		public void NewTabResultsFillItAndARowLinkStaysDoneOnRefresh()
+		{
+			using var session = Start();
+			string[] lines = session.Run("WatchByLink");
+			Assert.Equal("True", Session.Line(lines, "text fills tab"));
+			Assert.Equal("True", Session.Line(lines, "watched"));
+			Assert.Equal("True | 110000000001,110000000008,110000000006", Session.Line(lines, "after refresh"));
+		}
+
+		// issue 26: the Back list's entry two back goes back two entries
+		[Fact]
+		public void BackListGoesBackTheEntriesChosen()
+		{
+			using var session = new Session();
+			Assert.Equal("http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000002", Session.Line(session.Run("BackTwo"), "back two"));
+		}
+
 		[Fact]
 		public void NotesAndHighlightsOfAnItem()
 		{
@@ -258,6 +277,36 @@ namespace Prospector.Tests
 			hiddenCheck.Checked = true;
 			WatchDriver.Show(main, () => WatchDriver.W(main, "OnSearchPageChanged", hiddenCheck, EventArgs.Empty));
 			Console.WriteLine("hidden box checked: listed " + WatchDriver.Ids(WatchDriver.Page(main)) + " | " + WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedUrl"));
+		}
+
+		// a new page with a search, updated, its results shown in its tab (made while hidden); its first item watched by
+		// the row's Watch link, then the tab refreshed
+		static void WatchByLink(ZalvoTra.Prospector main)
+		{
+			Srch.NewPage(main, "Cameras");
+			Srch.NewSearch(main, "menuItem014", new System.Collections.Generic.Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" } });
+			Srch.Update(main, "menuItem024", 0);
+			WatchDriver.SelectPage(main, 0);
+			WatchDriver.Show(main, () => ((MenuItem)WatchDriver.W(main, "menuItem029")).PerformClick());
+			var browser = (AxSHDocVw.AxWebBrowser)WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedBrowser");
+			Console.WriteLine("text fills tab: " + (browser.Controls[0].Height == browser.ClientSize.Height && browser.Height > 100));
+			string link = System.Text.RegularExpressions.Regex.Match(WatchDriver.Page(main), @"href=""([^""]*fn=w&(?:amp;)?id=110000000001)""").Groups[1].Value.Replace("&amp;", "&");
+			WatchDriver.Go(main, link);
+			object list = WatchDriver.W(main, "watchList");
+			Console.WriteLine("watched: " + WatchDriver.W(list, "ContainsItem", "110000000001"));
+			WatchDriver.Toolbar(main, "btnRefresh");
+			WaitFor(() => false, 3);
+			Console.WriteLine("after refresh: " + WatchDriver.W(list, "ContainsItem", "110000000001") + " | " + WatchDriver.Ids(WatchDriver.Page(main)));
+		}
+
+		// three item pages in the tab, then the second entry of the toolbar's Back list (two back)
+		static void BackTwo(ZalvoTra.Prospector main)
+		{
+			foreach (string id in new[] { "110000000002", "110000000003", "110000000004" })
+				WatchDriver.Go(main, "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=" + id);
+			object browser = WatchDriver.W(main, "browser");
+			WatchDriver.Show(main, () => WatchDriver.W(browser, "IsCommandEnabled", -2));
+			Console.WriteLine("back two: " + WatchDriver.W(browser, "SelectedUrl"));
 		}
 
 		// a note to an item from the toolbar's Notes, and again from the Notes link of the watch list page; a highlight
