@@ -41,8 +41,6 @@ namespace ZalvoTra
                 barManager.LoadDefinition(Application.StartupPath + StringDecoder.Decode("ᓅᓍᓎᓏᓗᒗᓍᓗᓋ"));
             }
             barManager.ContainerLoadControl += OnContainerLoadControl;
-            barManager.PopupContainerLoad += OnPopupOpening;
-            barManager.PopupContainerUnload += OnPopupItemApply;
             //MESSAGE
             barManager.ItemClick += OnToolbarItemClick;
 
