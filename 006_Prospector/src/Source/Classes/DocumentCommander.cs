@@ -14,7 +14,7 @@ internal class DocumentCommander
 
     readonly AxWebBrowser browser;
     readonly List<Entry> log = new List<Entry>();
-    int current = -1;
+    int current = -1, target = -1;  // target: the entry that GoToHistory goes to
 
     internal DocumentCommander(AxWebBrowser browser)
     {
@@ -23,6 +23,8 @@ internal class DocumentCommander
         {
             string url = e.uRL as string;
             if (url == null || url == "about:blank") return;
+            int to = target; target = -1;
+            if (to >= 0 && to < log.Count && log[to].Url == url) { current = to; return; }
             if (current >= 0 && current < log.Count && log[current].Url == url) return;
             if (current + 1 < log.Count && log[current + 1].Url == url) { current++; return; }
             if (current > 0 && log[current - 1].Url == url) { current--; return; }
@@ -36,6 +38,7 @@ internal class DocumentCommander
     // steps < 0 go back, > 0 go forward
     internal void GoToHistory(int steps)
     {
+        target = current + steps;
         for (; steps < 0; steps++) browser.GoBack();
         for (; steps > 0; steps--) browser.GoForward();
     }
