@@ -69,12 +69,14 @@ namespace Prospector.Tests
 			Assert.Equal("True | 110000000001,110000000008,110000000006", Session.Line(lines, "after refresh"));
 		}
 
-		// issue 26: the Back list's entry two back goes back two entries
+		// issue 26: the Back list's second row goes back two entries, and the Back list then holds the entries behind
 		[Fact]
 		public void BackListGoesBackTheEntriesChosen()
 		{
 			using var session = new Session();
-			Assert.Equal("http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000002", Session.Line(session.Run("BackTwo"), "back two"));
+			string[] lines = session.Run("BackTwo");
+			Assert.Equal("http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000003", Session.Line(lines, "back two"));
+			Assert.Equal("/ws/eBayISAPI.dll?ViewItem&item=110000000002,/?pg=Watch", Session.Line(lines, "back list"));	// then the start page
 		}
 
 		[Fact]
@@ -299,14 +301,20 @@ namespace Prospector.Tests
 			Console.WriteLine("after refresh: " + WatchDriver.W(list, "ContainsItem", "110000000001") + " | " + WatchDriver.Ids(WatchDriver.Page(main)));
 		}
 
-		// three item pages in the tab, then the second entry of the toolbar's Back list (two back)
+		// four item pages in the tab, then a click on the second row of the toolbar's Back list (two back); the Back list then
 		static void BackTwo(ZalvoTra.Prospector main)
 		{
-			foreach (string id in new[] { "110000000002", "110000000003", "110000000004" })
+			foreach (string id in new[] { "110000000002", "110000000003", "110000000004", "110000000006" })
 				WatchDriver.Go(main, "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=" + id);
 			object browser = WatchDriver.W(main, "browser");
-			WatchDriver.Show(main, () => WatchDriver.W(browser, "IsCommandEnabled", -2));
+			var back = (DevComponents.DotNetBar.ButtonItem)WatchDriver.Item(main, "btnBack");
+			back.Expanded = true;
+			Control list = back.PopupContainerControl.Controls[0], panel = list.Controls[0];
+			var click = new MouseEventArgs(MouseButtons.Left, 1, 10, (int)WatchDriver.W(list, "m_itemHeight") * 3 / 2, 0);
+			WatchDriver.Show(main, () => WatchDriver.W(panel, "OnMouseDown", click));
 			Console.WriteLine("back two: " + WatchDriver.W(browser, "SelectedUrl"));
+			var entries = (System.Collections.ArrayList)WatchDriver.W(browser, "SelectedHistory");
+			Console.WriteLine("back list: " + string.Join(",", entries.Cast<object>().Select(l => new Uri((string)WatchDriver.W(l, "Url")).PathAndQuery)));
 		}
 
 		// a note to an item from the toolbar's Notes, and again from the Notes link of the watch list page; a highlight
