@@ -163,11 +163,12 @@ namespace DevComponents.DotNetBar
 		}
 
 		// A split button whose arrow opens a PopupContainerControl: PopupContainerLoad fills it before it shows,
-		// PopupContainerUnload reads it after it closes, then it is emptied.
+		// PopupContainerUnload reads it after it closes, then it is emptied. It sits at the drop-down's top left (Mono would
+		// centre it in the host's earlier bounds, below the drop-down's top).
 		private ToolStripItem CreatePopupStrip()
 		{
 			var pcc = new PopupContainerControl { ParentItem = this };
-			var host = new ToolStripControlHost(pcc) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty };
+			var host = new ToolStripControlHost(pcc) { AutoSize = false, ControlAlign = ContentAlignment.TopLeft, Margin = Padding.Empty, Padding = Padding.Empty };
 			var drop = new ToolStripDropDown { Padding = Padding.Empty };
 			drop.Items.Add(host);
 			var s = new ToolStripSplitButton { DropDown = drop };
