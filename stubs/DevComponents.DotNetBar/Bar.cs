@@ -113,7 +113,7 @@ namespace DevComponents.DotNetBar
 			else
 			{
 				content = null;
-				strip = type == "menu" ? new MenuStrip() : type == "status" ? new StatusStrip() : new ToolStrip();
+				strip = type == "menu" ? new MenuStrip() : type == "status" ? new StatusStrip() : new Strip();
 				strip.Dock = DockStyle.Fill;
 				strip.GripStyle = GripShown ? ToolStripGripStyle.Visible : ToolStripGripStyle.Hidden;
 				BaseItem.AddStrips(strip.Items, Items, type == "menu");
@@ -122,6 +122,13 @@ namespace DevComponents.DotNetBar
 			}
 			ResumeLayout();
 			if (Parent is DockSite) Parent.PerformLayout(); else if (!IsDock && floatForm == null && Dock != DockStyle.Fill) Height = Preferred.Height;
+		}
+
+		// A toolbar's strip passes a dialog key of a control on it (Return: the form's AcceptButton) on to the form, as a
+		// DotNetBar bar does; Mono's ToolStrip keeps it unless the strip has the keyboard.
+		private class Strip : ToolStrip
+		{
+			protected override bool ProcessDialogKey(Keys keyData) => base.ProcessDialogKey(keyData) || Parent is Bar bar && bar.ProcessDialogKey(keyData);
 		}
 
 		protected override void OnTextChanged(EventArgs e)
