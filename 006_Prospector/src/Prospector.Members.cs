@@ -88,8 +88,8 @@ namespace ZalvoTra
 		private void onSetIDSelect(object sender, EventArgs e)
 		{
 			menuItem040.Checked = Formatters.CurrentState == Formatters.ItemState.List;
-			menuItem041.Checked = Formatters.CurrentState == Formatters.ItemState.Report;
-			menuItem042.Checked = Formatters.CurrentState == Formatters.ItemState.Tile;
+			menuItem041.Checked = Formatters.CurrentState == Formatters.ItemState.Tile;
+			menuItem042.Checked = Formatters.CurrentState == Formatters.ItemState.Report;
 			menuItem092.Checked = settings.ThumbnailSize == ProspectorSettings.eThumbnailSize.Small;
 			menuItem093.Checked = settings.ThumbnailSize == ProspectorSettings.eThumbnailSize.Medium;
 			menuItem094.Checked = settings.ThumbnailSize == ProspectorSettings.eThumbnailSize.Large;

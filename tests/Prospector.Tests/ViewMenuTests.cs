@@ -21,12 +21,12 @@ namespace Prospector.Tests
 			string[] views = first.Where(l => l.StartsWith("view: ")).ToArray(), bars = first.Where(l => l.StartsWith("bars: ")).ToArray();
 			Assert.Equal("view: List Medium 040,093", views[0]);
 			Assert.Equal("bars: " + AllShown, bars[0]);
-			Assert.Equal("view: Tile Small 042,092", views[1]);
+			Assert.Equal("view: Tile Small 041,092", views[1]);
 			Assert.Equal("bars: " + AllShown.Replace("True", "False"), bars[1]);
 			Assert.Equal(new[] { "locked: False True", "locked: True False" }, first.Where(l => l.StartsWith("locked: ")));
 
 			string[] second = session.Run("ViewRestore");
-			Assert.Equal(new[] { "view: Tile Small 042,092", "view: Report Large 041,094" }, second.Where(l => l.StartsWith("view: ")));
+			Assert.Equal(new[] { "view: Tile Small 041,092", "view: Report Large 042,094" }, second.Where(l => l.StartsWith("view: ")));
 			Assert.Equal(new[] { "bars: " + AllShown.Replace("True", "False"), "bars: " + AllShown }, second.Where(l => l.StartsWith("bars: ")));
 			Assert.Equal(new[] { "locked: True False", "locked: False True" }, second.Where(l => l.StartsWith("locked: ")));
 			// the result page shown is rendered again in each format chosen
@@ -79,7 +79,7 @@ namespace Prospector.Tests
 			var settings = Field<ZalvoTra.ProspectorSettings>(main, "settings");
 			settings.Port = (ushort)FreePort();
 			PrintView(main);
-			foreach (string n in new[] { "042", "092", "044", "045", "046", "047", "048", "049", "050", "051", "052", "053" })
+			foreach (string n in new[] { "041", "092", "044", "045", "046", "047", "048", "049", "050", "051", "052", "053" })
 				Vf.Click(main, "menuItem" + n);
 			PrintView(main);
 		}
@@ -95,7 +95,7 @@ namespace Prospector.Tests
 			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" } });
 			Srch.Update(main, "menuItem024");
 			PrintPage(main, () => Vf.Click(main, "menuItem029"));
-			PrintPage(main, () => Vf.Click(main, "menuItem041"));
+			PrintPage(main, () => Vf.Click(main, "menuItem042"));
 			PrintView(main);
 			PrintPage(main, () => Vf.Click(main, "menuItem040"));
 		}

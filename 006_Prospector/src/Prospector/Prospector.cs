@@ -553,12 +553,12 @@ namespace ZalvoTra
          if ((item == null) || (((item.Checked)))) return;
 
          bool bIsList = (item == menuItem040);
-         bool bIsReport = (item == menuItem041);
-         bool bIsTile = (item == menuItem042);
+         bool bIsReport = (item == menuItem042);
+         bool bIsTile = (item == menuItem041);
 
          menuItem040.Checked = bIsList;
-         menuItem041.Checked = bIsReport;
-         menuItem042.Checked = bIsTile;
+         menuItem041.Checked = bIsTile;
+         menuItem042.Checked = bIsReport;
 
          Formatters.ItemState view_mode;
 
