@@ -37,7 +37,7 @@ internal class ItemRenderer
                     sb.AppendFormat("<p class=\"primary\"><b>{0}</b></p>", HtmlMinifier.EncodeText(rp.Name));
                 previous = rp;
                 ResultPage.eThumbnails thumbnails = rp.ShowReducedImages ? ResultPage.eThumbnails.ReduceToPicIcon : rp.Thumbnails;
-                Formatters.Instance.Format(sb, sPgName, rp, range.Items, range.Start, range.End, true, false, thumbnails,
+                Formatters.Instance.Format(sb, sPgName, rp, range.Items, range.Start, range.End, true, rp.OptimizeSubtractiveSearching, thumbnails,
                     bHideBidders, ref nCounter, ref displayed);
             }
         }

@@ -84,7 +84,7 @@ internal partial class SearchTreeView
 // Former names of the tab pages (renamed pages keep answering to the name their pages' links carry).
 internal class AliasMap
 {
-    readonly Dictionary<string, string> aliases = new Dictionary<string, string>();
+    readonly Dictionary<string, string> aliases = new Dictionary<string, string>(System.StringComparer.OrdinalIgnoreCase);
 
     internal void SetAlias(string oldName, string newName)
     {

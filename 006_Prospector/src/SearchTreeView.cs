@@ -332,12 +332,12 @@ internal partial class SearchTreeView : TreeView {
 
     public TreeNode FindRootNodeByKey(string a) {
         a = pageAliases.Resolve(a);
-        return FindTopLevelNode(a);
+        return FindTopLevelNode(a, System.StringComparison.OrdinalIgnoreCase);
     }
 
-    private TreeNode FindTopLevelNode(string a) {
+    private TreeNode FindTopLevelNode(string a, System.StringComparison c = System.StringComparison.Ordinal) {
         foreach (TreeNode node in Nodes) {
-            if (string.Equals(node.Text, a)) {
+            if (string.Equals(node.Text, a, c)) {
                 return node;
             }
         }

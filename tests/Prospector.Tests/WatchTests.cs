@@ -55,7 +55,9 @@ namespace Prospector.Tests
 			Assert.Contains("message: Do you want to hide the search results on all tab pages?", lines);
 			Assert.Equal("True", Session.Line(lines, "hidden all"));
 			Assert.Equal("found 3, listed ", Session.Line(lines, "after update"));
-			Assert.Matches(@"^listed  \| http://localhost:\d+/\?pg=cameras&1=\d+$", Session.Line(lines, "hidden box checked"));
+			// the Hidden box lists the page (its name has capitals) with its hidden items; a column's sort link sorts them
+			Assert.Matches(@"^listed 110000000001,110000000008,110000000006 \| http://localhost:\d+/\?pg=cameras&1=\d+$", Session.Line(lines, "hidden box checked"));
+			Assert.Equal("110000000001,110000000006,110000000008", Session.Line(lines, "sorted by price"));
 		}
 
 		[Fact]
@@ -258,6 +260,8 @@ namespace Prospector.Tests
 			hiddenCheck.Checked = true;
 			WatchDriver.Show(main, () => WatchDriver.W(main, "OnSearchPageChanged", hiddenCheck, EventArgs.Empty));
 			Console.WriteLine("hidden box checked: listed " + WatchDriver.Ids(WatchDriver.Page(main)) + " | " + WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedUrl"));
+			string sort = System.Text.RegularExpressions.Regex.Match(WatchDriver.Page(main), @"href=""([^""]*)"">Price<").Groups[1].Value.Replace("&amp;", "&");
+			Console.WriteLine("sorted by price: " + WatchDriver.Ids(WatchDriver.Go(main, sort)));
 		}
 
 		// a note to an item from the toolbar's Notes, and again from the Notes link of the watch list page; a highlight
