@@ -69,7 +69,7 @@ namespace Prospector.Tests
 				lines.Where(l => l.StartsWith("note dialog: ")));
 			Assert.Equal("shutter sticks | watched True", Session.Line(lines, "note"));	// AutoWatchNotes
 			Assert.Equal("shutter fixed", Session.Line(lines, "note by link"));
-			Assert.Equal(new[] { "highlight: FFFF00 | watched True", "highlight: none | watched True" }, lines.Where(l => l.StartsWith("highlight: ")));
+			Assert.Equal(new[] { "highlight: 00FF00 | watched True", "highlight: none | watched True" }, lines.Where(l => l.StartsWith("highlight: ")));
 			Assert.Equal("shutter fixed", Session.Line(session.Run("NoteKept"), "note"));
 		}
 
@@ -291,7 +291,7 @@ namespace Prospector.Tests
 			Answer = null;
 
 			WatchDriver.Go(main, "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000009");
-			foreach (Point cell in new[] { new Point(10, 10), new Point(3 * 48 + 10, 2 * 48 + 10) })	// yellow, then the last cell: none
+			foreach (Point cell in new[] { new Point(10, 2 * 48 + 10), new Point(3 * 48 + 10, 2 * 48 + 10) })	// lime (green), then the last cell: none
 			{
 				var button = (DevComponents.DotNetBar.ButtonItem)WatchDriver.Item(main, "btnHighlight");
 				button.Expanded = true;

@@ -490,7 +490,7 @@ namespace ZalvoTra
                 int rgb;
                 rgb = color.ToArgb() & 0xffffff;
                 highlightList.Add(uid,
-                        rgb.ToString(StringDecoder.Decode("ᓁ")),
+                        rgb.ToString(StringDecoder.Decode("ᓁᒟ")),
                         item.AmazonTag());
                 if (settings.AutoWatchHighlights)
                 {
