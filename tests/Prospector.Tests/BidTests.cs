@@ -49,8 +49,11 @@ namespace Prospector.Tests
 				session.Server.Store.Find("items", "id", id).SetAttributeValue("end", EbayServer.XmlApi.T(DateTime.UtcNow.AddSeconds(90)));
 			string[] lines = session.Run("BidOutcome");
 
-			// over bargainhunter's maximum: won; the minimum, under it: outbid at once, and not the high bidder at the end
-			Assert.Contains("| $100.00 | High bidder |", Session.Line(lines, "outcome 110000000001"));
+			// over bargainhunter's maximum: won, the High bidder column shows the winner; the minimum, under it: outbid at
+			// once, and not the high bidder at the end
+			string won = Session.Line(lines, "outcome 110000000001");
+			Assert.Contains("| $100.00 | High bidder |", won);
+			Assert.Contains("| collector99 |", won);
 			string outbid = Session.Line(lines, "outcome 110000000009");
 			Assert.Contains("| Not high bidder |", outbid);
 			Assert.Contains("You have been outbid", outbid);

@@ -21,7 +21,7 @@ internal partial class BidListPanel
 			return;
 		switch (code)
 		{
-			case 1: UpdateColumn(lvi, g_nColOutcome, bid.Complete ? bid.getStatus() : text); break;
+			case 1: if (bid.Complete) CheckItem(bid); else UpdateColumn(lvi, g_nColOutcome, text); break;
 			case 2: UpdateColumn(lvi, ColCurrentBid, text); break;
 			case 4: UpdateColumn(lvi, g_nColYourBid, text); break;
 			default: CheckItem(bid); break;
