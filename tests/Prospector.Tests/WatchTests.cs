@@ -55,7 +55,9 @@ namespace Prospector.Tests
 			Assert.Contains("message: Do you want to hide the search results on all tab pages?", lines);
 			Assert.Equal("True", Session.Line(lines, "hidden all"));
 			Assert.Equal("found 3, listed ", Session.Line(lines, "after update"));
-			Assert.Matches(@"^listed  \| http://localhost:\d+/\?pg=cameras&1=\d+$", Session.Line(lines, "hidden box checked"));
+			// the Hidden box lists the page (its name has capitals) with its hidden items; a column's sort link sorts them
+			Assert.Matches(@"^listed 110000000001,110000000008,110000000006 \| http://localhost:\d+/\?pg=cameras&1=\d+$", Session.Line(lines, "hidden box checked"));
+			Assert.Equal("110000000001,110000000006,110000000008", Session.Line(lines, "sorted by price"));
 		}
 
 		// issue 26: a new tab page's results fill it; a row's Watch link (answered 204) is not sent again by Refresh
@@ -88,7 +90,7 @@ namespace Prospector.Tests
 				lines.Where(l => l.StartsWith("note dialog: ")));
 			Assert.Equal("shutter sticks | watched True", Session.Line(lines, "note"));	// AutoWatchNotes
 			Assert.Equal("shutter fixed", Session.Line(lines, "note by link"));
-			Assert.Equal(new[] { "highlight: FFFF00 | watched True", "highlight: none | watched True" }, lines.Where(l => l.StartsWith("highlight: ")));
+			Assert.Equal(new[] { "highlight: 00FF00 | watched True", "highlight: none | watched True" }, lines.Where(l => l.StartsWith("highlight: ")));
 			Assert.Equal("shutter fixed", Session.Line(session.Run("NoteKept"), "note"));
 		}
 
@@ -279,6 +281,8 @@ namespace Prospector.Tests
 			hiddenCheck.Checked = true;
 			WatchDriver.Show(main, () => WatchDriver.W(main, "OnSearchPageChanged", hiddenCheck, EventArgs.Empty));
 			Console.WriteLine("hidden box checked: listed " + WatchDriver.Ids(WatchDriver.Page(main)) + " | " + WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedUrl"));
+			string sort = System.Text.RegularExpressions.Regex.Match(WatchDriver.Page(main), @"href=""([^""]*)"">Price<").Groups[1].Value.Replace("&amp;", "&");
+			Console.WriteLine("sorted by price: " + WatchDriver.Ids(WatchDriver.Go(main, sort)));
 		}
 
 		// a new page with a search, updated, its results shown in its tab (made while hidden); its first item watched by
@@ -344,7 +348,7 @@ namespace Prospector.Tests
 			Answer = null;
 
 			WatchDriver.Go(main, "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000009");
-			foreach (Point cell in new[] { new Point(10, 10), new Point(3 * 48 + 10, 2 * 48 + 10) })	// yellow, then the last cell: none
+			foreach (Point cell in new[] { new Point(10, 2 * 48 + 10), new Point(3 * 48 + 10, 2 * 48 + 10) })	// lime (green), then the last cell: none
 			{
 				var button = (DevComponents.DotNetBar.ButtonItem)WatchDriver.Item(main, "btnHighlight");
 				button.Expanded = true;
