@@ -11,7 +11,14 @@ internal partial class ItemCache
 {
 	internal enum ItemLoadOptions { None, KeepPictures }
 
-	internal static eBayItem GetItem(string itemId, ItemSource source) { return GetItem(itemId, (int)source); }
+	// the bid watcher's Bid and PendingWins: the item as eBay has it now (PendingWins: none until eBay answers)
+	internal static eBayItem GetItem(string itemId, ItemSource source)
+	{
+		ItemType fetched = source == ItemSource.Bid || source == ItemSource.PendingWins ? EbayService.GetItem(itemId) : null;
+		if (fetched != null)
+			return FromItemRefreshing(fetched);
+		return source == ItemSource.PendingWins ? null : GetItem(itemId, (int)source);
+	}
 	internal static eBayItem Find(string itemId, int source) { return GetItem(itemId, source); }
 	internal static eBayItem Lookup(string itemId, int source) { return GetItem(itemId, source); }
 	internal static eBayItem SelectItemId(string itemId, int source) { return GetItem(itemId, source); }
