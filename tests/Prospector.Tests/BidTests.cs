@@ -49,14 +49,14 @@ namespace Prospector.Tests
 				session.Server.Store.Find("items", "id", id).SetAttributeValue("end", EbayServer.XmlApi.T(DateTime.UtcNow.AddSeconds(90)));
 			string[] lines = session.Run("BidOutcome");
 
-			// over bargainhunter's maximum: won, the High bidder column shows the winner; the minimum, under it: outbid at
-			// once, and not the high bidder at the end
+			// over bargainhunter's maximum: won, the High bidder column shows the winner; over it too, then techdeals bids
+			// more on eBay before the end: not the high bidder at the end, with eBay's price and high bidder then
 			string won = Session.Line(lines, "outcome 110000000001");
 			Assert.Contains("| $100.00 | High bidder |", won);
 			Assert.Contains("| collector99 |", won);
 			string outbid = Session.Line(lines, "outcome 110000000009");
-			Assert.Contains("| Not high bidder |", outbid);
-			Assert.Contains("You have been outbid", outbid);
+			Assert.Contains("| $51.00 | $50.00 | Not high bidder |", outbid);
+			Assert.Contains("| techdeals |", outbid);
 		}
 
 		[Fact]
@@ -281,18 +281,23 @@ namespace Prospector.Tests
 			Console.WriteLine("after stop: " + BidRows(main));
 		}
 
-		/// <summary>Bids on two auctions that end soon, one over the other bidder's maximum, one at the minimum; the
-		/// watcher (BidReaper.cs) reports each outcome in the panel once the auction has ended.</summary>
+		/// <summary>Bids on two auctions that end soon, each over the other bidder's maximum; then techdeals outbids the
+		/// second on eBay's bid form; the watcher (BidReaper.cs) reports each outcome in the panel once the auction has ended.</summary>
 		static void BidOutcome(ZalvoTra.Prospector main)
 		{
 			SignIn("collector99");
 			WaitFor(() => false, 3);
 			Select(main, "110000000001");
 			BidThroughDialog(main, 100);
+			object held = Get("ItemCache", "SelectItemId", "110000000009", 2);	// in the program's memory, as while a page shows it
 			Select(main, "110000000009");
-			BidThroughDialog(main, 0);
+			BidThroughDialog(main, 50);
+			new System.Net.WebClient().UploadValues("http://offer.ebay.com/ws/eBayISAPI.dll?MfcISAPICommand=MakeBid", new System.Collections.Specialized.NameValueCollection
+				{ { "item", "110000000009" }, { "maxbid", "60" }, { "mode", "confirm" }, { "userid", "techdeals" }, { "pass", "secret" } });
 			Func<string[]> rows = () => BidRows(main).Split(new[] { " / " }, StringSplitOptions.None);
-			WaitFor(() => rows().All(r => r.Contains("| High bidder |") || r.Contains("| Not high bidder |")), 150);
+			WaitFor(() => ((System.Collections.ArrayList)Get(Get(main, "bidLedger"), "GetAllBids")).Cast<ZalvoTra.Bid>().All(b => b.Complete)
+				&& rows().All(r => r.Contains("| High bidder |") || r.Contains("| Not high bidder |")), 150);
+			GC.KeepAlive(held);
 			foreach (string row in rows())
 				Console.WriteLine("outcome " + row.Substring(0, 12) + ": " + row);
 		}
