@@ -69,6 +69,6 @@ internal partial class ItemCache
 
 	private static void RefreshBidItem(object itemId)
 	{
-		GetItem((string)itemId, (int)ItemSource.Bid);
+		GetItem((string)itemId, ItemSource.Bid);
 	}
 }
