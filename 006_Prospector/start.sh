@@ -23,5 +23,9 @@ sed -i -e "s|key=\"MakerMailServer\" value=\"[^\"]*\"|key=\"MakerMailServer\" va
 export http_proxy=http://127.0.0.1:$port no_proxy=127.0.0.1,localhost
 # Help > Contents: Mono's Help.ShowHelp runs this help viewer stand-in
 export MONO_HELP_VIEWER=$here/../stubs/WindowsHost/helpviewer
+# Yes to the maker's update: the Update Assistant (UpdateAsst.exe beside Prospector.exe) asks the stand-in for its update
+# description (ZALVOTRA_UPDATE_URL), runs the Windows stand-ins (msiexec.exe, explorer.exe) and shares one registry with them
+export ZALVOTRA_UPDATE_URL=http://127.0.0.1:$port/utility/TaldeZa-Enterprise/TaldeZa-Enterprise.xml
+export PATH=$here/../stubs/WindowsHost:$PATH MONO_REGISTRY_PATH=$bin/registry
 cd "$bin"
 xvfb-run -a -s "-screen 0 1280x1024x24" mono Prospector.exe "$@"

@@ -34,6 +34,7 @@ namespace Prospector.Tests
 
 			Assert.Contains("message: An update, v3.0.120, is available.", newer);	// answered Yes (its first button)
 			Assert.Equal("UpdateAsst.exe -q", Session.Line(newer, "started"));
+			Assert.Equal("2.1.2000.0", Session.Line(newer, "installed"));
 		}
 
 		[Fact]
@@ -107,6 +108,8 @@ namespace Prospector.Tests
 				if (at < 0 || stat[2] != me.ToString())
 					continue;
 				Console.WriteLine("started: UpdateAsst.exe " + string.Join(" ", cmd.Skip(at + 1).Where(a => a.Length > 0)));
+				// the installed program beside it, whose version it compares with the one on offer
+				Console.WriteLine("installed: " + AssemblyName.GetAssemblyName(Path.Combine(Application.StartupPath, "TaldeZa-Enterprise.exe")).Version);
 				System.Diagnostics.Process.GetProcessById(int.Parse(Path.GetFileName(dir))).Kill();
 				return;
 			}

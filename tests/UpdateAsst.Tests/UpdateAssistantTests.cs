@@ -10,10 +10,9 @@ namespace UpdateAsst.Tests
 	// in a folder of its own, with the Windows stand-ins (stubs/WindowsHost) on PATH and Mono's registry there.
 	public class UpdateAssistantTests : IDisposable
 	{
-		// In Mono's registry: the installed version's Uninstall key (msiexec removes it) and the key that the
-		// installer writes and the Update Assistant waits for.
-		const string Uninstall = "registry/LocalMachine/software/microsoft/windows/currentversion/uninstall/";
-		const string OldKey = Uninstall + "{38a89bec-4d41-4839-9aae-0d1c13c9b4f2}", InstalledKey = Uninstall + "{08219c28-a02d-4249-9653-c53d534407b8}";
+		// In Mono's registry: the installed version's Uninstall key, which msiexec removes, the installer writes and the
+		// Update Assistant waits on.
+		const string InstalledKey = "registry/LocalMachine/software/microsoft/windows/currentversion/uninstall/{08219c28-a02d-4249-9653-c53d534407b8}";
 		static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
 		readonly EbayServer.Server server = EbayServer.Server.Start(0);
 		readonly string folder = Path.Combine(Path.GetTempPath(), "UpdateAsst.Tests." + Guid.NewGuid().ToString("N"));
@@ -56,15 +55,15 @@ namespace UpdateAsst.Tests
 		const string Notes = "ZalvoTra.NET 2.1.2080: release notes."; // printed by explorer.exe when the wizard finishes
 
 		// An update newer than the installed program (2.1.2080 > 2.1.2000): asked, the user says yes; the wizard
-		// downloads the installer and the release notes, uninstalls the program, runs the installer and waits for it.
+		// downloads the installer and the release notes, uninstalls the installed program (its key, with no values
+		// here, goes), runs the installer and waits for the key it writes.
 		[Fact]
 		public void NewerVersionIsDownloadedAndInstalled()
 		{
-			Directory.CreateDirectory(Path.Combine(folder, OldKey));
+			Directory.CreateDirectory(Path.Combine(folder, InstalledKey));
 
 			Assert.Equal(new[] { "An update for Version 2.1.2080 is available.\n\nWould you like to update now, so you get the latest version?", Notes }, Run("Yes"));
 			Assert.True(File.Exists(Path.Combine(folder, "TaldeZa-Enterprise-Setup.exe")));
-			Assert.False(Directory.Exists(Path.Combine(folder, OldKey)));
 			Assert.Contains("ZalvoTra.NET", Installed());
 		}
 

@@ -598,7 +598,7 @@ namespace ZalvoTra {
         private bool RunUnInstall(out string msg) {
             ProcessStartInfo psi = new ProcessStartInfo();
             psi.FileName = "msiexec.exe";
-            psi.Arguments = "/uninstall {38a89bec-4d41-4839-9aae-0d1c13c9b4f2}";
+            psi.Arguments = "/uninstall {08219C28-A02D-4249-9653-C53D534407B8}";
             psi.ErrorDialog = true;
             if (!RunProcess(psi, out msg)) {
                 msg = "Unable to uninstall the currently installed version.\r\n" + msg;
@@ -705,6 +705,7 @@ namespace ZalvoTra {
         private bool IsInstalled() {
             Microsoft.Win32.RegistryKey keyLocalMachine = Microsoft.Win32.Registry.LocalMachine;
             keyLocalMachine = keyLocalMachine.OpenSubKey(RunKeyPath);
+            if (keyLocalMachine != null) keyLocalMachine.Close();   // Mono's registry serves a key left open after it is removed
             return !(keyLocalMachine == null);
         }
     }
