@@ -54,11 +54,13 @@ namespace Prospector.Tests
 		public void UserInformationIsCheckedAndTheLicenceServerRefusesTheChange()
 		{
 			using var session = new Session();
-			string[] lines = session.Run("UserInfo");
+			string[] lines = session.Run("UserInfo");	// never registered: only the eBay login is changed, which is kept
 			Assert.Contains("message: User id or password mismatch.", lines);
 			Assert.Contains("message: The passwords do not match.", lines);
+			Assert.DoesNotContain("message: The change of your details was refused: this copy of Prospector has no valid licence.", lines);
+			lines = session.Run("UserInfo");	// after a restart: the login kept; a change of name is refused
 			Assert.Contains("message: The change of your details was refused: this copy of Prospector has no valid licence.", lines);
-			Assert.Equal("[|]", Session.Line(lines, "user"));	// refused: nothing of it is kept
+			Assert.Equal("[bargainhunter|95125]", Session.Line(lines, "user"));	// refused: nothing of it is kept
 		}
 
 		[Fact]
@@ -258,10 +260,11 @@ namespace Prospector.Tests
 			Console.WriteLine("expires in: " + (int)Math.Round((user._Expiry.ToUniversalTime() - DateTime.UtcNow).TotalDays));
 		}
 
-		// Tools > Change User Information (OnAboutClick): the wizard's checks, then the new details, whose name goes to the
-		// licence server first: refused, the wizard stays on its page and nothing is kept
+		// Tools > Change User Information (OnAboutClick): the wizard's checks, then the new details: with no login yet only
+		// the eBay login (kept); else a new name, which goes to the licence server first: refused, nothing of it is kept
 		static void UserInfo(ZalvoTra.Prospector main)
 		{
+			var user = (ZalvoTra.eBayUser)typeof(ZalvoTra.eBayUser).GetMethod("GetCurrent", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 			bool answered = false;
 			Answer = form =>
 			{
@@ -273,22 +276,22 @@ namespace Prospector.Tests
 				next();
 				box("tbOldEid").Text = "someone";	// not the user's id
 				next();
-				box("tbOldEid").Text = "";
+				box("tbOldEid").Text = user._UserId;
+				box("tbOldEpw").Text = user._Password;
 				next();
 				box("tbEpw").Text = "secret";
 				box("tbEpw2").Text = "secrets";
 				next();
 				box("tbEpw2").Text = "secret";
-				box("tbEid").Text = "bargainhunter";
-				box("tbPostalCode").Text = "95125";
-				box("tbFn").Text = "Ann";	// a change of name goes to the licence server first
+				bool login = user._UserId == "";	// no login yet: only the eBay login, the name left empty
+				box(login ? "tbEid" : "tbFn").Text = login ? "bargainhunter" : "Ann";	// a change of name goes to the licence server first
+				box("tbPostalCode").Text = login ? "95125" : "10001";
 				next();
 				form.Close();
 				return true;
 			};
 			((MenuItem)Field<object>(main, "menuItem064")).PerformClick();
 			Answer = null;
-			var user = (ZalvoTra.eBayUser)typeof(ZalvoTra.eBayUser).GetMethod("GetCurrent", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 			Console.WriteLine("user: [" + user._UserId + "|" + user._PostalCode + "]");
 		}
 

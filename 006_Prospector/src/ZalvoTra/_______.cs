@@ -430,11 +430,11 @@ internal partial class AboutDialog : Form {
     }
     private bool IsPersonalInfoChanged() {
         LicenseManager lm = LicenseManager.GetLM();
-        if (!String.Equals(this.GetFirstName(), lm.GetFirstNameRaw(), StringComparison.InvariantCultureIgnoreCase))
+        if (!String.Equals(this.GetFirstName(), lm.GetFirstNameRaw() ?? "", StringComparison.InvariantCultureIgnoreCase))
             return true;
-        if (!String.Equals(this.GetLastName(), lm.GetLastNameRaw(), StringComparison.InvariantCultureIgnoreCase))
+        if (!String.Equals(this.GetLastName(), lm.GetLastNameRaw() ?? "", StringComparison.InvariantCultureIgnoreCase))
             return true;
-        if (!String.Equals(this.GetEmail(), lm.GetEmailRaw(), StringComparison.InvariantCultureIgnoreCase))
+        if (!String.Equals(this.GetEmail(), lm.GetEmailRaw() ?? "", StringComparison.InvariantCultureIgnoreCase))
             return true;
         return false;
     }
