@@ -59,15 +59,14 @@ internal partial class SearchTreeView
         return nodes.Count == 0 ? null : nodes[nodes.Count - 1];
     }
 
-    // puts the remembered node (or its copy, renamed when needed) under parent after 'after' (first when null), in the tree and in the searches
+    // puts the remembered node (or its copy), renamed when its name is taken there, under parent after 'after' (first when null), in the tree and in the searches
     internal TreeNode InsertRemembered(TreeNode parent, TreeNode after, bool copy)
     {
         TreeNode node = copy ? CloneNode(removedNode) : removedNode;
+        MakeNameUnique(parent, node); // before it joins the tree, where the check would find the node itself
         TreeNodeCollection nodes = parent == null ? Nodes : parent.Nodes;
         int index = after == null ? 0 : nodes.IndexOf(after) + 1;
         nodes.Insert(index, node);
-        if (copy)
-            MakeNameUnique(parent, node);
         if (parent != null && parent.Tag is ZalvoTra.SearchPage)
             ((ZalvoTra.SearchPage)parent.Tag).InsertChild(index, (ZalvoTra.ResultPage)node.Tag);
         else if (parent != null)

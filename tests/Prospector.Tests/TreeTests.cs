@@ -48,7 +48,7 @@ namespace Prospector.Tests
 			Assert.EndsWith(",Cameras,Phones", Session.Line(first, "tabs"));
 			Assert.Equal("False True", Session.Line(first, "enabled"));
 			Assert.Equal("True True", Session.Line(first, "expanded"));
-			Assert.Equal("Cameras[Cases,Lenses],Phones[Lenses],Phones*[Lenses]", Session.Line(first, "pasted"));
+			Assert.Equal("Cameras[Cases,Lenses],Phones*[Lenses],Phones[Lenses]", Session.Line(first, "pasted"));
 
 			string[] second = session.Run("TreeShow");
 			Assert.Equal("Cameras[Cases,Lenses],Phones[Lenses]", Session.Line(second, "tree"));
@@ -64,7 +64,7 @@ namespace Prospector.Tests
 			string[] lines = session.Run("TreeDrag");
 			Assert.Equal("Cameras[Bodies,Lenses],Phones", Session.Line(lines, "moved"));
 			Assert.Equal("Cameras[Bodies,Lenses],Phones", Session.Line(lines, "refused"));
-			Assert.Equal("Cameras[Bodies,Lenses],Cameras*[Bodies,Lenses],Phones", Session.Line(lines, "tree"));
+			Assert.Equal("Cameras[Lenses*,Bodies,Lenses],Cameras*[Bodies,Lenses],Phones", Session.Line(lines, "tree"));
 			Assert.EndsWith(",Cameras,Phones,Cameras*", Session.Line(lines, "tabs"));
 		}
 
@@ -235,9 +235,10 @@ namespace Prospector.Tests
 			TreeDriver.Select(main, "Cameras\\Lenses");
 			TreeDriver.Click(main, "menuItem038");
 
-			// Copy a page, Paste After (a new tab page), then Delete it (asked first)
+			// Copy a page, Paste After another (a new tab page, named apart), then Delete it (asked first)
 			TreeDriver.Select(main, "Phones");
 			TreeDriver.Click(main, "menuItem035");
+			TreeDriver.Select(main, "Cameras");
 			TreeDriver.Click(main, "menuItem039");
 			System.Console.WriteLine("pasted: " + TreeDriver.Nodes(tree.Nodes));
 			TreeDriver.Select(main, "Phones*");
@@ -277,6 +278,7 @@ namespace Prospector.Tests
 			TreeDrop(main, "Cameras\\Lenses", "Phones", true, false);	// a group does not go before a page
 			System.Console.WriteLine("refused: " + TreeDriver.Nodes(TreeDriver.Tree(main).Nodes));
 			TreeDrop(main, "Cameras", "Cameras", false, true);
+			TreeDrop(main, "Cameras\\Lenses", "Cameras\\Bodies", true, true);	// a copy before its original, in the same page
 			TreeDriver.PrintTree(main);
 		}
 
