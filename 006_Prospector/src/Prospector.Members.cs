@@ -116,6 +116,7 @@ namespace ZalvoTra
 			bool selected = searchTree.SelectedNode != null && !IsUpdating();
 			foreach (DevComponents.DotNetBar.BaseItem item in buttonItem01.SubItems)
 				item.Enabled = item.Name == "ctxStvStopUpdate" ? IsUpdating() : selected || !item.Name.StartsWith("ctxStv") || item.Name.StartsWith("ctxStvNew");
+			buttonItem23.Text = selected && ((SearchFilter)searchTree.SelectedNode.Tag).Enabled ? "Disable" : "Enable";	// ctxStvEnable, as the Search menu's
 		}
 
 		#endregion

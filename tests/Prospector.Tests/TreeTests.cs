@@ -49,6 +49,8 @@ namespace Prospector.Tests
 			Assert.Equal("False True", Session.Line(first, "enabled"));
 			Assert.Equal("True True", Session.Line(first, "expanded"));
 			Assert.Equal("Cameras[Cases,Lenses],Phones*[Lenses],Phones[Lenses]", Session.Line(first, "pasted"));
+			Assert.Contains("label: Cameras Disable Disable", first);
+			Assert.Contains("label: Cameras\\Lenses Enable Enable", first);
 
 			string[] second = session.Run("TreeShow");
 			Assert.Equal("Cameras[Cases,Lenses],Phones[Lenses]", Session.Line(second, "tree"));
@@ -225,6 +227,16 @@ namespace Prospector.Tests
 			// Disable, then Copy it and Paste In another page
 			TreeNode lenses = TreeDriver.Select(main, "Cameras\\Lenses");
 			TreeDriver.Click(main, "menuItem033");
+			// the Enable item's label on the enabled page and the disabled group: the tree's context menu, the tree bar's Edit menu
+			var ctx = (DevComponents.DotNetBar.ButtonItem)((DevComponents.DotNetBar.DotNetBarManager)TreeDriver.Get(main, "barManager")).GetItem("ctxStv", true);
+			var edit = (DevComponents.DotNetBar.ButtonItem)TreeDriver.Get(tree.Parent.Parent, "editMenu");
+			foreach (string path in new[] { "Cameras", "Cameras\\Lenses" })
+			{
+				TreeDriver.Select(main, path);
+				ctx.Expanded = edit.Expanded = true;
+				ctx.Expanded = edit.Expanded = false;
+				System.Console.WriteLine("label: " + path + " " + ctx.SubItems.First(i => i.Name == "ctxStvEnable").Text + " " + ((DevComponents.DotNetBar.BaseItem)TreeDriver.Get(tree.Parent.Parent, "editItem4")).Text);
+			}
 			TreeDriver.Click(main, "menuItem035");
 			TreeDriver.Select(main, "Phones");
 			TreeDriver.Click(main, "menuItem037");

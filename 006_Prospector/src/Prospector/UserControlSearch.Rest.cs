@@ -20,7 +20,7 @@ internal partial class MenuHostControl
     private void SearchMenu_ExpandChange(object sender, EventArgs e) { UpdateMenuItems(); }
     private void EditMenu_ExpandChange(object sender, EventArgs e) { UpdateMenuItems(); }
 
-    // what can be done on the selected node; Enable reads Disable for an enabled search
+    // what can be done on the selected node; Enable reads Disable for an enabled node (as the Search menu's)
     internal void UpdateMenuItems()
     {
         System.Windows.Forms.TreeNode node = contentView == null ? null : contentView.SelectedNode;
@@ -28,7 +28,7 @@ internal partial class MenuHostControl
         ResultPage rp = node == null ? null : node.Tag as ResultPage;
         editItem1.Enabled = editItem2.Enabled = editItem3.Enabled = editItem4.Enabled = selected;
         editItem5.Enabled = editItem6.Enabled = selected && node.Parent != null;
-        editItem4.Text = rp != null && editOptionsProvider(rp) ? "Disable" : "Enable";
+        editItem4.Text = selected && ((SearchFilter)node.Tag).Enabled ? "Disable" : "Enable";
         searchSubMenu2Item3.Enabled = searchSubMenu2Item4.Enabled = selected && rp != null;
         searchSubMenu2Item6.Enabled = owner.IsUpdating();
     }
