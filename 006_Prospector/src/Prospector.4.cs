@@ -913,7 +913,7 @@ namespace ZalvoTra
 				this.BeepOnce();
 				return;
 			}
-			string sUrl = sb is CapturedSearch ? ((CapturedSearch)sb).Url : SearchKindUrls[0] + XmlHelper.UrlEncode(((ItemSearch)sb).BuildSearchStr());
+			string sUrl = sb is CapturedSearch ? ((CapturedSearch)sb).Url : SiteContext.ApplySiteSuffix(SearchKindUrls[0]) + XmlHelper.UrlEncode(((ItemSearch)sb).BuildSearchStr());
 			browser.NavigateTo2(ref sUrl);
 		}
 

@@ -272,6 +272,8 @@ namespace ZalvoTra
 				url = SiteContext.ViewItemUrl;
 			else if (kind == 4 || kind == 5)
 				url = (kind == 4 ? SiteContext.CompletedSearchUrl : SiteContext.StoreSearchUrl) + "?query=";
+			else if (kind <= 3)	// eBay Search, Seller, Bidder: ebay.com turned into the site's
+				url = SiteContext.ApplySiteSuffix(url);
 			url += XmlHelper.UrlEncode(text);
 			if (autoLoadCheckBox.Checked && (kind <= 0 || kind == 4 || kind == 5))	// Include Description (eBay's searches)
 				url += "&srchdesc=y";

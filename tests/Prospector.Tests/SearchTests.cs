@@ -58,6 +58,7 @@ namespace Prospector.Tests
 			Assert.StartsWith("http://search.ebay.com/search/search.dll?MfcISAPICommand=GetResult&query=stickers&srchdesc=y |", Session.Line(lines, "Include Description"));
 			Assert.Contains("Pink Floyd", Session.Line(lines, "Include Description"));	// only its description says stickers
 			Assert.StartsWith("http://cgi.ebay.co.uk/ws/eBayISAPI.dll?ViewItem&item=110000000001 |", Session.Line(lines, "UK item"));
+			Assert.StartsWith("http://search.ebay.co.uk/search/search.dll?MfcISAPICommand=GetResult&query=nikon | Search: nikon", Session.Line(lines, "UK search"));
 			Assert.Contains("Nikon FM2", Session.Line(lines, "address"));
 			Assert.StartsWith("http://www.ebay.com/ |", Session.Line(lines, "quick link"));
 			Assert.StartsWith("Camera Finder | http://search.ebay.com/search/search.dll?satitle=leica |", Session.Line(lines, "saved quick search"));
@@ -125,7 +126,7 @@ namespace Prospector.Tests
 		}
 
 		// the quick-search bar (type, query, Search; with Include Description ticked), the address box with Go, the first
-		// quick link, an unnamed search; then site UK in Options, and an Item Number quick search
+		// quick link, an unnamed search; then site UK in Options, and an Item Number and an eBay Search quick search
 		static void QuickSearchBar(ZalvoTra.Prospector main)
 		{
 			var types = Field<ComboBox>(main, "bidCombo");
@@ -162,6 +163,9 @@ namespace Prospector.Tests
 			types.SelectedIndex = 1;
 			query.Text = "110000000001";
 			Console.WriteLine("UK item: " + Srch.Browse(main, () => Field<Button>(main, "browseButton").PerformClick()));
+			types.SelectedIndex = 0;
+			query.Text = "nikon";
+			Console.WriteLine("UK search: " + Srch.Browse(main, () => Field<Button>(main, "browseButton").PerformClick()));
 		}
 
 		// page "Cameras" with the searches Canon and Nikon; Update All (F7) with Nikon selected; Update Tab Page (F8);
