@@ -116,6 +116,7 @@ namespace ZalvoTra
 			bool selected = searchTree.SelectedNode != null && !IsUpdating();
 			foreach (DevComponents.DotNetBar.BaseItem item in buttonItem01.SubItems)
 				item.Enabled = item.Name == "ctxStvStopUpdate" ? IsUpdating() : selected || !item.Name.StartsWith("ctxStv") || item.Name.StartsWith("ctxStvNew");
+			buttonItem23.Text = selected && ((SearchFilter)searchTree.SelectedNode.Tag).Enabled ? "Disable" : "Enable";	// ctxStvEnable, as the Search menu's
 		}
 
 		#endregion
@@ -271,6 +272,8 @@ namespace ZalvoTra
 				url = SiteContext.ViewItemUrl;
 			else if (kind == 4 || kind == 5)
 				url = (kind == 4 ? SiteContext.CompletedSearchUrl : SiteContext.StoreSearchUrl) + "?query=";
+			else if (kind <= 3)	// eBay Search, Seller, Bidder: ebay.com turned into the site's
+				url = SiteContext.ApplySiteSuffix(url);
 			url += XmlHelper.UrlEncode(text);
 			if (autoLoadCheckBox.Checked && (kind <= 0 || kind == 4 || kind == 5))	// Include Description (eBay's searches)
 				url += "&srchdesc=y";

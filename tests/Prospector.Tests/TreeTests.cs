@@ -48,7 +48,9 @@ namespace Prospector.Tests
 			Assert.EndsWith(",Cameras,Phones", Session.Line(first, "tabs"));
 			Assert.Equal("False True", Session.Line(first, "enabled"));
 			Assert.Equal("True True", Session.Line(first, "expanded"));
-			Assert.Equal("Cameras[Cases,Lenses],Phones[Lenses],Phones*[Lenses]", Session.Line(first, "pasted"));
+			Assert.Equal("Cameras[Cases,Lenses],Phones*[Lenses],Phones[Lenses]", Session.Line(first, "pasted"));
+			Assert.Contains("label: Cameras Disable Disable", first);
+			Assert.Contains("label: Cameras\\Lenses Enable Enable", first);
 
 			string[] second = session.Run("TreeShow");
 			Assert.Equal("Cameras[Cases,Lenses],Phones[Lenses]", Session.Line(second, "tree"));
@@ -64,7 +66,7 @@ namespace Prospector.Tests
 			string[] lines = session.Run("TreeDrag");
 			Assert.Equal("Cameras[Bodies,Lenses],Phones", Session.Line(lines, "moved"));
 			Assert.Equal("Cameras[Bodies,Lenses],Phones", Session.Line(lines, "refused"));
-			Assert.Equal("Cameras[Bodies,Lenses],Cameras*[Bodies,Lenses],Phones", Session.Line(lines, "tree"));
+			Assert.Equal("Cameras[Lenses*,Bodies,Lenses],Cameras*[Bodies,Lenses],Phones", Session.Line(lines, "tree"));
 			Assert.EndsWith(",Cameras,Phones,Cameras*", Session.Line(lines, "tabs"));
 		}
 
@@ -225,6 +227,16 @@ namespace Prospector.Tests
 			// Disable, then Copy it and Paste In another page
 			TreeNode lenses = TreeDriver.Select(main, "Cameras\\Lenses");
 			TreeDriver.Click(main, "menuItem033");
+			// the Enable item's label on the enabled page and the disabled group: the tree's context menu, the tree bar's Edit menu
+			var ctx = (DevComponents.DotNetBar.ButtonItem)((DevComponents.DotNetBar.DotNetBarManager)TreeDriver.Get(main, "barManager")).GetItem("ctxStv", true);
+			var edit = (DevComponents.DotNetBar.ButtonItem)TreeDriver.Get(tree.Parent.Parent, "editMenu");
+			foreach (string path in new[] { "Cameras", "Cameras\\Lenses" })
+			{
+				TreeDriver.Select(main, path);
+				ctx.Expanded = edit.Expanded = true;
+				ctx.Expanded = edit.Expanded = false;
+				System.Console.WriteLine("label: " + path + " " + ctx.SubItems.First(i => i.Name == "ctxStvEnable").Text + " " + ((DevComponents.DotNetBar.BaseItem)TreeDriver.Get(tree.Parent.Parent, "editItem4")).Text);
+			}
 			TreeDriver.Click(main, "menuItem035");
 			TreeDriver.Select(main, "Phones");
 			TreeDriver.Click(main, "menuItem037");
@@ -235,9 +247,10 @@ namespace Prospector.Tests
 			TreeDriver.Select(main, "Cameras\\Lenses");
 			TreeDriver.Click(main, "menuItem038");
 
-			// Copy a page, Paste After (a new tab page), then Delete it (asked first)
+			// Copy a page, Paste After another (a new tab page, named apart), then Delete it (asked first)
 			TreeDriver.Select(main, "Phones");
 			TreeDriver.Click(main, "menuItem035");
+			TreeDriver.Select(main, "Cameras");
 			TreeDriver.Click(main, "menuItem039");
 			System.Console.WriteLine("pasted: " + TreeDriver.Nodes(tree.Nodes));
 			TreeDriver.Select(main, "Phones*");
@@ -277,6 +290,7 @@ namespace Prospector.Tests
 			TreeDrop(main, "Cameras\\Lenses", "Phones", true, false);	// a group does not go before a page
 			System.Console.WriteLine("refused: " + TreeDriver.Nodes(TreeDriver.Tree(main).Nodes));
 			TreeDrop(main, "Cameras", "Cameras", false, true);
+			TreeDrop(main, "Cameras\\Lenses", "Cameras\\Bodies", true, true);	// a copy before its original, in the same page
 			TreeDriver.PrintTree(main);
 		}
 
