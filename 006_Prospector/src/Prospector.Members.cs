@@ -470,7 +470,7 @@ namespace ZalvoTra
 			updateTracker = null;
 			updateStats = null;
 			if (tp != null)
-				BeginInvoke(new VoidInvoker(delegate { if (browser.SelectedTab == tp) browser.ReloadSelected(); }));
+				BeginInvoke(new VoidInvoker(delegate { if (browser.SelectedTab == tp) browser.PrintSelected(); }));
 		}
 
 		#endregion

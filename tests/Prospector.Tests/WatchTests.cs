@@ -51,6 +51,7 @@ namespace Prospector.Tests
 			using var session = Start();
 			string[] lines = session.Run("HideAll");
 			Assert.Equal("110000000001,110000000008,110000000006", Session.Line(lines, "results"));
+			Assert.Equal("110000000001,110000000008,110000000006 | back True", Session.Line(lines, "shown after update"));
 			Assert.Equal("True other page: False", Session.Line(lines, "hidden on page"));
 			Assert.Contains("message: Do you want to hide the search results on all tab pages?", lines);
 			Assert.Equal("True", Session.Line(lines, "hidden all"));
@@ -269,6 +270,8 @@ namespace Prospector.Tests
 			WatchDriver.SelectPage(main, 0);
 			WatchDriver.Show(main, () => ((MenuItem)WatchDriver.W(main, "menuItem029")).PerformClick());
 			Console.WriteLine("results: " + WatchDriver.Ids(WatchDriver.Page(main)));
+			WatchDriver.Show(main, () => Srch.Update(main, "menuItem024", 0));	// the page shown updated: reloaded
+			Console.WriteLine("shown after update: " + WatchDriver.Ids(WatchDriver.Page(main)) + " | back " + WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedCanGoBack"));
 			((MenuItem)WatchDriver.W(main, "menuItem088")).PerformClick();
 			Console.WriteLine("hidden on page: " + hidden(0) + " other page: " + hidden(1));
 			((MenuItem)WatchDriver.W(main, "menuItem089")).PerformClick();
