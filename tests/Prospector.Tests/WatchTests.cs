@@ -79,7 +79,7 @@ namespace Prospector.Tests
 			using var session = new Session();
 			string[] lines = session.Run("BackTwo");
 			Assert.Equal("http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000003", Session.Line(lines, "back two"));
-			Assert.Equal("/ws/eBayISAPI.dll?ViewItem&item=110000000002,/?pg=Watch", Session.Line(lines, "back list"));	// then the start page
+			Assert.Equal("/ws/eBayISAPI.dll?ViewItem&item=110000000002,/?pg=Watch,blank", Session.Line(lines, "back list"));	// then the start page and the tab's first, blank page (Back goes there)
 		}
 
 		[Fact]

@@ -22,7 +22,7 @@ internal class DocumentCommander
         browser.NavigateComplete2 += delegate(object sender, DWebBrowserEvents2_NavigateComplete2Event e)
         {
             string url = e.uRL as string;
-            if (url == null || url == "about:blank") return;
+            if (url == null) return;
             int to = target; target = -1;
             if (to >= 0 && to < log.Count && log[to].Url == url) { current = to; return; }
             if (current >= 0 && current < log.Count && log[current].Url == url) return;
