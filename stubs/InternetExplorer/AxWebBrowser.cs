@@ -212,6 +212,11 @@ namespace AxSHDocVw
             if (before.cancel)
                 return;
             Stop();
+            if (historyAt < 0 && document != null && url.Contains("#") && url.Split('#')[0] == locationUrl.Split('#')[0])
+            {   // a jump to an anchor of the page shown: IE completes it at once, with a history entry and no download
+                Finish(navigation, new Page { Url = url, Html = null }, historyAt);
+                return;
+            }
             travelTo = historyAt;
             int id = navigation;
             readyState = tagREADYSTATE.READYSTATE_LOADING;
@@ -354,7 +359,8 @@ namespace AxSHDocVw
                 return;
             }
             Progress(ProgressMax / 2);
-            document = new HTMLDocument(this, page.Url, page.Html);
+            if (page.Html != null)  // null: an anchor of the page shown, whose document stays
+                document = new HTMLDocument(this, page.Url, page.Html);
             locationUrl = page.Url;
             locationName = document.title != "" ? document.title : page.Url;
             if (historyAt >= 0)
@@ -375,7 +381,7 @@ namespace AxSHDocVw
             if (SetSecureLockIcon != null) SetSecureLockIcon(this, new DWebBrowserEvents2_SetSecureLockIconEvent(page.Url.StartsWith("https:") ? 6 : 0));
             ShowText();
             Progress(ProgressMax);
-            if (DownloadComplete != null) DownloadComplete(this, EventArgs.Empty);
+            if (page.Html != null && DownloadComplete != null) DownloadComplete(this, EventArgs.Empty);
             readyState = tagREADYSTATE.READYSTATE_COMPLETE;
             if (DocumentComplete != null) DocumentComplete(this, new DWebBrowserEvents2_DocumentCompleteEvent(this, page.Url));
             Status("Done");

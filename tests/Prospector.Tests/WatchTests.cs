@@ -53,6 +53,7 @@ namespace Prospector.Tests
 			Assert.Equal("110000000001,110000000008,110000000006", Session.Line(lines, "results"));
 			Assert.Equal("110000000001,110000000008,110000000006 | back True", Session.Line(lines, "shown after update"));
 			Assert.Equal("True other page: False", Session.Line(lines, "hidden on page"));
+			Assert.Matches(@"^ \| http://localhost:\d+/\?pg=Cameras$", Session.Line(lines, "shown after hide on page"));	// the list, emptied
 			Assert.Contains("message: Do you want to hide the search results on all tab pages?", lines);
 			Assert.Equal("True", Session.Line(lines, "hidden all"));
 			Assert.Equal("found 3, listed ", Session.Line(lines, "after update"));
@@ -272,8 +273,9 @@ namespace Prospector.Tests
 			Console.WriteLine("results: " + WatchDriver.Ids(WatchDriver.Page(main)));
 			WatchDriver.Show(main, () => Srch.Update(main, "menuItem024", 0));	// the page shown updated: reloaded
 			Console.WriteLine("shown after update: " + WatchDriver.Ids(WatchDriver.Page(main)) + " | back " + WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedCanGoBack"));
-			((MenuItem)WatchDriver.W(main, "menuItem088")).PerformClick();
+			WatchDriver.Show(main, () => ((MenuItem)WatchDriver.W(main, "menuItem088")).PerformClick());
 			Console.WriteLine("hidden on page: " + hidden(0) + " other page: " + hidden(1));
+			Console.WriteLine("shown after hide on page: " + WatchDriver.Ids(WatchDriver.Page(main)) + " | " + WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedUrl"));
 			((MenuItem)WatchDriver.W(main, "menuItem089")).PerformClick();
 			Console.WriteLine("hidden all: " + hidden(1));
 			Srch.Update(main, "menuItem024", 0);
