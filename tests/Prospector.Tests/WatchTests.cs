@@ -51,7 +51,9 @@ namespace Prospector.Tests
 			using var session = Start();
 			string[] lines = session.Run("HideAll");
 			Assert.Equal("110000000001,110000000008,110000000006", Session.Line(lines, "results"));
+			Assert.Equal("110000000001,110000000008,110000000006 | back True", Session.Line(lines, "shown after update"));
 			Assert.Equal("True other page: False", Session.Line(lines, "hidden on page"));
+			Assert.Matches(@"^ \| http://localhost:\d+/\?pg=Cameras$", Session.Line(lines, "shown after hide on page"));	// the list, emptied
 			Assert.Contains("message: Do you want to hide the search results on all tab pages?", lines);
 			Assert.Equal("True", Session.Line(lines, "hidden all"));
 			Assert.Equal("found 3, listed ", Session.Line(lines, "after update"));
@@ -78,7 +80,7 @@ namespace Prospector.Tests
 			using var session = new Session();
 			string[] lines = session.Run("BackTwo");
 			Assert.Equal("http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000003", Session.Line(lines, "back two"));
-			Assert.Equal("/ws/eBayISAPI.dll?ViewItem&item=110000000002,/?pg=Watch", Session.Line(lines, "back list"));	// then the start page
+			Assert.Equal("/ws/eBayISAPI.dll?ViewItem&item=110000000002,/?pg=Watch,blank", Session.Line(lines, "back list"));	// then the start page and the tab's first, blank page (Back goes there)
 		}
 
 		[Fact]
@@ -269,8 +271,11 @@ namespace Prospector.Tests
 			WatchDriver.SelectPage(main, 0);
 			WatchDriver.Show(main, () => ((MenuItem)WatchDriver.W(main, "menuItem029")).PerformClick());
 			Console.WriteLine("results: " + WatchDriver.Ids(WatchDriver.Page(main)));
-			((MenuItem)WatchDriver.W(main, "menuItem088")).PerformClick();
+			WatchDriver.Show(main, () => Srch.Update(main, "menuItem024", 0));	// the page shown updated: reloaded
+			Console.WriteLine("shown after update: " + WatchDriver.Ids(WatchDriver.Page(main)) + " | back " + WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedCanGoBack"));
+			WatchDriver.Show(main, () => ((MenuItem)WatchDriver.W(main, "menuItem088")).PerformClick());
 			Console.WriteLine("hidden on page: " + hidden(0) + " other page: " + hidden(1));
+			Console.WriteLine("shown after hide on page: " + WatchDriver.Ids(WatchDriver.Page(main)) + " | " + WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedUrl"));
 			((MenuItem)WatchDriver.W(main, "menuItem089")).PerformClick();
 			Console.WriteLine("hidden all: " + hidden(1));
 			Srch.Update(main, "menuItem024", 0);
