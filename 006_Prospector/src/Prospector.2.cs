@@ -336,7 +336,7 @@ namespace ZalvoTra
  
 		private int progressStep;
 
-		private static ushort serverPort;
+		internal static ushort serverPort;
 
 		private void LoadApplication()
 		{

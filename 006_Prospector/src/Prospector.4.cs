@@ -876,7 +876,13 @@ namespace ZalvoTra
 			this.AddNode(SearchTreeView.SearchContext.Page);
 		}
 
+		// Update All Tab Pages: every enabled tab page, as the automatic update (RunAutoUpdate) runs them
 		private void OnUpdateAllClick(object sender, System.EventArgs e)
+		{
+			this.StartWorkerThread(new UpdateTask(this.UpdateAllPages));
+		}
+
+		private void RefreshItemsMenuItem_Click(object sender, System.EventArgs e)
 		{
 			if ( searchTree.ContainsFocus )
 			{

@@ -45,6 +45,11 @@ namespace ZalvoTra
 					return;
 				}
 			}
+			// Options' Startup Update: the watch list's update (Watch), then every enabled tab page, as Update All Tab Pages (All)
+			if (settings.StartupUpdate == ProspectorSettings.eStartupUpdate.Watch)
+				StartUpdate();
+			else if (settings.StartupUpdate == ProspectorSettings.eStartupUpdate.All)
+				(monitorThread = new Thread(delegate() { RunUpdate(); StartWorkerThread(new UpdateTask(UpdateAllPages)); })).Start();
 			// then the maker's update, the daily category check and the automatic update at its frequency
 			// (ResetUpdateTimer when it changes)
 			PromptForUpdate();

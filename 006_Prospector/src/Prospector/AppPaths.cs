@@ -32,7 +32,8 @@ internal static class AppPaths
     internal static bool Contains(string userId) { return BidderIdPattern.IsMatch(userId); }
 
     internal static string GetPath() { return "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.1; Bay Prospector)"; }
-    internal static string GetBaseUrl(ProspectorSettings prefs) { return "http://localhost:" + prefs.Port; }
+    // the port the local web server was started on (Prospector.serverPort; a new Port in Options takes effect at the next start)
+    internal static string GetBaseUrl(ProspectorSettings prefs) { return "http://localhost:" + (Prospector.serverPort != 0 ? Prospector.serverPort : prefs.Port); }
 
     // indexed by ItemSearch.eSearchSite: UseDefault, AU, AT, BENL, BEFR, CA, FR, DE, HK, IN, IE, IT, NL, PL, SG, ES, CH, TW, UK, US
     internal static readonly SiteCodeType[] bgi = { SiteCodeType.US, SiteCodeType.Australia, SiteCodeType.Austria, SiteCodeType.Belgium_Dutch, SiteCodeType.Belgium_French, SiteCodeType.Canada, SiteCodeType.France, SiteCodeType.Germany, SiteCodeType.HongKong, SiteCodeType.India, SiteCodeType.Ireland, SiteCodeType.Italy, SiteCodeType.Netherlands, SiteCodeType.Poland, SiteCodeType.Singapore, SiteCodeType.Spain, SiteCodeType.Switzerland, SiteCodeType.Taiwan, SiteCodeType.UK, SiteCodeType.US };

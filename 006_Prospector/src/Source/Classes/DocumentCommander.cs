@@ -24,7 +24,7 @@ internal class DocumentCommander
             string url = e.uRL as string;
             if (url == null) return;
             int to = target; target = -1;
-            if (to >= 0 && to < log.Count && log[to].Url == url) { current = to; return; }
+            if (to >= 0 && to < log.Count) { current = to; log[to].Url = url; return; }  // the entry moved to, under its address now
             if (current >= 0 && current < log.Count && log[current].Url == url) return;
             if (current + 1 < log.Count && log[current + 1].Url == url) { current++; return; }
             if (current > 0 && log[current - 1].Url == url) { current--; return; }
