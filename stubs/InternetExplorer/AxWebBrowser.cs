@@ -365,7 +365,7 @@ namespace AxSHDocVw
             locationName = document.title != "" ? document.title : page.Url;
             if (historyAt >= 0)
                 historyIndex = historyAt;
-            else
+            else if (historyIndex < 0 || history[historyIndex] != page.Url)  // the page shown asked for again: no new entry, as in IE
             {
                 history.RemoveRange(historyIndex + 1, history.Count - historyIndex - 1);
                 history.Add(page.Url);

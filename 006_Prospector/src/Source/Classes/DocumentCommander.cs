@@ -25,9 +25,7 @@ internal class DocumentCommander
             if (url == null) return;
             int to = target; target = -1;
             if (to >= 0 && to < log.Count) { current = to; log[to].Url = url; return; }  // the entry moved to, under its address now
-            if (current >= 0 && current < log.Count && log[current].Url == url) return;
-            if (current + 1 < log.Count && log[current + 1].Url == url) { current++; return; }
-            if (current > 0 && log[current - 1].Url == url) { current--; return; }
+            if (current >= 0 && current < log.Count && log[current].Url == url) return;  // reloaded, or the page shown asked for again
             log.RemoveRange(current + 1, log.Count - current - 1);
             log.Add(new Entry { Title = browser.LocationName, Url = url });
             current = log.Count - 1;
