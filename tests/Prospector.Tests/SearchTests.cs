@@ -72,7 +72,7 @@ namespace Prospector.Tests
 		{
 			using var session = new Session();
 			string[] lines = session.Run("UpdateAllAndStop");
-			Assert.Equal("Canon=0,Nikon=1", Session.Line(lines, "update all"));		// F7: the selected search
+			Assert.Equal("Canon=3,Nikon=1", Session.Line(lines, "update all"));		// F7 with the page selected: every enabled page
 			Assert.Equal("Canon=3,Nikon=1", Session.Line(lines, "update"));
 			Assert.Equal("Update stopped. | updating False", Session.Line(lines, "stopped"));	// F9 during F8
 
@@ -168,7 +168,7 @@ namespace Prospector.Tests
 			Console.WriteLine("UK search: " + Srch.Browse(main, () => Field<Button>(main, "browseButton").PerformClick()));
 		}
 
-		// page "Cameras" with the searches Canon and Nikon; Update All (F7) with Nikon selected; Update Tab Page (F8);
+		// page "Cameras" with the searches Canon and Nikon; Update All (F7) with the page selected; Update Tab Page (F8);
 		// F8 again, stopped by Stop Update (F9) as it runs
 		static void UpdateAllAndStop(ZalvoTra.Prospector main)
 		{
@@ -176,7 +176,7 @@ namespace Prospector.Tests
 			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" } });
 			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Nikon" }, { "text", "nikon" } });
 			TreeNode[] searches = Srch.Tree(main).Nodes[0].Nodes.Cast<TreeNode>().ToArray();
-			Srch.Update(main, "menuItem025", searches[1]);
+			Srch.Update(main, "menuItem025");
 			Console.WriteLine("update all: " + string.Join(",", searches.Select(n => n.Text + "=" + Srch.Found(n))));
 			Srch.Update(main, "menuItem024");
 			Console.WriteLine("update: " + string.Join(",", searches.Select(n => n.Text + "=" + Srch.Found(n))));

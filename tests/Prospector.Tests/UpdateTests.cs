@@ -67,6 +67,16 @@ namespace Prospector.Tests
 			Assert.Equal("True", Session.Line(lines, "on"));
 			Assert.Equal("Canon=3,Nikon=0", Session.Line(lines, "found"));	// the page "Off" is disabled
 			Assert.Equal("True False", Session.Line(lines, "pending"));	// after Suspend, after Resume
+
+			// Options' Startup Update All (set at the end of that run): the next start updates the watched item and the
+			// enabled pages (a new Canon listing, a new price of the watched Nikon)
+			var item = XElement.Parse("<item id='110000000099' title='Canon FD 50mm f/1.4 Lens' category='15247' seller='camera_joe' type='Chinese' startPrice='30.00' currency='USD' end='+3d'/>");
+			item.SetAttributeValue("start", EbayServer.XmlApi.T(DateTime.UtcNow));
+			session.Server.Store.Section("items").Add(item);
+			session.Server.Store.Find("items", "id", "110000000002").SetAttributeValue("startPrice", "130.00");
+			lines = session.Run("StartupUpdated");
+			Assert.Equal("Canon=4,Nikon=0", Session.Line(lines, "found"));
+			Assert.Contains("$130.00", Session.Line(lines, "watch page"));
 		}
 
 		[Fact]
@@ -172,6 +182,18 @@ namespace Prospector.Tests
 				pending += Field<object>(main, "isRefreshPending") + " ";
 			}
 			Console.WriteLine("pending: " + pending.Trim());
+			WatchDriver.Go(main, "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000002");
+			((CheckBox)WatchDriver.W(main, "includeEndedCheck")).Checked = true;	// watched
+			settings.GetType().GetProperty("StartupUpdate").SetValue(settings, ZalvoTra.ProspectorSettings.eStartupUpdate.All);
+		}
+
+		// the next start: what its update found, and the watch list page it shows
+		static void StartupUpdated(ZalvoTra.Prospector main)
+		{
+			TreeNode[] pages = Srch.Tree(main).Nodes.Cast<TreeNode>().ToArray();
+			WaitFor(() => Srch.Found(pages[0].Nodes[0]) == 4 && !Srch.Call<bool>(main, "IsUpdating") && !Field<Thread>(main, "monitorThread").IsAlive, 120);
+			Console.WriteLine("found: " + string.Join(",", pages.Select(p => p.Nodes[0].Text + "=" + Srch.Found(p.Nodes[0]))));
+			Console.WriteLine("watch page: " + WatchDriver.Page(main).Replace('\n', ' '));
 		}
 
 		// a changed search tree: kept until a minute has passed since the last flush, then saved on an idle tick

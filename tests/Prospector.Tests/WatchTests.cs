@@ -52,10 +52,11 @@ namespace Prospector.Tests
 			string[] lines = session.Run("HideAll");
 			Assert.Equal("110000000001,110000000008,110000000006", Session.Line(lines, "results"));
 			Assert.Equal("110000000001,110000000008,110000000006 | back True", Session.Line(lines, "shown after update"));
+			Assert.Equal("110000000001,110000000008,110000000006 | forward False", Session.Line(lines, "refreshed"));
 			Assert.Equal("True other page: False", Session.Line(lines, "hidden on page"));
-			Assert.Matches(@"^ \| http://localhost:\d+/\?pg=Cameras$", Session.Line(lines, "shown after hide on page"));	// the list, emptied
+			Assert.Matches(@"^ \| http://localhost:\d+/\?pg=Cameras#top$", Session.Line(lines, "shown after hide on page"));	// the list, emptied (reloaded)
 			Assert.Contains("message: Do you want to hide the search results on all tab pages?", lines);
-			Assert.Equal("True", Session.Line(lines, "hidden all"));
+			Assert.Matches(@"^True \| shown http://localhost:\d+/\?pg=Cameras#top forward False$", Session.Line(lines, "hidden all"));	// reloaded, not sent back
 			Assert.Equal("found 3, listed ", Session.Line(lines, "after update"));
 			// the Hidden box lists the page (its name has capitals) with its hidden items; a column's sort link sorts them
 			Assert.Matches(@"^listed 110000000001,110000000008,110000000006 \| http://localhost:\d+/\?pg=cameras&1=\d+$", Session.Line(lines, "hidden box checked"));
@@ -80,7 +81,10 @@ namespace Prospector.Tests
 			using var session = new Session();
 			string[] lines = session.Run("BackTwo");
 			Assert.Equal("http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=110000000003", Session.Line(lines, "back two"));
-			Assert.Equal("/ws/eBayISAPI.dll?ViewItem&item=110000000002,/?pg=Watch,blank", Session.Line(lines, "back list"));	// then the start page and the tab's first, blank page (Back goes there)
+			Assert.Equal("/ws/eBayISAPI.dll?ViewItem&item=110000000002,/old,/?pg=Watch,blank", Session.Line(lines, "back list"));	// then the start page and the tab's first, blank page (Back goes there)
+			// the page that has moved keeps its place, under its new address
+			Assert.EndsWith("/new", Session.Line(lines, "moved"));
+			Assert.Equal("/?pg=Watch,blank | " + string.Join(",", new[] { 2, 3, 4, 6 }.Select(i => "/ws/eBayISAPI.dll?ViewItem&item=11000000000" + i)), Session.Line(lines, "lists"));
 		}
 
 		[Fact]
@@ -273,11 +277,13 @@ namespace Prospector.Tests
 			Console.WriteLine("results: " + WatchDriver.Ids(WatchDriver.Page(main)));
 			WatchDriver.Show(main, () => Srch.Update(main, "menuItem024", 0));	// the page shown updated: reloaded
 			Console.WriteLine("shown after update: " + WatchDriver.Ids(WatchDriver.Page(main)) + " | back " + WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedCanGoBack"));
+			WatchDriver.Show(main, () => ((MenuItem)WatchDriver.W(main, "menuItem084")).PerformClick());	// the tab menu's Refresh
+			Console.WriteLine("refreshed: " + WatchDriver.Ids(WatchDriver.Page(main)) + " | forward " + WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedCanGoForward"));
 			WatchDriver.Show(main, () => ((MenuItem)WatchDriver.W(main, "menuItem088")).PerformClick());
 			Console.WriteLine("hidden on page: " + hidden(0) + " other page: " + hidden(1));
 			Console.WriteLine("shown after hide on page: " + WatchDriver.Ids(WatchDriver.Page(main)) + " | " + WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedUrl"));
-			((MenuItem)WatchDriver.W(main, "menuItem089")).PerformClick();
-			Console.WriteLine("hidden all: " + hidden(1));
+			WatchDriver.Show(main, () => ((MenuItem)WatchDriver.W(main, "menuItem089")).PerformClick());
+			Console.WriteLine("hidden all: " + hidden(1) + " | shown " + WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedUrl") + " forward " + WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedCanGoForward"));
 			Srch.Update(main, "menuItem024", 0);
 			WatchDriver.SelectPage(main, 0);
 			WatchDriver.Show(main, () => ((MenuItem)WatchDriver.W(main, "menuItem029")).PerformClick());
@@ -310,20 +316,45 @@ namespace Prospector.Tests
 			Console.WriteLine("after refresh: " + WatchDriver.W(list, "ContainsItem", "110000000001") + " | " + WatchDriver.Ids(WatchDriver.Page(main)));
 		}
 
-		// four item pages in the tab, then a click on the second row of the toolbar's Back list (two back); the Back list then
+		// a page, four item pages in the tab, then a click on the second row of the toolbar's Back list (two back); the
+		// Back list then; its second row again: the first page, whose address now redirects (issue 37); both lists then
 		static void BackTwo(ZalvoTra.Prospector main)
 		{
+			string site = "http://127.0.0.1:" + FreePort() + "/";
+			var server = new System.Net.HttpListener();
+			server.Prefixes.Add(site);
+			server.Start();
+			int asked = 0;
+			new System.Threading.Thread(() =>
+			{
+				for (;;)
+				{
+					var c = server.GetContext();
+					if (c.Request.Url.AbsolutePath == "/old" && asked++ > 0)
+						c.Response.Redirect(site + "new");
+					else
+					{
+						byte[] page = System.Text.Encoding.ASCII.GetBytes("<html><body>" + c.Request.Url.AbsolutePath + "</body></html>");
+						c.Response.OutputStream.Write(page, 0, page.Length);
+					}
+					c.Response.Close();
+				}
+			}) { IsBackground = true }.Start();
+			WatchDriver.Go(main, site + "old");
 			foreach (string id in new[] { "110000000002", "110000000003", "110000000004", "110000000006" })
 				WatchDriver.Go(main, "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=" + id);
 			object browser = WatchDriver.W(main, "browser");
 			var back = (DevComponents.DotNetBar.ButtonItem)WatchDriver.Item(main, "btnBack");
-			back.Expanded = true;
-			Control list = back.PopupContainerControl.Controls[0], panel = list.Controls[0];
-			var click = new MouseEventArgs(MouseButtons.Left, 1, 10, (int)WatchDriver.W(list, "m_itemHeight") * 3 / 2, 0);
-			WatchDriver.Show(main, () => WatchDriver.W(panel, "OnMouseDown", click));
-			Console.WriteLine("back two: " + WatchDriver.W(browser, "SelectedUrl"));
-			var entries = (System.Collections.ArrayList)WatchDriver.W(browser, "SelectedHistory");
-			Console.WriteLine("back list: " + string.Join(",", entries.Cast<object>().Select(l => new Uri((string)WatchDriver.W(l, "Url")).PathAndQuery)));
+			Func<string, string> list = name => string.Join(",", ((System.Collections.ArrayList)WatchDriver.W(browser, name)).Cast<object>().Select(l => new Uri((string)WatchDriver.W(l, "Url")).PathAndQuery));
+			for (int i = 0; i < 2; i++)
+			{
+				back.Expanded = true;
+				Control popup = back.PopupContainerControl.Controls[0], panel = popup.Controls[0];
+				var click = new MouseEventArgs(MouseButtons.Left, 1, 10, (int)WatchDriver.W(popup, "m_itemHeight") * 3 / 2, 0);
+				WatchDriver.Show(main, () => WatchDriver.W(panel, "OnMouseDown", click));
+				Console.WriteLine((i == 0 ? "back two: " : "moved: ") + WatchDriver.W(browser, "SelectedUrl"));
+				Console.WriteLine((i == 0 ? "back list: " : "lists: ") + list("SelectedHistory") + (i == 0 ? "" : " | " + list("SelectedFavorites")));
+			}
 		}
 
 		// a note to an item from the toolbar's Notes, and again from the Notes link of the watch list page; a highlight
