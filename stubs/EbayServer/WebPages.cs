@@ -94,6 +94,11 @@ namespace EbayServer
 				case "open.api": return r.Path.StartsWith("/shopping") ? Shopping(s, f) : null;
 				case "search.half": return HalfSearch(s, Uri.UnescapeDataString(r.Path.Trim('/')).Replace('+', ' ') + " " + words);
 				case "product.half": return HalfProduct(s, r.Path + raw);
+				case "rover":	// an affiliate link (rover.ebay.*/rover/...&mpre=URL): on to the address in mpre
+					if (f["mpre"] == null) return null;
+					r.Context.Response.RedirectLocation = f["mpre"];
+					Status = 302;
+					return Html("Object moved", Link(f["mpre"], "here"));
 				default: return null;
 			}
 		}

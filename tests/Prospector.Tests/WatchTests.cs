@@ -71,6 +71,7 @@ namespace Prospector.Tests
 			Assert.Equal("True", Session.Line(lines, "text fills tab"));
 			Assert.Equal("True", Session.Line(lines, "watched"));
 			Assert.Equal("True | 110000000001,110000000008,110000000006", Session.Line(lines, "after refresh"));
+			Assert.StartsWith("http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&category=0&item=110000000001&rd=1 | eBay: Canon AE-1", Session.Line(lines, "first listing"));
 		}
 
 		// issue 26: the Back list's second row goes back two entries, and the Back list then holds the entries behind
@@ -308,6 +309,10 @@ namespace Prospector.Tests
 			WatchDriver.Toolbar(main, "btnRefresh");
 			WaitFor(() => false, 3);
 			Console.WriteLine("after refresh: " + WatchDriver.W(list, "ContainsItem", "110000000001") + " | " + WatchDriver.Ids(WatchDriver.Page(main)));
+			// issue 38: the first listing's link (?loc=, on through rover.ebay.com's affiliate link) shows the listing
+			var first = ((mshtml.IHTMLDocument2)browser.Document).all.Cast<mshtml.IHTMLElement>().First(e => e.tagName == "A" && ((mshtml.IHTMLAnchorElement)e).href.Contains("?loc="));
+			WatchDriver.Show(main, first.click);
+			Console.WriteLine("first listing: " + WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedUrl") + " | " + ((mshtml.IHTMLDocument2)browser.Document).title);
 		}
 
 		// four item pages in the tab, then a click on the second row of the toolbar's Back list (two back); the Back list then
