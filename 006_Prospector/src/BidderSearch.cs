@@ -65,6 +65,8 @@ namespace ZalvoTra
 			set { bIncCompleted = value; }
 		}
 
+		protected internal override bool ShowCompleted { get { return bIncCompleted; } }
+
 		protected internal override void Query(RP.eThumbnails thumbnails, SB refContainer, UpdateStats stats, Task task, SB.SubtractFilterLevel level)
 		{
 			bItemsRemaining = false;

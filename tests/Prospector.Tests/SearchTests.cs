@@ -47,6 +47,19 @@ namespace Prospector.Tests
 		}
 
 		[Fact]
+		public void BidderSearchShowsTheCompletedListingsItWasAskedFor()
+		{
+			using var session = new Session();
+			string results = Session.Line(session.Run("BidderSearchCompleted"), "results");
+
+			// bargainhunter bids on running listings and on ended ones (Samsung, Olympus): only "With ended" lists those
+			int running = results.IndexOf("Running only");
+			Assert.Contains("Samsung 22 inch Widescreen", results.Substring(0, running));
+			Assert.Contains("Canon AE-1 Program", results.Substring(running));
+			Assert.DoesNotContain("Samsung 22 inch Widescreen", results.Substring(running));
+		}
+
+		[Fact]
 		public void QuickSearchAddressBoxAndQuickLinksShowTheirPages()
 		{
 			using var session = new Session();
@@ -123,6 +136,17 @@ namespace Prospector.Tests
 			Console.WriteLine("tree: " + string.Join(";", Srch.Tree(main).Nodes.Cast<TreeNode>().Select(n => n.Text + ": " + string.Join(",", n.Nodes.Cast<TreeNode>().Select(c => c.Text)))));
 			Srch.Update(main, "menuItem024");
 			Console.WriteLine("found: " + string.Join(",", Srch.Tree(main).Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text + "=" + Srch.Found(n))));
+		}
+
+		// page "Bidders" with two Bidder searches of bargainhunter, "With ended" with "Include completed listings" ticked and
+		// "Running only" without; Update Tab Page (F8), Show Results (F6)
+		static void BidderSearchCompleted(ZalvoTra.Prospector main)
+		{
+			Srch.NewPage(main, "Bidders");
+			Srch.NewSearch(main, "menuItem018", new Dictionary<string, string> { { "name", "With ended" }, { "bidders", "bargainhunter" }, { "completed", "True" } });
+			Srch.NewSearch(main, "menuItem018", new Dictionary<string, string> { { "name", "Running only" }, { "bidders", "bargainhunter" } });
+			Srch.Update(main, "menuItem024");
+			Console.WriteLine("results: " + Srch.Show(main, "menuItem029"));
 		}
 
 		// the quick-search bar (type, query, Search; with Include Description ticked), the address box with Go, the first
@@ -267,6 +291,8 @@ namespace Prospector.Tests
 						foreach (var v in values)
 							if (fields[v.Key] is ComboBox combo)
 								combo.SelectedItem = combo.Items.Cast<object>().First(i => i.ToString().Trim() == v.Value);
+							else if (fields[v.Key] is CheckBox check)
+								check.Checked = bool.Parse(v.Value);
 							else
 								fields[v.Key].Text = v.Value;
 						clicked = DateTime.Now;
