@@ -201,7 +201,14 @@ namespace ZalvoTra
 						new SearchTreeSynchronizer().RunSearch(searchTree, path);
 						break;
 					case WizardChoice.ThirdAction:
-						new SearchTreeLoader().LoadTree(path, searchTree, browser, expandHandler, firstTab, wizard.IsConfirmed);
+						try
+						{
+							new SearchTreeLoader().LoadTree(path, searchTree, browser, expandHandler, firstTab, wizard.IsConfirmed);
+						}
+						catch (Exception ex)
+						{
+							MessageBox.Show(this, "The searches could not be imported:\n" + ex.Message, "Prospector", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						}
 						break;
 					case WizardChoice.FourthAction:
 						new SearchTreeExporter().Save(searchTree, path);

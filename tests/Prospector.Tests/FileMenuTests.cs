@@ -21,6 +21,11 @@ namespace Prospector.Tests
 			Assert.Equal("Cameras: Canon;Other: ", Session.Line(lines, "before"));
 			Assert.Equal("Cameras: Canon", Session.Line(lines, "imported"));
 			Assert.Equal("Searches Canon", Session.Line(lines, "simple xml"));
+			// Import Searches from XML of that file, not of the importer's format: its error is shown; Merge keeps the tree,
+			// Replace has cleared it first
+			string[] shown = { "message: The searches could not be imported:", "Unknown element Searches" };
+			Assert.Equal(shown, lines.Skip(Array.IndexOf(lines, "xml merge: Cameras: Canon") - 2).Take(2));
+			Assert.Equal(shown, lines.Skip(Array.IndexOf(lines, "xml replace: ") - 2).Take(2));
 		}
 
 		[Fact]
@@ -120,7 +125,8 @@ namespace Prospector.Tests
 			}
 		}
 
-		// a page with a search, Export Search Tree and Export Simple XML, a new page, then Import Search Tree replacing the tree
+		// a page with a search, Export Search Tree and Export Simple XML, a new page, then Import Search Tree replacing the tree;
+		// Import Searches from XML of the simple XML, merged, then replacing the tree
 		static void FileImportExport(ZalvoTra.Prospector main)
 		{
 			Srch.NewPage(main, "Cameras");
@@ -134,6 +140,10 @@ namespace Prospector.Tests
 			Console.WriteLine("before: " + Fm.Tree(main));
 			Fm.Wizard(main, 0, tree, true);
 			Console.WriteLine("imported: " + Fm.Tree(main));
+			Fm.Wizard(main, 2, xml);
+			Console.WriteLine("xml merge: " + Fm.Tree(main));
+			Fm.Wizard(main, 2, xml, true);
+			Console.WriteLine("xml replace: " + Fm.Tree(main));
 		}
 
 		static bool Once(Action action) { action(); return true; }
