@@ -134,6 +134,8 @@ internal partial class BrowserTabControl : TabControl
 	
 	internal void RemoveTabRange(int nStartIndex, int nEndIndex) 
 	{
+		if(SelectedIndex >= nStartIndex && nStartIndex > 0)	// the tab before the range shown first (Mono throws when the selected last tab goes)
+			SelectedIndex = nStartIndex - 1;
 		for(int i = nEndIndex; i >= nStartIndex; i--)
 			TabPages.RemoveAt(i);
 	}
