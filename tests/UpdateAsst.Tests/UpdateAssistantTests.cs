@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Xunit;
 
 namespace UpdateAsst.Tests
@@ -41,7 +42,9 @@ namespace UpdateAsst.Tests
 				if (!ended) p.Kill();
 				Assert.True(ended, "the Update Assistant did not end");
 				Assert.Equal(0, p.ExitCode);
-				return p.StandardOutput.ReadToEnd().Split(new[] { "\n--\n" }, StringSplitOptions.None).Where(m => m.Length > 0).ToArray();
+				string output = p.StandardOutput.ReadToEnd();
+				started = output.Contains(Started);
+				return output.Replace(Started, "").Split(new[] { "\n--\n" }, StringSplitOptions.None).Where(m => m.Length > 0).ToArray();
 			}
 		}
 
@@ -53,10 +56,13 @@ namespace UpdateAsst.Tests
 		}
 
 		const string Notes = "ZalvoTra.NET 2.1.2080: release notes."; // printed by explorer.exe when the wizard finishes
+		const string Started = "ZalvoTra.NET started\n"; // printed by SperroUI.exe, the installed program, which Finish starts
+		bool started;
 
 		// An update newer than the installed program (2.1.2080 > 2.1.2000): asked, the user says yes; the wizard
 		// downloads the installer and the release notes, uninstalls the installed program (its key, with no values
-		// here, goes), runs the installer and waits for the key it writes.
+		// here, goes), runs the installer and waits for the key it writes;
+		// Finish starts the installed program beside it.
 		[Fact]
 		public void NewerVersionIsDownloadedAndInstalled()
 		{
@@ -64,6 +70,20 @@ namespace UpdateAsst.Tests
 
 			Assert.Equal(new[] { "An update for Version 2.1.2080 is available.\n\nWould you like to update now, so you get the latest version?", Notes }, Run("Yes"));
 			Assert.True(File.Exists(Path.Combine(folder, "TaldeZa-Enterprise-Setup.exe")));
+			Assert.Contains("ZalvoTra.NET", Installed());
+			Assert.True(started);
+		}
+
+		// Mono's registry creates again, empty, the folder of a key that disappears while it is opened (as the assistant
+		// polls it): msiexec's removal holds, and the update ends with the installer's key.
+		[Fact]
+		public void UpdateEndsWhenTheRemovedKeyComesBackEmpty()
+		{
+			string key = Path.Combine(folder, InstalledKey);
+			Directory.CreateDirectory(key);
+			new Thread(() => { if (SpinWait.SpinUntil(() => !Directory.Exists(key), 30000)) Directory.CreateDirectory(key); }) { IsBackground = true }.Start();
+
+			Assert.Equal(new[] { Notes }, Run("No", "/console"));
 			Assert.Contains("ZalvoTra.NET", Installed());
 		}
 

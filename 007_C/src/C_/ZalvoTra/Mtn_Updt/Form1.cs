@@ -662,7 +662,7 @@ namespace ZalvoTra {
             if (chkRunInstallCal.Checked) {
                 //ZalvoTra.NET
                 ProcessStartInfo psi = new ProcessStartInfo();
-                psi.FileName = Application.StartupPath + @"\SperroUI.exe";
+                psi.FileName = Path.Combine(Application.StartupPath, "SperroUI.exe");
                 psi.ErrorDialog = true;
                 psi.WindowStyle = ProcessWindowStyle.Normal;
                 RunProcess(psi, out error);
