@@ -90,9 +90,7 @@ namespace Prospector.Tests
 			Assert.Equal("Update stopped. | updating False", Session.Line(lines, "stopped"));	// F9 during F8
 
 			// a new Canon listing on the stand-in: the next update finds it new
-			var item = XElement.Parse("<item id='110000000099' title='Canon FD 50mm f/1.4 Lens' category='15247' seller='camera_joe' type='Chinese' startPrice='30.00' currency='USD' end='+3d'/>");
-			item.SetAttributeValue("start", EbayServer.XmlApi.T(DateTime.UtcNow));
-			session.Server.Store.Section("items").Add(item);
+			AddNewCanonListing(session);
 			lines = session.Run("LatestListingsAndPaging");
 			Assert.Matches(@"^http://localhost:\d+/\?pg=Latest\+Listings&id=Cameras \| Cameras: Latest Listings \|", Session.Line(lines, "latest"));
 			Assert.Contains("Canon FD 50mm", Session.Line(lines, "latest"));
@@ -102,6 +100,14 @@ namespace Prospector.Tests
 			Assert.DoesNotContain("Kodak Portra", Session.Line(lines, "page 1"));
 			Assert.Matches(@"^http://localhost:\d+/\?pg=Cameras&pi=1 \| Cameras \| Cameras    Page: 1 2 ", Session.Line(lines, "page 2"));
 			Assert.Contains("Kodak Portra", Session.Line(lines, "page 2"));
+		}
+
+		// a new Canon listing on the stand-in, started now (the next update finds it new)
+		internal static void AddNewCanonListing(Session session)
+		{
+			var item = XElement.Parse("<item id='110000000099' title='Canon FD 50mm f/1.4 Lens' category='15247' seller='camera_joe' type='Chinese' startPrice='30.00' currency='USD' end='+3d'/>");
+			item.SetAttributeValue("start", EbayServer.XmlApi.T(DateTime.UtcNow));
+			session.Server.Store.Section("items").Add(item);
 		}
 	}
 

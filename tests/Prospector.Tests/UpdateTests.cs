@@ -70,9 +70,7 @@ namespace Prospector.Tests
 
 			// Options' Startup Update All (set at the end of that run): the next start updates the watched item and the
 			// enabled pages (a new Canon listing, a new price of the watched Nikon)
-			var item = XElement.Parse("<item id='110000000099' title='Canon FD 50mm f/1.4 Lens' category='15247' seller='camera_joe' type='Chinese' startPrice='30.00' currency='USD' end='+3d'/>");
-			item.SetAttributeValue("start", EbayServer.XmlApi.T(DateTime.UtcNow));
-			session.Server.Store.Section("items").Add(item);
+			SearchTests.AddNewCanonListing(session);
 			session.Server.Store.Find("items", "id", "110000000002").SetAttributeValue("startPrice", "130.00");
 			lines = session.Run("StartupUpdated");
 			Assert.Equal("Canon=4,Nikon=0", Session.Line(lines, "found"));
