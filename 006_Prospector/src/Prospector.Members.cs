@@ -401,20 +401,15 @@ namespace ZalvoTra
 			}
 		}
 
-		// the automatic update (RunAutoUpdate): the searches of each enabled tab page, as Update Tab Page (F8) runs them
+		// the automatic update (RunAutoUpdate): the searches of each enabled tab page, as Update Tab Page (F8) runs them, in one job
+		// (the statistics are those of all the pages)
 		private void UpdateAllPages()
 		{
-			bool found = false;
+			ArrayList pages = new ArrayList();
 			foreach (TreeNode pageNode in searchTree.Nodes)
-			{
-				SearchFilter page = (SearchFilter)pageNode.Tag;
-				if (page.Enabled)
-				{
-					UpdateResultPage(page, (TabPage)page.Tag);
-					found |= haveNewListings;
-				}
-			}
-			haveNewListings = found;
+				if (((SearchFilter)pageNode.Tag).Enabled)
+					pages.Add(pageNode.Tag);
+			UpdateResultPages(pages, null);
 		}
 
 		// updates the searches of one tab page (the thread's argument)
@@ -447,18 +442,24 @@ namespace ZalvoTra
 			}
 		}
 
-		// runs the searches of the page, group or search (a job per update, as BidderSearchReport does)
+		// runs the searches of the page, group or search
 		private void UpdateResultPage(SearchFilter sf, TabPage tp)
 		{
 			TreeNode pageNode = searchTree.FindRootNode(tp.Text);
-			SearchPage page = pageNode == null ? sf as SearchPage : (SearchPage)pageNode.Tag;
+			UpdateResultPages(new ArrayList { sf }, pageNode == null ? sf as SearchPage : (SearchPage)pageNode.Tag);
+		}
+
+		// runs the searches of the pages, or of a group or search of the page, in one job (a job per update, as BidderSearchReport does)
+		private void UpdateResultPages(ArrayList filters, SearchPage page)
+		{
 			Job job = new SequentialJob(true);
 			UpdateStats stats = new UpdateStats();
 			ProgressTracker tracker = new ProgressTracker(progressContainerItem, loadProgress);	// the figures of the statistics after the update
-			if (sf is SearchPage)
-				((SearchPage)sf).QueueUpdate(job, job.Tasks, job.Args, stats, true, SearchFilter.SubtractFilterLevel.None);
-			else
-				((ResultPage)sf).AppendUpdateDelegates(job, job.Tasks, job.Args, stats, page, true, SearchFilter.SubtractFilterLevel.None);
+			foreach (SearchFilter sf in filters)
+				if (sf is SearchPage)
+					((SearchPage)sf).QueueUpdate(job, job.Tasks, job.Args, stats, true, SearchFilter.SubtractFilterLevel.None);
+				else
+					((ResultPage)sf).AppendUpdateDelegates(job, job.Tasks, job.Args, stats, page, true, SearchFilter.SubtractFilterLevel.None);
 			tracker.Begin(job.Tasks.Count);
 			job.Start();
 			try { job.WaitForCompletion(); }
@@ -467,8 +468,9 @@ namespace ZalvoTra
 			updateTracker = tracker;
 			updateStats = stats;
 			ArrayList rps = new ArrayList();	// the searches run: new listings get the sound and the e-mail, the popup says so
-			foreach (ResultPage rp in sf is SearchPage ? ((SearchPage)sf).Children : new ArrayList { sf })
-				rp.AddRPs(rps);
+			foreach (SearchFilter sf in filters)
+				foreach (ResultPage rp in sf is SearchPage ? ((SearchPage)sf).Children : new ArrayList { sf })
+					rp.AddRPs(rps);
 			haveNewListings = NotifyNewListings(rps);
 		}
 

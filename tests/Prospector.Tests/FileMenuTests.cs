@@ -18,13 +18,14 @@ namespace Prospector.Tests
 			using var session = new Session();
 			string[] lines = session.Run("FileImportExport");
 
-			Assert.Equal("Cameras: Canon;Other: ", Session.Line(lines, "before"));
-			Assert.Equal("Cameras: Canon", Session.Line(lines, "imported"));
+			Assert.Equal("Cameras: Canon;Links: ;Other: ", Session.Line(lines, "before"));
+			Assert.Equal("Cameras: Canon;Links: ", Session.Line(lines, "imported"));
+			Assert.Equal("SearchPage,BookmarkPage", Session.Line(lines, "imported kinds"));	// the bookmark page comes back as one
 			Assert.Equal("Searches Canon", Session.Line(lines, "simple xml"));
 			// Import Searches from XML of that file, not of the importer's format: its error is shown; Merge keeps the tree,
 			// Replace has cleared it first
 			string[] shown = { "message: The searches could not be imported:", "Unknown element Searches" };
-			Assert.Equal(shown, lines.Skip(Array.IndexOf(lines, "xml merge: Cameras: Canon") - 2).Take(2));
+			Assert.Equal(shown, lines.Skip(Array.IndexOf(lines, "xml merge: Cameras: Canon;Links: ") - 2).Take(2));
 			Assert.Equal(shown, lines.Skip(Array.IndexOf(lines, "xml replace: ") - 2).Take(2));
 		}
 
@@ -64,7 +65,10 @@ namespace Prospector.Tests
 			using var session = new Session();
 			string[] lines = session.Run("FileReports");
 
-			Assert.Matches(@"^1, [\d.]+/sec average \| 3, [\d.]+/sec average \| 0 \| 1 \| \d\d:\d\d:\d\d", Session.Line(lines, "statistics"));
+			string[] statistics = lines.Where(l => l.StartsWith("statistics: ")).ToArray();
+			Assert.Matches(@"^statistics: 1, [\d.]+/sec average \| 3, [\d.]+/sec average \| 0 \| 1 \| \d\d:\d\d:\d\d", statistics[0]);
+			// Update All (F7) of two pages: the figures of both
+			Assert.Matches(@"^statistics: 2, [\d.]+/sec average \| 4, [\d.]+/sec average \| 0 \| 2 \| ", statistics[1]);
 			Assert.Contains("message: The difference between eBay time and machine time is:  ", lines);
 			Assert.Contains("The communication latency with eBay is:", lines);
 			int history = Array.FindIndex(lines, l => l.StartsWith("message: Current page eBay: Nikon FM2 Film Camera Body Chrome"));
@@ -125,12 +129,14 @@ namespace Prospector.Tests
 			}
 		}
 
-		// a page with a search, Export Search Tree and Export Simple XML, a new page, then Import Search Tree replacing the tree;
+		// a page with a search and a bookmark page, Export Search Tree and Export Simple XML, a new page, then Import Search Tree replacing the tree;
 		// Import Searches from XML of the simple XML, merged, then replacing the tree
 		static void FileImportExport(ZalvoTra.Prospector main)
 		{
 			Srch.NewPage(main, "Cameras");
 			Srch.NewSearch(main, "menuItem014", new System.Collections.Generic.Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" } });
+			Answer = form => { if (form.GetType().Name != "BookmarkEditForm") return false; Field<TextBox>(form, "nameTextBox").Text = "Links"; Field<TextBox>(form, "urlTextBox").Text = "http://www.ebay.com/"; Field<Button>(form, "okButton").PerformClick(); return true; };
+			Field<MenuItem>(main, "menuItem011").PerformClick();
 			string tree = Path.GetFullPath("searches.cfg"), xml = Path.GetFullPath("searches.xml");
 			Fm.Wizard(main, 1, tree);
 			Fm.Wizard(main, 3, xml);
@@ -140,6 +146,7 @@ namespace Prospector.Tests
 			Console.WriteLine("before: " + Fm.Tree(main));
 			Fm.Wizard(main, 0, tree, true);
 			Console.WriteLine("imported: " + Fm.Tree(main));
+			Console.WriteLine("imported kinds: " + string.Join(",", Srch.Tree(main).Nodes.Cast<TreeNode>().Select(n => n.Tag.GetType().Name)));
 			Fm.Wizard(main, 2, xml);
 			Console.WriteLine("xml merge: " + Fm.Tree(main));
 			Fm.Wizard(main, 2, xml, true);
@@ -148,7 +155,7 @@ namespace Prospector.Tests
 
 		static bool Once(Action action) { action(); return true; }
 
-		// Options: statistics after an update; an update; Time Measurements; two pages browsed, then the browser history
+		// Options: statistics after an update; an update; a second page, Update All; Time Measurements; two pages browsed, then the browser history
 		static void FileReports(ZalvoTra.Prospector main)
 		{
 			Answer = form =>
@@ -170,6 +177,11 @@ namespace Prospector.Tests
 				return true;
 			};
 			Srch.Update(main, "menuItem024");
+			var statistics = Answer;
+			Srch.NewPage(main, "Film");
+			Srch.NewSearch(main, "menuItem014", new System.Collections.Generic.Dictionary<string, string> { { "name", "Nikon" }, { "text", "nikon" } }, 1);
+			Answer = statistics;
+			Srch.Update(main, "menuItem025");
 			Answer = null;
 			Field<MenuItem>(main, "menuItem067").PerformClick();
 			foreach (string item in new[] { "110000000001", "110000000002" })

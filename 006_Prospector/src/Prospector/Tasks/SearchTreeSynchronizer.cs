@@ -31,7 +31,7 @@ internal partial class SearchTreeSynchronizer : BaseHandler {
             SearchPage storedPage = storedTree[index];
             TreeNode node = tree.FindRootNode(storedPage.Name);
             if (node == null) {
-                SearchPage newPage = new SearchPage(storedPage);
+                SearchPage newPage = storedPage is BookmarkPage ? new BookmarkPage((BookmarkPage)storedPage) : new SearchPage(storedPage);
                 node = tree.AddPageNode(newPage);
                 TabPage tabPage = tabs.AddTab(newPage.Name, newPage.StartPage);
                 newPage.SetTag(tabPage);
