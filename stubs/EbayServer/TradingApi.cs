@@ -92,7 +92,7 @@ namespace EbayServer
 					DateTime from = Time(c.R("EndTimeFrom"), DateTime.MinValue), to = Time(c.R("EndTimeTo"), DateTime.MaxValue);
 					var list = Items(c.Store).Where(it => it.Elements("bid").Any(b => A(b, "user", "bidder") == c.R("UserID")) && End(it) >= from && End(it) <= to
 						&& (!B(c.R("ActiveItemsOnly")) || End(it) > DateTime.UtcNow));
-					return new object[] { UserAs(c.Store, "Bidder", c.R("UserID")), new XElement(ns + "BidItemArray", list.Select(it => Item(c.Store, it))) };
+					return new object[] { UserAs(c.Store, "Bidder", c.R("UserID")), new XElement(ns + "BidItemArray", list.Select(it => BidItem(c.Store, it, c.R("UserID")))) };
 				}
 				case "GetCategories": return GetCategories(c);
 				case "GetFeedback":
@@ -186,7 +186,7 @@ namespace EbayServer
 
 		internal static bool InCategory(Store s, XElement it, string category)
 		{
-			if (string.IsNullOrEmpty(category)) return true;
+			if (string.IsNullOrEmpty(category) || category == "0") return true;	// 0: all categories
 			string id = A(it, "category", "categoryId");
 			for (int n = 0; id != null && n < 20; n++)
 			{
@@ -425,6 +425,15 @@ namespace EbayServer
 		{
 			return new XElement(ns + "Offer", E("ItemID", A(it, "id")), Amount("MaxBid", M(A(bid, "amount", "maxBid")), A(it, "currency") ?? "USD"),
 				E("Quantity", Math.Max(1, I(A(bid, "quantity")))), E("TimeBid", D(A(bid, "time"))), User(s, A(bid, "user", "bidder")));
+		}
+
+		/// <summary>The item as GetBidderList answers it: with the bidder's BiddingDetails (the bidder's highest bid and its quantity).</summary>
+		static XElement BidItem(Store s, XElement it, string bidder)
+		{
+			XElement bid = it.Elements("bid").Where(b => A(b, "user", "bidder") == bidder).OrderByDescending(b => M(A(b, "amount", "maxBid"))).First();
+			XElement item = Item(s, it);
+			item.Add(E("BiddingDetails", Amount("MaxBid", M(A(bid, "amount", "maxBid")), A(it, "currency") ?? "USD"), E("QuantityBid", Math.Max(1, I(A(bid, "quantity"))))));
+			return item;
 		}
 
 		static XElement Status(Store s, XElement it)

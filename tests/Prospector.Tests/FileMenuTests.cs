@@ -26,6 +26,8 @@ namespace Prospector.Tests
 			string[] shown = { "message: The searches could not be imported:", "Unknown element Searches" };
 			Assert.Equal(shown, lines.Skip(Array.IndexOf(lines, "xml merge: Cameras: Canon") - 2).Take(2));
 			Assert.Equal(shown, lines.Skip(Array.IndexOf(lines, "xml replace: ") - 2).Take(2));
+			// a search of the importer's own format without a category finds its listings in all categories
+			Assert.Equal("Loaded: Canon found 110000000001,110000000008,110000000006", Session.Line(lines, "loader format"));
 		}
 
 		[Fact]
@@ -126,7 +128,7 @@ namespace Prospector.Tests
 		}
 
 		// a page with a search, Export Search Tree and Export Simple XML, a new page, then Import Search Tree replacing the tree;
-		// Import Searches from XML of the simple XML, merged, then replacing the tree
+		// Import Searches from XML of the simple XML, merged, then replacing the tree; then of its own format
 		static void FileImportExport(ZalvoTra.Prospector main)
 		{
 			Srch.NewPage(main, "Cameras");
@@ -144,6 +146,11 @@ namespace Prospector.Tests
 			Console.WriteLine("xml merge: " + Fm.Tree(main));
 			Fm.Wizard(main, 2, xml, true);
 			Console.WriteLine("xml replace: " + Fm.Tree(main));
+			// Import Searches of the importer's own format: a search without <category> (ItemSearch's category 0), updated
+			File.WriteAllText("loader.xml", "<SearchTree><SearchPage><name>Loaded</name><ItemSearch><name>Canon</name><query>canon</query></ItemSearch></SearchPage></SearchTree>");
+			Fm.Wizard(main, 2, Path.GetFullPath("loader.xml"));
+			Srch.Update(main, "menuItem024");
+			Console.WriteLine("loader format: " + Fm.Tree(main) + " found " + string.Join(",", WatchDriver.Found(main, 0)));
 		}
 
 		static bool Once(Action action) { action(); return true; }

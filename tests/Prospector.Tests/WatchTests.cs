@@ -112,6 +112,11 @@ namespace Prospector.Tests
 			Assert.Contains("Favorite sellers: 2", lines);
 			Assert.Equal("Canon cameras BookmarkPage: ;Beatles vinyl BookmarkPage: ;My eBay SearchPage: camera_joe SellerSearch,vintage_vinyl SellerSearch", Session.Line(lines, "tree"));
 			Assert.Equal("110000000001,110000000009,110000000016,110000000008", Session.Line(lines, "watched"));	// the items bid on
+			// each running one with the user's highest bid (GetBidderList's BiddingDetails); the ended one is not imported
+			Assert.Equal(new[] { "61 x 1", "45 x 1", "none" }, new[] { "110000000001", "110000000009", "110000000005" }.Select(id => Session.Line(lines, "bid " + id)));
+			// each favourite search's page is the search's address, listing what it finds
+			Assert.Equal("110000000001,110000000008,110000000006", Session.Line(lines, "page Canon cameras"));
+			Assert.Equal("110000000009", Session.Line(lines, "page Beatles vinyl"));
 			// imported again: each existing page and seller search is asked about (first button: Yes, replaced)
 			Assert.Contains("message: A page named \"Canon cameras\"", lines);
 			Assert.Contains("message: A search named \"camera_joe\"", lines);
@@ -416,6 +421,14 @@ namespace Prospector.Tests
 			((MenuItem)WatchDriver.W(main, "menuItem066")).PerformClick();
 			Console.WriteLine("tree: " + nodes());
 			Console.WriteLine("watched: " + string.Join(",", (System.Collections.Generic.List<string>)WatchDriver.W(WatchDriver.W(main, "watchList"), "GetItemIds")));
+			foreach (string id in new[] { "110000000001", "110000000009", "110000000005" })	// running, running, ended
+				Console.WriteLine("bid " + id + ": " + (WatchDriver.W(WatchDriver.W(main, "bidLedger"), "GetBid", id) is ZalvoTra.Bid b ? b.MaxBid + " x " + b.Qty : "none"));
+			foreach (TabPage tab in ((TabControl)WatchDriver.W(main, "browser")).TabPages.Cast<TabPage>().Where(t => t.Text == "Canon cameras" || t.Text == "Beatles vinyl"))
+			{
+				WaitFor(() => WatchDriver.Tab(tab).Contains("</"), 20);
+				Console.WriteLine("page " + tab.Text + ": " + string.Join(",", System.Text.RegularExpressions.Regex.Matches(WatchDriver.Tab(tab), @"/(\d+)\?cmd=ViewItem")
+					.Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value).Distinct()));
+			}
 			((MenuItem)WatchDriver.W(main, "menuItem066")).PerformClick();
 			Console.WriteLine("tree again: " + nodes());
 		}
