@@ -430,7 +430,7 @@ namespace EbayServer
 		/// <summary>The item as GetBidderList answers it: with the bidder's BiddingDetails (the bidder's highest bid and its quantity).</summary>
 		static XElement BidItem(Store s, XElement it, string bidder)
 		{
-			XElement bid = it.Elements("bid").Where(b => A(b, "user", "bidder") == bidder).OrderByDescending(b => M(A(b, "amount", "maxBid"))).First();
+			XElement bid = Bids(it).First(b => A(b, "user", "bidder") == bidder);
 			XElement item = Item(s, it);
 			item.Add(E("BiddingDetails", Amount("MaxBid", M(A(bid, "amount", "maxBid")), A(it, "currency") ?? "USD"), E("QuantityBid", Math.Max(1, I(A(bid, "quantity"))))));
 			return item;
