@@ -23,8 +23,8 @@ internal class ItemRenderer
         return instance;
     }
 
-    /// <summary>appends the listings of group; those shown are added to displayed</summary>
-    internal void Render(StringBuilder sb, string sPgName, ResultGroup group, bool bHideBidders, ArrayList displayed)
+    /// <summary>appends the listings of group (bNamed: under their result pages' names); those shown are added to displayed</summary>
+    internal void Render(StringBuilder sb, string sPgName, ResultGroup group, bool bNamed, bool bHideBidders, ArrayList displayed)
     {
         lock (this)
         {
@@ -33,7 +33,7 @@ internal class ItemRenderer
             foreach (PageRange range in group.Ranges)
             {
                 ResultPage rp = range.Page;
-                if (rp != previous && group.Ranges.Count > 1)
+                if (rp != previous && bNamed)
                     sb.AppendFormat("<p class=\"primary\"><b>{0}</b></p>", HtmlMinifier.EncodeText(rp.Name));
                 previous = rp;
                 ResultPage.eThumbnails thumbnails = rp.ShowReducedImages ? ResultPage.eThumbnails.ReduceToPicIcon : rp.Thumbnails;

@@ -465,6 +465,9 @@ namespace ZalvoTra
 			try { job.WaitForCompletion(); }
 			catch (ThreadAbortException) { job.Stop(); }	// Stop Update (F9): the job's searches stop too
 			tracker.Finish();
+			foreach (SearchFilter sf in filters)
+				if (sf.Owner is SearchGroup)	// a group's search on its own: its group's lists are rechecked, as the group's job ends
+					((SearchGroup)sf.Owner).OnSubtractItemsChanged();
 			updateTracker = tracker;
 			updateStats = stats;
 			ArrayList rps = new ArrayList();	// the searches run: new listings get the sound and the e-mail, the popup says so

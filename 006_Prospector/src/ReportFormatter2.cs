@@ -66,7 +66,7 @@ internal class ReportFormatter2
         if (group == null)
             sb.Append("<p class=\"details\">No listings.</p>");
         else
-            ItemRenderer.GetInstance().Render(sb, sp.Name, group, bHideBidders, listRespage);
+            ItemRenderer.GetInstance().Render(sb, sp.Name, group, sp.Children.Count > 1, bHideBidders, listRespage);	// several searches: each named on every page
         AppendPageLinks(sb, url, pages.Count, ixTab);
         sb.Append("</body></html>");
     }

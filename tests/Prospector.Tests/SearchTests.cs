@@ -92,13 +92,16 @@ namespace Prospector.Tests
 			// a new Canon listing on the stand-in: the next update finds it new
 			AddNewCanonListing(session);
 			lines = session.Run("LatestListingsAndPaging");
+			// Update Search on a group's search alone: the group's section lists what it found, marked new, and so does F2
+			Assert.Matches(@" Optics .* New\W+Canon FD 50mm", Session.Line(lines, "group"));
+			Assert.Contains("Canon FD 50mm", Session.Line(lines, "group latest"));
 			Assert.Matches(@"^http://localhost:\d+/\?pg=Latest\+Listings&id=Cameras \| Cameras: Latest Listings \|", Session.Line(lines, "latest"));
 			Assert.Contains("Canon FD 50mm", Session.Line(lines, "latest"));
 			Assert.DoesNotContain("Canon AE-1", Session.Line(lines, "latest"));
 			Assert.Contains("Canon FD 50mm", Session.Line(lines, "latest of all"));
 			Assert.Contains("Page: 1 2 Next", Session.Line(lines, "page 1"));
 			Assert.DoesNotContain("Kodak Portra", Session.Line(lines, "page 1"));
-			Assert.Matches(@"^http://localhost:\d+/\?pg=Cameras&pi=1 \| Cameras \| Cameras    Page: 1 2 ", Session.Line(lines, "page 2"));
+			Assert.Matches(@"^http://localhost:\d+/\?pg=Cameras&pi=1 \| Cameras \| Cameras    Page: 1 2 +Sellers ", Session.Line(lines, "page 2"));	// named, as on page 1
 			Assert.Contains("Kodak Portra", Session.Line(lines, "page 2"));
 		}
 
@@ -216,6 +219,10 @@ namespace Prospector.Tests
 				System.Threading.Thread.Sleep(1);
 			Field<MenuItem>(main, "menuItem026").PerformClick();
 			Console.WriteLine("stopped: " + Srch.StatusText(main) + " | updating " + Srch.Call<bool>(main, "IsUpdating"));
+			// group Optics with the search Lens ("canon fd"), updated alone (the tree's Update Search)
+			TreeDriver.NewGroup(main, "Cameras", "Optics");
+			Srch.NewSearch(main, "menuItem014", new Dictionary<string, string> { { "name", "Lens" }, { "text", "canon fd" } }, 0, 2);
+			UpdateLens(main);
 			// Options: ten listings a page (its least); the local web server on a free port from the next start (other
 			// Prospectors may hold the default)
 			var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
@@ -234,10 +241,15 @@ namespace Prospector.Tests
 			Answer = null;
 		}
 
-		// the next start, after a new Canon listing: F8, Show Latest Listings (F2) and from All Tab Pages (F3); then a
-		// search of three sellers' listings, F8, Show Results (F6): more than a page of ten listings, and its page 2
+		// the next start, after a new Canon listing: Update Search on Lens, Show Results (F6), F2; F8, Show Latest Listings
+		// (F2) and from All Tab Pages (F3); then a search of three sellers' listings, F8, Show Results (F6): more than a page
+		// of ten listings, and its page 2
 		static void LatestListingsAndPaging(ZalvoTra.Prospector main)
 		{
+			UpdateLens(main);
+			TreeDriver.Select(main, "Cameras");
+			Console.WriteLine("group: " + Srch.Show(main, "menuItem029"));
+			Console.WriteLine("group latest: " + Srch.Show(main, "menuItem027"));
 			Srch.Update(main, "menuItem024");
 			Console.WriteLine("latest: " + Srch.Show(main, "menuItem027"));
 			Console.WriteLine("latest of all: " + Srch.Show(main, "menuItem028"));
@@ -247,6 +259,14 @@ namespace Prospector.Tests
 			var browser = Controls(main).OfType<AxSHDocVw.AxWebBrowser>().First(b => b.Visible && b.Document != null);
 			var link = ((mshtml.IHTMLDocument2)browser.Document).all.Cast<mshtml.IHTMLElement>().First(e => e.tagName == "A" && e.innerText == "2");
 			Console.WriteLine("page 2: " + Srch.Browse(main, link.click));
+		}
+
+		// Update Search (the tree's context menu) on Cameras\Optics\Lens; waits until it ends
+		static void UpdateLens(ZalvoTra.Prospector main)
+		{
+			Srch.Tree(main).SelectedNode = Srch.Tree(main).Nodes[0].Nodes[2].Nodes[0];
+			TreeDriver.Context(main, "ctxStvUpdateSearch");
+			WaitFor(() => !Srch.Call<bool>(main, "IsUpdating") && !Field<System.Threading.Thread>(main, "monitorThread").IsAlive, 120);
 		}
 
 		// the scenarios' steps, as a user takes them
@@ -279,10 +299,10 @@ namespace Prospector.Tests
 
 			// a Search > New item on the selected page: the search editor filled with the fields (by key) and OK'd;
 			// prints "editor: <title> | <the fields' texts>"
-			internal static void NewSearch(ZalvoTra.Prospector main, string menuItem, Dictionary<string, string> values, int page = 0)
+			internal static void NewSearch(ZalvoTra.Prospector main, string menuItem, Dictionary<string, string> values, int page = 0, int group = -1)
 			{
 				TreeView tree = Tree(main);
-				tree.SelectedNode = tree.Nodes[page];
+				tree.SelectedNode = group < 0 ? tree.Nodes[page] : tree.Nodes[page].Nodes[group];
 				tree.Focus();
 				DateTime clicked = DateTime.MaxValue;
 				Answer = form =>
