@@ -297,7 +297,7 @@ namespace Prospector.Tests
 				Answer = null;
 			}
 
-			// a Search > New item on the selected page: the search editor filled with the fields (by key) and OK'd;
+			// a Search > New item on the selected page (or its group): the search editor filled with the fields (by key) and OK'd;
 			// prints "editor: <title> | <the fields' texts>"
 			internal static void NewSearch(ZalvoTra.Prospector main, string menuItem, Dictionary<string, string> values, int page = 0, int group = -1)
 			{
