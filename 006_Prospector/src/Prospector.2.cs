@@ -409,6 +409,7 @@ namespace ZalvoTra
 			HttpCookieHelper.SetProfile(settings);
 
 			ReportStep(StringDecoder.Decode("ᓝᓒᓖᓎᒉᓜᓢᓗᓌ"));
+			SiteContext.Initialize(settings, null);	// the site and settings before the scheduler's first tick (at once) syncs the clock
 			sessionState = new RefreshScheduler();
 			SiteContext.Initialize(settings, sessionState);
 

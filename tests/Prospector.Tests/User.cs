@@ -66,6 +66,8 @@ namespace Prospector.Tests
 				{
 					if (text != null || closed.Add(form))
 						Console.WriteLine(text != null ? "message: " + text.GetValue(form) : "dialog: " + form.GetType().Name);
+					if (form.GetType().Name == "ErrorDialog")
+						Console.WriteLine("driver: " + Controls(form).OfType<TextBox>().First().Text.Replace("\n", "\ndriver: "));	// the error, in a failed run's output
 					if (Answer != null && Answer(form))
 						return;
 					if (text != null)
