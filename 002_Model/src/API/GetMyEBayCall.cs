@@ -158,6 +158,7 @@ namespace eBay.SDK.API
 				XmlNode node = xml.CreateElement(groupNode, "");
 				parent.AppendChild(node);
 				XmlUtil.AddChild(xml, node, "Sort", (int)option.Sort);
+				XmlUtil.AddChild(xml, node, "ItemDetailLevel", option.ItemDetailLevel);
 			}
 		}
 
