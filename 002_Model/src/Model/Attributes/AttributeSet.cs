@@ -41,7 +41,12 @@ namespace eBay.SDK.Model.Attributes
         /// <returns></returns>
         public IAttributeSet Clone()
         {
-            return (IAttributeSet)MemberwiseClone();
+            AttributeSet clone = new AttributeSet(this);
+            clone.csId = csId;
+            clone.categoryId = categoryId;
+            clone.categoryOrdinal = categoryOrdinal;
+            clone.mProductId = mProductId;
+            return clone;
         }
 
         /// <summary>
@@ -251,7 +256,7 @@ namespace eBay.SDK.Model.Attributes
         /// <returns>IAttributesSetCollection</returns>
         public IAttributeSetCollection Clone()
         {
-            AttributeSetCollection clone = (AttributeSetCollection)MemberwiseClone();
+            AttributeSetCollection clone = new AttributeSetCollection();
 
             clone.Clear();
 
