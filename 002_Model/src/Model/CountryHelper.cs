@@ -44,7 +44,7 @@ namespace eBay.SDK.Model
 			mCodeAbbr.Add (CountryEnum.Brunei_Darussalam, "bn");
 			mCodeAbbr.Add (CountryEnum.Bulgaria, "bg");
 			mCodeAbbr.Add (CountryEnum.Burkina_Faso, "bf");
-			mCodeAbbr.Add (CountryEnum.Burma, "af");
+			mCodeAbbr.Add (CountryEnum.Burma, "mm");
 			mCodeAbbr.Add (CountryEnum.Burundi, "bi");
 			mCodeAbbr.Add (CountryEnum.Cambodia, "kh");
 			mCodeAbbr.Add (CountryEnum.Cameroon, "cm");
@@ -217,7 +217,7 @@ namespace eBay.SDK.Model
 			mCodeAbbr.Add (CountryEnum.Tuvalu, "tv");
 			mCodeAbbr.Add (CountryEnum.Uganda, "ug");
 			mCodeAbbr.Add (CountryEnum.Ukraine, "ua");
-			mCodeAbbr.Add (CountryEnum.United_Arab_Emirates, "af");
+			mCodeAbbr.Add (CountryEnum.United_Arab_Emirates, "ae");
 			mCodeAbbr.Add (CountryEnum.United_Kingdom, "uk");
 			mCodeAbbr.Add (CountryEnum.United_States, "us");
 			mCodeAbbr.Add (CountryEnum.Uruguay, "uy");
