@@ -294,6 +294,8 @@ namespace eBay.SDK.Model.Item
 			bool boolStringValue = XmlUtil.GetBoolean(nav,"Escrow");
 			if (boolStringValue)
 				mPaymentTerms.Escrow = EscrowEnum.EscrowPaidByBuyer;
+			else if (XmlUtil.GetBoolean(nav,"EscrowBySeller"))
+				mPaymentTerms.Escrow = EscrowEnum.EscrowPaidBySeller;
 		}
 
 		/// <summary>
