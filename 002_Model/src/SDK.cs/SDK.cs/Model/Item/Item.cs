@@ -49,6 +49,11 @@ namespace eBay.SDK.Model.Item
         public IItem Clone()
         {
             Item item = (Item)this.MemberwiseClone();
+            item.mModifiedProperties = new StringCollection();
+            for (int i = 0; i < mModifiedProperties.Count; i++)
+            {
+                item.mModifiedProperties.Add(mModifiedProperties[i]);
+            }
 
             if (checkout != null && checkout is Sale.CheckoutData)
             {
@@ -1980,9 +1985,11 @@ namespace eBay.SDK.Model.Item
                         item.ShippingOptions.ShippingRange = ShippingRangeEnum.SiteOnly ;
                         break;
                     case "Worldwide" : 
+                    case "WorldWide" : 
                         item.ShippingOptions.ShippingRange = ShippingRangeEnum.WorldWide ;
                         break;
                     case "SiteAndRegions" : 
+                    case "SitePlusRegions" : 
                         item.ShippingOptions.ShippingRange = ShippingRangeEnum.SiteAndRegions ;
                         break;
                     case "WillNotShip" : 
