@@ -116,6 +116,9 @@ namespace eBay.SDK.API
 
             CheckoutDetailsData.ToAddItemXml(this.SiteId, doc, nodeRequest, mCheckoutDetails, false, GetEffectiveCompabilityLevel());
 
+            if (mMessageToBuyer != null)
+                XmlUtil.AddChild(doc, nodeRequest, "MessageToBuyer", mMessageToBuyer);
+
             #endregion Shipping Details...
 
             XmlDocument docResp = Execute(doc);
