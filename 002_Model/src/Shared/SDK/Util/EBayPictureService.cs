@@ -32,8 +32,6 @@ namespace eBay.SDK.Util
         
 		public IStringCollection UploadPictures(IStringCollection fileList, PhotoDisplayOptions option)
 		{
-			((IList)imageUrlList).Clear();
-
 			lock(this)
 			{
 				UploadThread ut = new UploadThread();
@@ -45,15 +43,19 @@ namespace eBay.SDK.Util
 				t.Name = "Image Upload";
 				t.Start();
 
-				t.Join(60000);
+				if (!t.Join(60000))
+				{
+					t.Abort();
+					throw new SdkException("Image upload did not complete in time.");
+				}
 
 				if (ut.Error != null)
 					throw ut.Error;
 
 				imageUrlList = ut.ImageUrlList;
-			}
 
-			return imageUrlList;
+				return imageUrlList;
+			}
 		}
 	}
 }
