@@ -30,7 +30,9 @@ namespace eBay.SDK.Model.Item
 
         public IShippingRegions Clone()
         {
-            return (IShippingRegions)this.MemberwiseClone();
+            ShippingRegions copy = (ShippingRegions)this.MemberwiseClone();
+            copy.mModifiedProperties = new StringCollection(mModifiedProperties);
+            return copy;
         }
         /// <summary>
         /// Gets or sets a value indicating whether [ship to africa].
