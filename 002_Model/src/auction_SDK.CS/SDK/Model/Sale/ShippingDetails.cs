@@ -19,7 +19,29 @@ namespace eBay.SDK.Model.Sale
 		#region IShippingDetails Members
 		public IShippingDetails Clone()
 		{
-			return (IShippingDetails) this.MemberwiseClone();
+			ShippingDetails sd = (ShippingDetails) this.MemberwiseClone();
+			sd.mModifiedProperties = new StringCollection(mModifiedProperties);
+			if (mWeight != null)
+			{
+				Weight w = new Weight();
+				if (mWeight.ModifiedProperties.Contains("Unit"))
+					w.Unit = mWeight.Unit;
+				if (mWeight.ModifiedProperties.Contains("Quantity"))
+					w.Quantity = mWeight.Quantity;
+				sd.mWeight = w;
+			}
+			if (mPackageSize != null)
+			{
+				Dimension d = new Dimension();
+				if (mPackageSize.ModifiedProperties.Contains("Depth"))
+					d.Depth = mPackageSize.Depth;
+				if (mPackageSize.ModifiedProperties.Contains("Length"))
+					d.Length = mPackageSize.Length;
+				if (mPackageSize.ModifiedProperties.Contains("Width"))
+					d.Width = mPackageSize.Width;
+				sd.mPackageSize = d;
+			}
+			return sd;
 		}
 
 		public IStringCollection ModifiedProperties
