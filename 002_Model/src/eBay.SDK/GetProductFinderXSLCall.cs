@@ -46,7 +46,7 @@ namespace eBay.SDK.API
 				if (nodeIterator.Current.Value.Length != 0)
 				{
 					byte[] xslb = Convert.FromBase64String(nodeIterator.Current.Value);
-					fileInfo.XslText = Encoding.ASCII.GetString(xslb, 0, xslb.Length);
+					fileInfo.XslText = Encoding.UTF8.GetString(xslb, 0, xslb.Length);
 				}
 				files.Add(fileInfo);
 			}
