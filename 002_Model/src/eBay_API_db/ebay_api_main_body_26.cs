@@ -109,7 +109,7 @@ namespace eBay.SDK.API
 
         private void AddSortToExpression(System.Xml.XPath.XPathExpression expr)
         {
-            string xsorter = mSorter == CSSorters.CSId ? CATEGORY_ID : "CharacteristicsSet/CSId";
+            string xsorter = mSorter == CSSorters.CSId ? "CharacteristicsSet/CSId" : CATEGORY_ID;
             expr.AddSort(xsorter, mSort == CSSorts.Ascending ? System.Xml.XPath.XmlSortOrder.Ascending : System.Xml.XPath.XmlSortOrder.Descending,
                         System.Xml.XPath.XmlCaseOrder.None, "", System.Xml.XPath.XmlDataType.Text);
         }
