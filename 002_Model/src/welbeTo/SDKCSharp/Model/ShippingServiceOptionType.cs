@@ -19,7 +19,21 @@ namespace eBay.SDK.Model.Sale
 		}
 		public IShippingServiceOption Clone()
 		{
-			return (IShippingServiceOption) MemberwiseClone();
+			ShippingServiceOption clone = (ShippingServiceOption) MemberwiseClone();
+			clone.mModifiedProperties = new StringCollection();
+			foreach (string property in (StringCollection) mModifiedProperties)
+			{
+				clone.mModifiedProperties.AddUnique(property);
+			}
+			if (mShipToLocations != null)
+			{
+				clone.mShipToLocations = new StringCollection();
+				foreach (string location in mShipToLocations)
+				{
+					clone.mShipToLocations.Add(location);
+				}
+			}
+			return clone;
 		}
 
 		private ShippingServicePriorities mPriority;
@@ -371,7 +385,7 @@ namespace eBay.SDK.Model.Sale
 
 			foreach (IShippingServiceOption sso in (IEnumerable)options) 
 			{
-				objectNode.AppendChild(ShippingServiceOption.ToXml(doc, sso, true, ShippingRateTypes.FlatShippingRate));
+				objectNode.AppendChild(ShippingServiceOption.ToXml(doc, sso, false, ShippingRateTypes.FlatShippingRate));
 			}
 
 			return doc.InnerXml;
