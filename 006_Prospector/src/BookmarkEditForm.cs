@@ -252,7 +252,7 @@ internal class BookmarkEditForm : System.Windows.Forms.Form
 			// 
 			// helpButton
 			// 
-			this.helpButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.helpButton.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.helpButton.Location = new System.Drawing.Point(280, 232);
 			this.helpButton.Name = StringDecoder.Decode("ᓋᓝᓗᒱᓎᓕᓙ");
 			this.helpButton.Size = new System.Drawing.Size(75, 23);
