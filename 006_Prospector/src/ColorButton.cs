@@ -139,7 +139,7 @@ class ColorButton : System.Windows.Forms.Button
         {
             System.Reflection.Assembly myAssembly = System.Reflection.Assembly.GetAssembly(typeof(ZalvoTra.Prospector));
             Stream myStream = myAssembly.GetManifestResourceStream("ZalvoTra.Code.arrow.gif");
-            im = Image.FromStream(myStream);
+            im = new Bitmap(Image.FromStream(myStream));
         }
         else
         {
