@@ -237,7 +237,7 @@ internal partial class BidListPanel
 		this.btnCopyBids.Size = new System.Drawing.Size(54, 22);
 		this.btnCopyBids.TabIndex = 2;
 		this.btnCopyBids.Text = "Copy";
-		this.btnCopyBids.Click += new EventHandler(this.ShowHelp);
+		this.btnCopyBids.Click += new EventHandler(this.OnCopyBids);
 		
 		this.mainPanel.ResumeLayout(false);
 		this.panelList.ResumeLayout(false);
@@ -801,6 +801,22 @@ internal partial class BidListPanel
 	private void ShowHelp(object sender, EventArgs e)
 	{
 		Help.ShowHelp(m_mainForm, "Prospector.chm>Contents>Bids_", HelpNavigator.Topic);
+	}
+
+	private void OnCopyBids(object sender, EventArgs e)
+	{
+		StringBuilder sb = new StringBuilder();
+		foreach (ListViewItem lvi in listBids.Items)
+		{
+			foreach (ListViewItem.ListViewSubItem sub in lvi.SubItems)
+			{
+				sb.Append(sub.Text);
+				sb.Append('\t');
+			}
+			sb.Append("\r\n");
+		}
+		if (sb.Length > 0)
+			Clipboard.SetDataObject(sb.ToString(), true);
 	}
 
 	private void SaveBids()
