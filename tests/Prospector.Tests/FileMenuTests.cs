@@ -22,6 +22,7 @@ namespace Prospector.Tests
 			Assert.Equal("Cameras: Canon;Links: ", Session.Line(lines, "imported"));
 			Assert.Equal("SearchPage,BookmarkPage", Session.Line(lines, "imported kinds"));	// the bookmark page comes back as one
 			Assert.Equal("Searches Canon", Session.Line(lines, "simple xml"));
+			Assert.Equal("http://www.ebay.com/?q=caf%C3%A9", Session.Line(lines, "simple xml bookmark"));	// café as typed, not as ASCII
 			// Import Searches from XML of that file, not of the importer's format: its error is shown; Merge keeps the tree,
 			// Replace has cleared it first
 			string[] shown = { "message: The searches could not be imported:", "Unknown element Searches" };
@@ -137,13 +138,14 @@ namespace Prospector.Tests
 		{
 			Srch.NewPage(main, "Cameras");
 			Srch.NewSearch(main, "menuItem014", new System.Collections.Generic.Dictionary<string, string> { { "name", "Canon" }, { "text", "canon" } });
-			Answer = form => { if (form.GetType().Name != "BookmarkEditForm") return false; Field<TextBox>(form, "nameTextBox").Text = "Links"; Field<TextBox>(form, "urlTextBox").Text = "http://www.ebay.com/"; Field<Button>(form, "okButton").PerformClick(); return true; };
+			Answer = form => { if (form.GetType().Name != "BookmarkEditForm") return false; Field<TextBox>(form, "nameTextBox").Text = "Links"; Field<TextBox>(form, "urlTextBox").Text = "http://www.ebay.com/?q=caf\u00e9"; Field<Button>(form, "okButton").PerformClick(); return true; };
 			Field<MenuItem>(main, "menuItem011").PerformClick();
 			string tree = Path.GetFullPath("searches.cfg"), xml = Path.GetFullPath("searches.xml");
 			Fm.Wizard(main, 1, tree);
 			Fm.Wizard(main, 3, xml);
 			var doc = System.Xml.Linq.XDocument.Load(xml);
 			Console.WriteLine("simple xml: " + doc.Root.Name + " " + string.Join(",", doc.Descendants("ItemSearch").Select(s => s.Element("Name").Value)));
+			Console.WriteLine("simple xml bookmark: " + Uri.EscapeUriString(doc.Descendants("Bookmark").Single().Element("Url").Value));
 			Srch.NewPage(main, "Other");
 			Console.WriteLine("before: " + Fm.Tree(main));
 			Fm.Wizard(main, 0, tree, true);

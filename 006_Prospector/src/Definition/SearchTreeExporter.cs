@@ -9,7 +9,7 @@ class SearchTreeExporter : BaseHandler
     public void Save(SearchTreeView mySearches, string fileName)
     {
         ZalvoTra.SearchTree t = mySearches.BuildSearchTree();
-        xml = new System.Xml.XmlTextWriter(fileName, System.Text.Encoding.ASCII);
+        xml = new System.Xml.XmlTextWriter(fileName, new System.Text.UTF8Encoding(false));
         xml.Formatting = System.Xml.Formatting.Indented;
         xml.WriteStartElement("Searches");
 
