@@ -406,7 +406,7 @@ public class FindingService : SoapHttpClientProtocol {
     #endregion
 
     #region findCompletedItems
-    [SoapDocumentMethod("http://www.ebay.com/marketplace/search/v1/services/findItemsAdvanced", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
+    [SoapDocumentMethod("http://www.ebay.com/marketplace/search/v1/services/findCompletedItems", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Bare)]
     [return: XmlElement("findCompletedItemsResponse", Namespace = "http://www.ebay.com/marketplace/search/v1/services", IsNullable = true)]
     public FindCompletedItemsResponse findCompletedItems([XmlElement(Namespace = "http://www.ebay.com/marketplace/search/v1/services", IsNullable = true)] FindCompletedItemsRequest findCompletedItemsRequest) {
         object[] results = this.Invoke(StringCipher.Decode("ᓏᓒᓗᓍᒬᓘᓖᓙᓕᓎᓝᓎᓍᒲᓝᓎᓖᓜ"), new object[] { findCompletedItemsRequest });
