@@ -98,10 +98,11 @@ namespace ZalvoTra
 		/// </summary>
 		internal virtual void TaskComplete(Task task)
 		{
+            int remaining;
             lock (this)
             {
-                Interlocked.Decrement(ref this.m_remaining);
-                if (this.m_remaining == 0)
+                remaining = Interlocked.Decrement(ref this.m_remaining);
+                if (remaining == 0)
                     m_mre.Set();
             }
 
@@ -109,7 +110,7 @@ namespace ZalvoTra
 			{
 				if (evtDel_TaskComplete != null)
                     evtDel_TaskComplete(this, task);
-				if (m_remaining == 0)  // we're done
+				if (remaining == 0)  // we're done
 				{
 					if (evtDel_JobComplete != null)
 						evtDel_JobComplete(this);
