@@ -1720,6 +1720,9 @@ namespace ZalvoTra {
 		}
 
 		internal string GetSpecificValue(string key) {
+			if (!m_bSpecificsLoaded)
+				SetupUntil();
+
 			string result = m_Until[key];
 			return result;
 		}
