@@ -344,6 +344,7 @@ namespace ZalvoTra
                 && this.regRestr          == pro.regRestr
                 && this.countryCode       == pro.countryCode
                 && this.curCode           == pro.curCode
+                && this.searchSite        == pro.searchSite
                 && this.sellerRestr       == pro.sellerRestr
                 && string.Equals (this.sSellers, pro.sSellers)
                 && this.bIncludeSellers   == pro.bIncludeSellers
