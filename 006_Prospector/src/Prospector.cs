@@ -405,7 +405,7 @@ namespace ZalvoTra
                     rp.AppendUpdateDelegates(jobSubtractive, jobSubtractive.Tasks, jobSubtractive.Args, stats, this, false, level);
                 }
                 jobSequence.Tasks.Add(new ArgumentActionTask(jobSequence, new ArgumentActionTask.ArgumentAction(RegisterSubtractedItems)));
-                jobSequence.Args.Add(new object[] { alSubtractiveRPs });
+                jobSequence.Args.Add(new object[] { alSubtractiveRPs, bForce });
 
                 Job jobOthers = new TaskRunner(true);
                 jobSequence.Tasks.Add(new JobRunnerTask(jobSequence, jobOthers));
@@ -430,9 +430,9 @@ namespace ZalvoTra
         /// </summary>
         private void RegisterSubtractedItems(object oargs)
         {
-            if (!Enabled)
-                return;
             object[] args = (object[])oargs;
+            if (!Enabled && !(bool)args[1])
+                return;
             ArrayList alRPs = (ArrayList)args[0];
             subtracts.AddItemsFromResultSets(alRPs);
         }
