@@ -219,7 +219,7 @@ namespace ZalvoTra
         protected internal override bool ValueEquals(SearchFilter other)
         {
             AmazonSearch amazonSearch = other as AmazonSearch;
-            return amazonSearch != null && base.ValueEquals(amazonSearch) && string.Equals(prodCode, amazonSearch.prodCode) && prodCodeType == amazonSearch.prodCodeType && string.Equals(searchIndex, amazonSearch.searchIndex);
+            return amazonSearch != null && base.ValueEquals(amazonSearch) && string.Equals(prodCode, amazonSearch.prodCode) && prodCodeType == amazonSearch.prodCodeType && string.Equals(searchIndex, amazonSearch.searchIndex) && site == amazonSearch.site && monitorNew == amazonSearch.monitorNew && monitorUsed == amazonSearch.monitorUsed && monitorCollectible == amazonSearch.monitorCollectible && monitorRefurbished == amazonSearch.monitorRefurbished;
         }
 
         protected internal override string ToString(bool bFull)
