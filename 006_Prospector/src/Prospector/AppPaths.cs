@@ -60,7 +60,7 @@ internal static class AppPaths
     internal static void FillCountryList(IList items, bool withNone) { FillCountries(items, withNone); }
     internal static int GetCountryIndex(CountryCodeType code, bool withNone)
     {
-        int i = Math.Max(Array.IndexOf(CountryCodes, code), 1);
+        int i = Math.Max(Array.IndexOf(CountryCodes, code), withNone ? 0 : 1);
         return withNone ? i : i - 1;
     }
     static string CountryName(CountryCodeType c)
