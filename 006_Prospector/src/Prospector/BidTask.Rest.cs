@@ -67,7 +67,7 @@ internal partial class AuctionBidder
 		{
 			// the answer: the page's first paragraph says what became of the bid
 			IHTMLElement message = doc.getElementsByTagName("p").item(0) as IHTMLElement;
-			mBidResult = message != null ? message.innerText.Trim() : doc.title;
+			mBidResult = message != null && message.innerText != null ? message.innerText.Trim() : doc.title;
 			mFailed = !bidPage || mPhase != BidState.Confirming || doc.title.IndexOf("not accepted", StringComparison.OrdinalIgnoreCase) >= 0;
 			if (!mFailed)
 				mBid.HighBidder = mBidResult.IndexOf("high bidder", StringComparison.OrdinalIgnoreCase) >= 0
