@@ -2,11 +2,13 @@
    (GlobalMemoryStatus): the figures come from Linux's sysinfo, each capped at 4 GB as Windows caps them.
    Mapped for "kernel32.dll" by a dllmap in Prospector.exe.config.
    Build: gcc -shared -fPIC -o libkernel32.so kernel32.c */
+#include <stddef.h>
 #include <stdint.h>
 #include <sys/sysinfo.h>
 
 typedef struct {
-	uint32_t dwLength, dwMemoryLoad, dwTotalPhys, dwAvailPhys, dwTotalPageFile, dwAvailPageFile, dwTotalVirtual, dwAvailVirtual;
+	uint32_t dwLength, dwMemoryLoad;
+	size_t dwTotalPhys, dwAvailPhys, dwTotalPageFile, dwAvailPageFile, dwTotalVirtual, dwAvailVirtual;
 } MEMORYSTATUS;
 
 static uint32_t capped(unsigned long long n)

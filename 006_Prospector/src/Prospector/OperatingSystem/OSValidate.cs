@@ -32,12 +32,12 @@ internal class SystemCompatibilityChecker
 	{
 		public uint Length;
 		public uint MemoryLoad;
-		public uint TotalPhysical;
-		public uint AvailablePhysical;
-		public uint TotalPageFile;
-		public uint AvailablePageFile;
-		public uint TotalVirtual;
-		public uint AvailableVirtual;
+		public UIntPtr TotalPhysical;
+		public UIntPtr AvailablePhysical;
+		public UIntPtr TotalPageFile;
+		public UIntPtr AvailablePageFile;
+		public UIntPtr TotalVirtual;
+		public UIntPtr AvailableVirtual;
 	}
 
 	// Validates the operating system and Common Control environment.  Returns true if user should be allowed
@@ -134,7 +134,8 @@ internal class SystemCompatibilityChecker
 		MemoryStatusInfo a;
 		a = default(MemoryStatusInfo);
 		SystemCompatibilityChecker.GlobalMemoryStatus(ref a);
-		return a.TotalPhysical;
+		ulong total = a.TotalPhysical.ToUInt64();
+		return total > uint.MaxValue ? uint.MaxValue : (uint)total;
 	}
 
 	private static bool DisplayWarning(string Message, string sCaption, bool bShowException)
