@@ -12,6 +12,7 @@ internal class PopupForm : System.Windows.Forms.Form
     {
         this.InitializeComponent();
         this.CenterToScreen();
+        this.StartPosition = FormStartPosition.Manual;
         this.Location = new Point(x, y);
 
         // add a hidden cancel button
