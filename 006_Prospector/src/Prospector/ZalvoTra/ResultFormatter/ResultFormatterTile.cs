@@ -80,15 +80,21 @@ internal class TileResultFormatter : ListingFormatter
         else
         {
             IntPair state = (IntPair)iterState;
+            ArrayList visibleItems = new ArrayList();
+            for (int i = nStart; i <= nEnd; i++)
+            {
+                if (IsItemVisible((eBayItem)items[i], bShowHide))
+                    visibleItems.Add(items[i]);
+            }
             int nAdjustedItemIdx;
             for (int iRow = 0; iRow < state.Second(); iRow++)
             {
                 for (int iCol = 0; iCol < cfg.ItemsPerRow; iCol++)
                 {
-                    nAdjustedItemIdx = nStart + iRow + (iCol * state.Second());
-                    if (nAdjustedItemIdx <= nEnd)
+                    nAdjustedItemIdx = iRow + (iCol * state.Second());
+                    if (nAdjustedItemIdx < visibleItems.Count)
                     {
-                        eitem = (eBayItem)items[nAdjustedItemIdx];
+                        eitem = (eBayItem)visibleItems[nAdjustedItemIdx];
                         if (IsItemVisible(eitem, bShowHide) == true)
                         {
                             rowItems.Add(eitem);
