@@ -86,6 +86,8 @@ namespace Prospector.Tests
 
 			// an empty name leaves Next off, a missing file gets the wizard's message: both stay on the file page
 			Assert.Equal(new[] { "2", "2", "3" }, lines.Where(l => l.StartsWith("wizard page: ")).Select(l => l.Substring(13)));
+			// Export Watch List to CSV chosen, then Back to Import Search Tree: its Merge/Replace choice shows, the CSV options not
+			Assert.Equal("True,False", Session.Line(lines, "file page options"));
 			Assert.Matches(@"^message: The file /.*/missing\.cfg does not exist\.$", lines[Array.IndexOf(lines, "wizard page: 2") + 2]);
 			// a file that is no search tree: the import throws, the program's error dialog and its closing message
 			Assert.Equal(new[] { "dialog: ErrorDialog", "message: Prospector is unable to proceed  ", "and must close the application.", "closed: True" },
@@ -204,6 +206,22 @@ namespace Prospector.Tests
 		// Import Search Tree: an empty file name, a file that is not there, a file that is not a search tree
 		static void FileImportChecks(ZalvoTra.Prospector main)
 		{
+			Answer = form =>
+			{
+				if (form.GetType().Name != "SetupWizardForm") return false;
+				Func<string, Button> button = text => Buttons(form).First(b => b.Text == text);
+				button("&Next >").PerformClick();
+				foreach (int action in new[] { 4, 0 })
+				{
+					Field<ListBox>(form, "actionListBox").SelectedIndex = action;
+					button("&Next >").PerformClick();
+					if (action == 4) button("< &Back").PerformClick();
+				}
+				Console.WriteLine("file page options: " + Field<GroupBox>(form, "optionsGroupBox").Visible + "," + Field<GroupBox>(form, "dropDownGroupBox").Visible);
+				button("Cancel").PerformClick();
+				return true;
+			};
+			Field<MenuItem>(main, "menuItem008").PerformClick();
 			Fm.Wizard(main, 0, " ");
 			Fm.Wizard(main, 0, Path.GetFullPath("missing.cfg"));
 			File.WriteAllText("bad.cfg", "not a search tree");

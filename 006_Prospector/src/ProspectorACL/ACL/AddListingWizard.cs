@@ -418,6 +418,7 @@ partial class SetupWizardForm : Form {
         filePage.PageCaption = titleBar;
         filePage.PageDescription = desc;
         optionsGroupBox.Visible = showRadioGroup && radioGroupAllowed;
+        dropDownGroupBox.Visible = actionListBox.SelectedIndex == 4;
     }
     void fileTextBox_TextChanged(object sender, EventArgs e) {
         filePage.NextButtonEnabled = fileTextBox.Text.Trim().Length > 0 ? WizardButtonEnabledDefault.True : WizardButtonEnabledDefault.False;
