@@ -857,6 +857,11 @@ internal partial class ProspectorWebServer : IDisposable
 			{
 				path = Application.StartupPath + path;
 				fileInfo = new FileInfo(path);
+				string root = Path.GetFullPath(Application.StartupPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+				if (!fileInfo.FullName.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+				{
+					return false;
+				}
 				if (!fileInfo.Exists)
 				{
 					return false;
