@@ -174,7 +174,7 @@ internal partial class SearchTreeView : TreeView {
                 }
 
                 var treeNodeByName = FindRootNode(owner.Name);
-                treeNode1 = FindChildNode(treeNodeByName, searchGroup.Name);
+                treeNode1 = treeNodeByName == null ? null : FindChildNode(treeNodeByName, searchGroup.Name);
             }
             else {
                 var searchPage = (ZalvoTra.SearchPage)sb;
@@ -186,6 +186,10 @@ internal partial class SearchTreeView : TreeView {
             }
 
             var treeNode2 = FindChildNode(treeNode1, a.Name);
+            if (treeNode2 == null) {
+                return;
+            }
+
             UpdateNodeImage(treeNode2);
             if (treeNode2.IsVisible) {
                 Invalidate();
