@@ -22,7 +22,7 @@ internal class DocumentCommander
         browser.NavigateComplete2 += delegate(object sender, DWebBrowserEvents2_NavigateComplete2Event e)
         {
             string url = e.uRL as string;
-            if (url == null) return;
+            if (url == null || e.pDisp != browser.GetOcx()) return;
             int to = target; target = -1;
             if (to >= 0 && to < log.Count) { current = to; log[to].Url = url; return; }  // the entry moved to, under its address now
             if (current >= 0 && current < log.Count && log[current].Url == url) return;  // reloaded, or the page shown asked for again
