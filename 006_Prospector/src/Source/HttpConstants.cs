@@ -40,6 +40,9 @@ internal interface ITravelLog
     [MarshalAs(UnmanagedType.Interface)]ITravelLogEntry relativeTo,
     bool prepend, [MarshalAs(UnmanagedType.Interface)] out ITravelLogEntry travelLogEntry);
   int TravelTo(ITravelLogEntry travelLogEntry);
+  int EnumEntries(int flags, out IntPtr enumEntries);
+  int FindEntries(int flags, [MarshalAs(UnmanagedType.LPWStr)] string url, out IntPtr enumEntries);
+  int GetCount(int flags, out int count);
   int RemoveEntry([MarshalAs(UnmanagedType.Interface)]ITravelLogEntry travelLogEntry);
   int GetRelativeEntry(int offset, [MarshalAs(UnmanagedType.Interface)] out ITravelLogEntry travelLogEntry);
 }
