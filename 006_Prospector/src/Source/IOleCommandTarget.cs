@@ -19,8 +19,8 @@ namespace ZalvoTra
   [StructLayout(LayoutKind.Sequential)]
   public struct OLECMD
   {
-    public long cmdID;
-    public ulong cmdf;
+    public uint cmdID;
+    public uint cmdf;
   }
 
   [StructLayout(LayoutKind.Sequential)]
