@@ -63,7 +63,7 @@ internal partial class ItemDetailsLoader
 
 	private string BuildRequest(string itemId, CountryCodeType countryCode, string platform)
 	{
-		string requestFormat = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<request>\r\n  <RequestHeader>\r\n    <PlatformId>{2}</PlatformId>\r\n    <MinApiVersion>{0}</MinApiVersion>\r\n    <MaxApiVersion>{1}</MaxApiVersion>\r\n  </RequestHeader>\r\n  <RequestedItemIDs>{3}</RequestedItemIDs>\r\n</request>";
+		string requestFormat = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<request>\r\n  <RequestHeader>\r\n    <PlatformId>{4}</PlatformId>\r\n    <MinApiVersion>{0}</MinApiVersion>\r\n    <MaxApiVersion>{0}</MaxApiVersion>\r\n  </RequestHeader>\r\n  <RequestedItemIDs>{2}</RequestedItemIDs>\r\n</request>";
 		return string.Format(requestFormat, 561, "YOUR_APP_ID", itemId, countryCode, platform);
 	}
 
