@@ -68,10 +68,11 @@ namespace Prospector.Tests
 			Assert.Contains("message: The placeholder was not found.", lines);
 			Assert.Contains("message: 2 instances of the placeholder were found.", lines);
 			Assert.Contains("Two Fields", Session.Line(lines, "quick searches").Split(','));
-			// the new-listing notification settings: no recipient, no server, a recipient that is no address, a port that is no number
+			// the new-listing notification settings: no recipient, no server, a recipient that is no address, a port that is no number (OK, Send)
 			Assert.Contains("message: Email address to send notifications to is not specified", lines);
 			Assert.Contains("message: SMTP mail server to use for sending notifications is not specified", lines);
 			Assert.Contains("message: Email address to send notifications to is not valid", lines);
+			Assert.Contains("message: Port number of the SMTP mail server is not valid", lines);
 			Assert.Contains("message: Error: Input string was not in a correct format.", lines);
 			// the address dialog: no address, then eBay's
 			Assert.Contains("message: The address is invalid.", lines);
@@ -261,6 +262,7 @@ namespace Prospector.Tests
 				Button(form, "OK").PerformClick();
 				set("tbRecipient", "alerts@example.com");
 				set("tbSmtpPort", "twenty-five");
+				Button(form, "OK").PerformClick();
 				Button(form, "Send").PerformClick();
 				form.Close();
 				return true;

@@ -520,8 +520,9 @@ using System.Text.RegularExpressions;
 		private void btnOK_Click(object sender, System.EventArgs e) {
 
 			String sMsg;
-			if(!ValidateOnClose(out sMsg)) {
-				MessageBox.Show(this, sMsg,
+			int nPort;
+			if(!ValidateOnClose(out sMsg) || !int.TryParse(this.PortText, out nPort)) {
+				MessageBox.Show(this, sMsg.Length > 0 ? sMsg : "Port number of the SMTP mail server is not valid",
 					"Notification Settings",
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Error);
