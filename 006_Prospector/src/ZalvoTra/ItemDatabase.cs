@@ -571,7 +571,7 @@ static class ItemDatabase
         catch (SQLiteException e)
         {
             Logger.LogError(StringDecoder.Decode("ᓎᒫᓊᓢᒲᓝᓎᓖᒭᓋᒶᓐᓛᒗᒰᓎᓝᒬᓘᓗᓗᓎᓌᓝᓒᓘᓗᒣᒉ") + e.Message);
-            cnn = null;
+            throw;
         }
         return cnn;
     }
