@@ -141,6 +141,9 @@ namespace ZalvoTra
 
 			TreeNode node = searchTree.FindRootNode(sSearchName);
 
+			if (node == null)
+				return null;
+
 			SearchPage parent = (SearchPage)node.Tag;
 
 			string sCmpName = sSearchName + StringDecoder.Decode("ᒣᒉᒵᓊᓝᓎᓜᓝᒉᒵᓒᓜᓝᓒᓗᓐᓜ");
