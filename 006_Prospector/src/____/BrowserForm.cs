@@ -88,7 +88,7 @@ internal class BrowserForm : System.Windows.Forms.Form
 	private void OnProgressChanged(object a, WebBrowserProgressChangedEventArgs b)
 	{
         this.progressBar.Maximum = (int)b.MaximumProgress;
-        this.progressBar.Value = (int)b.CurrentProgress;
+        this.progressBar.Value = Math.Min(Math.Max(0, (int)b.CurrentProgress), this.progressBar.Maximum);
 	}
 
 	private void OnEncryptionLevelChanged(object a, EventArgs b)
