@@ -60,6 +60,8 @@ namespace Prospector.Tests
 		{
 			using var session = new Session();
 			var mail = EbayServer.SmtpServer.Start(0, Path.Combine(session.Folder, "mail"));
+			Directory.CreateDirectory(session.DataFolder);
+			File.WriteAllText(Path.Combine(session.DataFolder, "events.log"), "a log of an earlier run\n");
 			try
 			{
 				string[] lines = session.Run("EmailMoxieProxy", "MakerMailServer", "127.0.0.1", "MakerMailPort", mail.Port.ToString());
@@ -71,6 +73,7 @@ namespace Prospector.Tests
 				Assert.Contains("X-Rcpt-To: custsvc@moxieproxy.com", sent);	// the first topic, Customer Service
 				Assert.Contains("Subject: CustSvc: Thank you", sent);
 				Assert.Contains("Prospector found my camera.", sent);
+				Assert.DoesNotContain("events.log", sent);	// the log goes along only when Attach log is ticked
 			}
 			finally { mail.Stop(); }
 		}

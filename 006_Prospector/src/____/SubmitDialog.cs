@@ -316,7 +316,7 @@ internal class SubmitDialog : System.Windows.Forms.Form
 					false, false,
 					"", "", this.subject, this.body,
 					false,
-					System.IO.Path.Combine(AppPaths.bfs, StringDecoder.Decode("ᓎᓟᓎᓗᓝᓜᒗᓕᓘᓐ"))))
+					this.attachLog ? System.IO.Path.Combine(AppPaths.bfs, StringDecoder.Decode("ᓎᓟᓎᓗᓝᓜᒗᓕᓘᓐ")) : null))
 				{
 					MessageBox.Show(
 						StringDecoder.Decode("ᒶᓎᓜᓜᓊᓐᓎᒉᓜᓎᓗᓝᒗᒉᒉ"),
