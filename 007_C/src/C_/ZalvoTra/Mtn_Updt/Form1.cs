@@ -541,9 +541,13 @@ namespace ZalvoTra {
                             success = false;
                         } else {
                             WaitWhileRunning();
+                            if (m_cancelled)
+                                return;
                             lblDownload.Text = "Please wait while the new version is installed on your computer...";
                             Application.DoEvents();
                             success = RunInstall(out error);
+                            if (m_cancelled)
+                                return;
                         }
                     }
                 } catch (Exception ex) {
@@ -688,14 +692,14 @@ namespace ZalvoTra {
         }
 
         private void WaitWhileRunning() {
-            while (IsInstalled()) {
+            while (IsInstalled() && !m_cancelled) {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(500);
             }
         }
 
         private void WaitWhileInstalled() {
-            while (!IsInstalled()) {
+            while (!IsInstalled() && !m_cancelled) {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(500);
             }
