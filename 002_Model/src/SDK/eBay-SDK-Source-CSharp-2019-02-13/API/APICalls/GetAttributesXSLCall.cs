@@ -42,7 +42,7 @@ namespace eBay.SDK.API
 				if (it.Current.Value.Length != 0)
 				{
 					byte[] xslb = Convert.FromBase64String(it.Current.Value);
-					info.XslText = Encoding.ASCII.GetString(xslb, 0, xslb.Length);
+					info.XslText = Encoding.UTF8.GetString(xslb, 0, xslb.Length);
 				}
 				files.Add(info);
 			}
