@@ -516,7 +516,7 @@ namespace ZalvoTra
 
 				// Add a task to do some cleanup in the subtractive lists
 				md.Tasks.Add(new ArgumentActionTask(md, new ArgumentActionTask.ArgumentAction(PostFetchCleanup)));
-				md.Args.Add(new object[] { subtractiveSearches });
+				md.Args.Add(new object[] { subtractiveSearches, bIgnoreEnabled });
 
 
 				// Add another sub-job for our other children
@@ -551,11 +551,11 @@ namespace ZalvoTra
 
 		private void PostFetchCleanup(object arg)
 		{
-			if (!Enabled)
+			object[] args = (object[]) arg;
+			if (!Enabled && !(bool) args[1])
 			{
 				return;
 			}
-			object[] args = (object[]) arg;
 			ArrayList aryChildren = (ArrayList) args[0];
 			virtualInventory.AddItemsFromResultSets(aryChildren);
 		}
