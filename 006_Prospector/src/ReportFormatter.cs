@@ -42,14 +42,20 @@ class ReportFormatter : TileResultFormatter
         else
         {
             IntPair itr = (IntPair)iterState;
+            ArrayList visibleItems = new ArrayList();
+            for (int j = nStart; j <= nEnd; j++)
+            {
+                if (ListingFormatter.IsItemVisible((eBayItem)items[j], bShowHide))
+                    visibleItems.Add(items[j]);
+            }
             for (int i = 0; i < itr.Second(); i++)
             {
                 for (int col = 0; col < rptCfg.ItemsPerRow; col++)
                 {
-                    int itemNo = nStart + i + col * itr.Second();
-                    if (itemNo <= nEnd)
+                    int itemNo = i + col * itr.Second();
+                    if (itemNo < visibleItems.Count)
                     {
-                        eBayItem item = (eBayItem)items[itemNo];
+                        eBayItem item = (eBayItem)visibleItems[itemNo];
                         if (ListingFormatter.IsItemVisible(item, bShowHide)) //### filter unwanted rows ###
                         {
                             rowItems.Add(item);
