@@ -1,5 +1,5 @@
 #!/bin/bash
-# Starts Prospector (issue 9): the stand-in server (stubs/EbayServer) and `mono Prospector.exe` under Xvfb.
+# Starts Prospector: the stand-in server (stubs/EbayServer) and `mono Prospector.exe` under Xvfb.
 # Plain http goes through the stand-in (http_proxy; the program's own local pages stay direct: no_proxy), and the
 # eBay API server setting (appSetting ApiServerUrl in Prospector.exe.config) is pointed at it.
 # usage: 006_Prospector/start.sh [PORT] [Prospector arguments]   (PORT of the stand-in, default 8085)

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Prospector.Tests
 {
-	// Issue 17: new-listing alerts (e-mail, popup, sound), E-mail Moxie Proxy, a mail server that can't be reached.
+	// New-listing alerts (e-mail, popup, sound), E-mail Moxie Proxy, a mail server that can't be reached.
 	public class AlertTests
 	{
 		[Fact]

@@ -8,7 +8,7 @@ using static Prospector.Tests.BidDriver;
 
 namespace Prospector.Tests
 {
-	// Issue 13: bidding — the bid dialog (Tools > Bid), the bid placed through eBay's bid form, the Bid Status panel and
+	// Bidding — the bid dialog (Tools > Bid), the bid placed through eBay's bid form, the Bid Status panel and
 	// the outcome at the auction's end, Bidders' Bids and the bidder look-ups, feedback, the seller blocker.
 	public class BidTests
 	{

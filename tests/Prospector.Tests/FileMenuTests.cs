@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Prospector.Tests
 {
-	// The File menu and reports (issue 14): the Import and Export wizard, Save Listing and the saved listings, Open,
+	// The File menu and reports: the Import and Export wizard, Save Listing and the saved listings, Open,
 	// Save As, Page Setup, Print, Print Preview, Properties and Exit through the browser's commands, the statistics
 	// after an update, the time measurements and the browser history.
 	public class FileMenuTests

@@ -10,7 +10,7 @@ using Steps = Prospector.Tests.User.UpdateSteps;
 
 namespace Prospector.Tests
 {
-	// Issue 19: the Help menu (the maker's pages, registration, About and diagnostics) and the user information.
+	// The Help menu (the maker's pages, registration, About and diagnostics) and the user information.
 	public class HelpTests
 	{
 		[Fact]

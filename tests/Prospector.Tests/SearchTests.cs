@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Prospector.Tests
 {
-	// Searching eBay (issue 10): new searches of every kind through the search editor, Update / Stop, the result
+	// Searching eBay: new searches of every kind through the search editor, Update / Stop, the result
 	// pages of the local web server, the quick-search bar, the address box and the quick links.
 	public class SearchTests
 	{

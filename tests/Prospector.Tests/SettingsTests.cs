@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Prospector.Tests
 {
-	// Issue 16: Tools > Prospector Options, the quick-search entries it adds, the new-listing notification settings.
+	// Tools > Prospector Options, the quick-search entries it adds, the new-listing notification settings.
 	public class SettingsTests
 	{
 		[Fact]

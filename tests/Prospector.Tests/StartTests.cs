@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Prospector.Tests
 {
-	// The start (issue 9): Prospector made and loaded as Main does, shown, closed, its state saved and loaded again.
+	// The start: Prospector made and loaded as Main does, shown, closed, its state saved and loaded again.
 	public class StartTests
 	{
 		[Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Prospector.Tests
 {
-	// The saved-searches tree (issue 11): tab pages, bookmarks, groups, the Edit menu, drag and drop, kept across starts.
+	// The saved-searches tree: tab pages, bookmarks, groups, the Edit menu, drag and drop, kept across starts.
 	public class TreeTests
 	{
 		[Fact]

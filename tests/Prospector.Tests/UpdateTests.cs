@@ -11,7 +11,7 @@ using Steps = Prospector.Tests.User.UpdateSteps;
 
 namespace Prospector.Tests
 {
-	// Issue 18: the maker's update (PromptForUpdate), the daily category check, the automatic update, the maintenance
+	// The maker's update (PromptForUpdate), the daily category check, the automatic update, the maintenance
 	// tick and the power-mode events, from the program's start (OnFormShown, the Idle event).
 	public class UpdateTests
 	{
@@ -89,7 +89,7 @@ namespace Prospector.Tests
 
 	public static partial class User
 	{
-		// helpers of the scenarios of issues 18 and 19 (a class of their own: other files of User have helpers too)
+		// helpers of the update and Help menu scenarios (a class of their own: other files of User have helpers too)
 		internal static class UpdateSteps
 		{
 			internal static void SetField(object o, string name, object value) { o.GetType().GetField(name, Private).SetValue(o, value); }

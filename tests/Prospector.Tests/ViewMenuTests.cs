@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Prospector.Tests
 {
-	// The View menu (issue 15): List, Tiled and Report formats, thumbnail sizes, each toolbar and panel shown and hidden,
+	// The View menu: List, Tiled and Report formats, thumbnail sizes, each toolbar and panel shown and hidden,
 	// Lock the Toolbars; the choices are saved and come back on the next start.
 	public class ViewMenuTests
 	{

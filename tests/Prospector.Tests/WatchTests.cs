@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Prospector.Tests
 {
-	// Issue 12: the watch list, hide list, notes, highlights and the import from My eBay.
+	// The watch list, hide list, notes, highlights and the import from My eBay.
 	public class WatchTests
 	{
 		[Fact]
@@ -63,7 +63,7 @@ namespace Prospector.Tests
 			Assert.Equal("110000000001,110000000006,110000000008", Session.Line(lines, "sorted by price"));
 		}
 
-		// issue 26: a new tab page's results fill it; a row's Watch link (answered 204) is not sent again by Refresh
+		// a new tab page's results fill it; a row's Watch link (answered 204) is not sent again by Refresh
 		[Fact]
 		public void NewTabResultsFillItAndARowLinkStaysDoneOnRefresh()
 		{
@@ -75,7 +75,7 @@ namespace Prospector.Tests
 			Assert.StartsWith("http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&category=0&item=110000000001&rd=1 | eBay: Canon AE-1", Session.Line(lines, "first listing"));
 		}
 
-		// issue 26: the Back list's second row goes back two entries, and the Back list then holds the entries behind
+		// the Back list's second row goes back two entries, and the Back list then holds the entries behind
 		[Fact]
 		public void BackListGoesBackTheEntriesChosen()
 		{
@@ -320,14 +320,14 @@ namespace Prospector.Tests
 			WatchDriver.Toolbar(main, "btnRefresh");
 			WaitFor(() => false, 3);
 			Console.WriteLine("after refresh: " + WatchDriver.W(list, "ContainsItem", "110000000001") + " | " + WatchDriver.Ids(WatchDriver.Page(main)));
-			// issue 38: the first listing's link (?loc=, on through rover.ebay.com's affiliate link) shows the listing
+			// the first listing's link (?loc=, on through rover.ebay.com's affiliate link) shows the listing
 			var first = ((mshtml.IHTMLDocument2)browser.Document).all.Cast<mshtml.IHTMLElement>().First(e => e.tagName == "A" && ((mshtml.IHTMLAnchorElement)e).href.Contains("?loc="));
 			WatchDriver.Show(main, first.click);
 			Console.WriteLine("first listing: " + WatchDriver.W(WatchDriver.W(main, "browser"), "SelectedUrl") + " | " + ((mshtml.IHTMLDocument2)browser.Document).title);
 		}
 
 		// a page, four item pages in the tab, then a click on the second row of the toolbar's Back list (two back); the
-		// Back list then; its second row again: the first page, whose address now redirects (issue 37); both lists then
+		// Back list then; its second row again: the first page, whose address now redirects; both lists then
 		static void BackTwo(ZalvoTra.Prospector main)
 		{
 			string site = "http://127.0.0.1:" + FreePort() + "/";
