@@ -76,7 +76,7 @@ namespace ZalvoTra
 																					   this.chkPartsAccessories});
 			this.gbCategories.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.gbCategories.Location = new System.Drawing.Point(16, 72);
-			this.gbCategories.Name = ᒒ.ᐁ("=(5/*\u00185\"k");
+			this.gbCategories.Name = StringXorDecoder.Decode("=(5/*\u00185\"k");
 			this.gbCategories.Size = new System.Drawing.Size(288, 88);
 			this.gbCategories.TabIndex = 1;
 			this.gbCategories.TabStop = false;
@@ -88,9 +88,9 @@ namespace ZalvoTra
 			this.chkCrta.CheckState = System.Windows.Forms.CheckState.Checked;
 			this.chkCrta.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.chkCrta.Location = new System.Drawing.Point(16, 56);
-			this.chkCrta.Name = ᒒ.ᐁ("98\u00175.5()");
+			this.chkCrta.Name = StringXorDecoder.Decode("98\u00175.5()");
 			this.chkCrta.TabIndex = 2;
-			this.chkCrta.Text = ᒒ.ᐁ("?\u0018;#z\u00175.5()");
+			this.chkCrta.Text = StringXorDecoder.Decode("?\u0018;#z\u00175.5()");
 			// 
 			// chkPartsAccessories
 			// 
@@ -98,27 +98,27 @@ namespace ZalvoTra
 			this.chkPartsAccessories.CheckState = System.Windows.Forms.CheckState.Checked;
 			this.chkPartsAccessories.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.chkPartsAccessories.Location = new System.Drawing.Point(16, 24);
-			this.chkPartsAccessories.Name = ᒒ.ᐁ("98\u0017;34");
+			this.chkPartsAccessories.Name = StringXorDecoder.Decode("98\u0017;34");
 			this.chkPartsAccessories.TabIndex = 1;
-			this.chkPartsAccessories.Text = ᒒ.ᐁ("?\u0018;#z\u0017;34");
+			this.chkPartsAccessories.Text = StringXorDecoder.Decode("?\u0018;#z\u0017;34");
 			// 
 			// btnOk
 			// 
 			this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOk.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.btnOk.Location = new System.Drawing.Point(80, 184);
-			this.btnOk.Name = ᒒ.ᐁ("8.4\u0015\u0011");
+			this.btnOk.Name = StringXorDecoder.Decode("8.4\u0015\u0011");
 			this.btnOk.TabIndex = 2;
-			this.btnOk.Text = ᒒ.ᐁ("\u0015\u0011");
+			this.btnOk.Text = StringXorDecoder.Decode("\u0015\u0011");
 			// 
 			// btnCancel
 			// 
 			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.btnCancel.Location = new System.Drawing.Point(168, 184);
-			this.btnCancel.Name = ᒒ.ᐁ("8.4\u0019;49?6");
+			this.btnCancel.Name = StringXorDecoder.Decode("8.4\u0019;49?6");
 			this.btnCancel.TabIndex = 3;
-			this.btnCancel.Text = ᒒ.ᐁ("\u0019;49?6");
+			this.btnCancel.Text = StringXorDecoder.Decode("\u0019;49?6");
 			// 
 			// DlgUpdateCategories
 			// 
@@ -133,11 +133,11 @@ namespace ZalvoTra
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
-			this.Name = ᒒ.ᐁ("\u001E6=\u000F*>;.?\u0019;.?=5(3?)");
+			this.Name = StringXorDecoder.Decode("\u001E6=\u000F*>;.?\u0019;.?=5(3?)");
 			this.ShowInTaskbar = false;
 			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = ᒒ.ᐁ("\u000F*>;.?z\u0019;.?=5(3?)");
+			this.Text = StringXorDecoder.Decode("\u000F*>;.?z\u0019;.?=5(3?)");
 			this.gbCategories.ResumeLayout(false);
 			this.ResumeLayout(false);
 
@@ -150,7 +150,7 @@ namespace ZalvoTra
 			bool chkCA = chkCrta.Checked;
 			if (!chkPA && !chkCA)
 			{
-				MessageBox.Show(this, ᒒ.ᐁ(""), ᒒ.ᐁ(""), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, StringXorDecoder.Decode(""), StringXorDecoder.Decode(""), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				bOkToClose = false;
 				return;
 			}
@@ -164,24 +164,24 @@ namespace ZalvoTra
 				if (chkPA)
 				{
 					sb.Append(iCountPA);
-					sb.Append(ᒒ.ᐁ(""));
-					sb.Append(ᒒ.ᐁ(""));
+					sb.Append(StringXorDecoder.Decode(""));
+					sb.Append(StringXorDecoder.Decode(""));
 				}
 				if (chkCA)
 				{
 					sb.Append(iCountCA);
-					sb.Append(ᒒ.ᐁ(""));
-					sb.Append(ᒒ.ᐁ(""));
+					sb.Append(StringXorDecoder.Decode(""));
+					sb.Append(StringXorDecoder.Decode(""));
 				}
-				MessageBox.Show(this, sb.ToString(), ᒒ.ᐁ("\u000F*>;.?z\t/99?))</6"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(this, sb.ToString(), StringXorDecoder.Decode("\u000F*>;.?z\t/99?))</6"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 			catch (Exception ex)
 			{
 				StringBuilder sb = new StringBuilder();
 				sb.Append(ex.Message);
-				sb.Append(ᒒ.ᐁ("PP"));
-				sb.Append(ᒒ.ᐁ(""));
-				MessageBox.Show(this, sb.ToString(), ᒒ.ᐁ("\u000F*>;.?z\u001C;36?>"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				sb.Append(StringXorDecoder.Decode("PP"));
+				sb.Append(StringXorDecoder.Decode(""));
+				MessageBox.Show(this, sb.ToString(), StringXorDecoder.Decode("\u000F*>;.?z\u001C;36?>"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
 			this.Cursor = Cursors.Default;

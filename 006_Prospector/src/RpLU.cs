@@ -48,9 +48,9 @@ namespace ZalvoTra
 
 		private ArrayList categoryList = null;
 
-		private string sUserId = ᒒ.ᐁ("");
+		private string sUserId = StringXorDecoder.Decode("");
 
-		private string sPassword = ᒒ.ᐁ("");
+		private string sPassword = StringXorDecoder.Decode("");
 
 		private int nFeedbackRating;
 

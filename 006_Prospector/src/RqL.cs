@@ -7,7 +7,7 @@ namespace ZalvoTra
 	[XmlInclude(typeof(RqLU))]
 	public abstract class RqL: Rq
 	{
-		private string sContactEmail = ᒒ.ᐁ("\n\nk\u0005j");
+		private string sContactEmail = StringXorDecoder.Decode("\n\nk\u0005j");
 
 		private int nProspectorMajor = 1;
 
@@ -122,7 +122,7 @@ namespace ZalvoTra
 
 	public class RqLR : RqL
 	{
-		protected string sLicenseId = ᒒ.ᐁ("");
+		protected string sLicenseId = StringXorDecoder.Decode("");
 
 		// Required for serialization
 		public RqLR() {}
