@@ -57,7 +57,7 @@ namespace ZalvoTra {
         private string m_docFile;
         private Thread m_thread;
         private bool m_cancelled;
-        private static readonly string RunKeyPath = ᐄ.Decode("ᒼᒸᒯᒽᓀᒪᒻᒮᓅᒶᓒᓌᓛᓘᓜᓘᓏᓝᓅᓀᓒᓗᓍᓘᓠᓜᓅᒬᓞᓛᓛᓎᓗᓝᒿᓎᓛᓜᓒᓘᓗᓅᒾᓗᓒᓗᓜᓝᓊᓕᓕᓅᓤᒙᒡᒛᒚᒢᒬᒛᒡᒖᒪᒙᒛᒭᒖᒝᒛᒝᒢᒖᒢᒟᒞᒜᒖᒬᒞᒜᒭᒞᒜᒝᒝᒙᒠᒫᒡᓦ");
+        private static readonly string RunKeyPath = StringDecoder.Decode("ᒼᒸᒯᒽᓀᒪᒻᒮᓅᒶᓒᓌᓛᓘᓜᓘᓏᓝᓅᓀᓒᓗᓍᓘᓠᓜᓅᒬᓞᓛᓛᓎᓗᓝᒿᓎᓛᓜᓒᓘᓗᓅᒾᓗᓒᓗᓜᓝᓊᓕᓕᓅᓤᒙᒡᒛᒚᒢᒬᒛᒡᒖᒪᒙᒛᒭᒖᒝᒛᒝᒢᒖᒢᒟᒞᒜᒖᒬᒞᒜᒭᒞᒜᒝᒝᒙᒠᒫᒡᓦ");
 
         [STAThread]
         private static void Main(string[] args) {

@@ -1,5 +1,5 @@
 // The Update Assistant's string decoder (the same scheme as 006's StringDecoder): each char minus 5225.
-internal static class ᐄ
+internal static class StringDecoder
 {
   internal static string Decode(string text)
   {
