@@ -20,7 +20,7 @@ internal class CachedItemData
     readonly ArrayList items = new ArrayList();
 
     // the status bar's progress bar shows the bidders being fetched
-    internal static void ᐁ(ProspectorSettings prefs, DevComponents.DotNetBar.ControlContainerItem container, ProgressBar bar)
+    internal static void Initialize(ProspectorSettings prefs, DevComponents.DotNetBar.ControlContainerItem container, ProgressBar bar)
     {
         settings = prefs;
         progressItem = container;

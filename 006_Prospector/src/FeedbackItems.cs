@@ -8,7 +8,7 @@ namespace ZalvoTra
     {
         public List<string> Comments = new List<string>();
 
-        internal static FeedbackItems dyv()
+        internal static FeedbackItems Load()
         {
             try { return (FeedbackItems)SerializationHelper.DecryptObject(typeof(FeedbackItems), EncryptionKind.None, "fb.cfg") ?? new FeedbackItems(); }
             catch (Exception e) { Logger.LogError("FeedbackItems: " + e.Message); return new FeedbackItems(); }

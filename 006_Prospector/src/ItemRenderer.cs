@@ -11,7 +11,7 @@ internal class ItemRenderer
 {
     private static ItemRenderer instance;
 
-    internal static void duf()
+    internal static void CreateInstance()
     {
         instance = new ItemRenderer();
     }
@@ -19,7 +19,7 @@ internal class ItemRenderer
     internal static ItemRenderer GetInstance()
     {
         if (instance == null)
-            duf();
+            CreateInstance();
         return instance;
     }
 

@@ -9,7 +9,7 @@ internal static class NotificationSender
     internal static bool Send(Form parent, string host, string from, string to, int port, bool secure, bool authRequired,
         string login, string password, string subject, string body, bool html)
     {
-        return ᐁ(parent, host, from, to, port, secure, authRequired, login, password, subject, body, html, null);
+        return Send(parent, host, from, to, port, secure, authRequired, login, password, subject, body, html, null);
     }
     internal static bool SendEmailAlert(Form parent, string host, string from, string to, int port, bool secure, bool authRequired,
         string login, string password, string subject, string body, bool html)
@@ -17,7 +17,7 @@ internal static class NotificationSender
         return Send(parent, host, from, to, port, secure, authRequired, login, password, subject, body, html);
     }
     // the same, with a file attached when it exists
-    internal static bool ᐁ(Form parent, string host, string from, string to, int port, bool secure, bool authRequired,
+    internal static bool Send(Form parent, string host, string from, string to, int port, bool secure, bool authRequired,
         string login, string password, string subject, string body, bool html, string attachment)
     {
         try

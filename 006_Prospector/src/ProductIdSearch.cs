@@ -231,7 +231,7 @@ namespace ZalvoTra
                                                 this.countryCode,
                                                 curCode,
                                                 searchSite != ItemSearch.eSearchSite.UseDefault,
-                                                global::AppPaths.bgi[(int)searchSite],
+                                                global::AppPaths.s_szEbayServers[(int)searchSite],
                                                 sellerRestr,
                                                 sSellers,
                                                 bIncludeSellers,
@@ -554,9 +554,9 @@ namespace ZalvoTra
             if (countryCode == CountryCodeType.US)
                 return 0;
 
-            for (int ndx = 0; ndx < global::AppPaths.bge.Length; ndx++)
+            for (int ndx = 0; ndx < global::AppPaths.s_CountryCodes.Length; ndx++)
             {
-                if (global::AppPaths.bge[ndx] == countryCode)
+                if (global::AppPaths.s_CountryCodes[ndx] == countryCode)
                     return ndx;
             }
 
@@ -579,15 +579,15 @@ namespace ZalvoTra
             get
             {
                 int id = this.GetAncestorPathAlt();
-                return global::AppPaths.bgg[id];
+                return global::AppPaths.s_szCurrencyCodes[id];
             }
         }
 
         internal new int GetAncestorPathAlt()
         {
-            for (int ndx = 0; ndx < global::AppPaths.bgf.Length; ndx++)
+            for (int ndx = 0; ndx < global::AppPaths.s_CurrencyCodes.Length; ndx++)
             {
-                if (global::AppPaths.bgf[ndx] == curCode)
+                if (global::AppPaths.s_CurrencyCodes[ndx] == curCode)
                     return ndx;
             }
             return 0;
@@ -608,7 +608,7 @@ namespace ZalvoTra
         {
             get 
             {
-                return global::AppPaths.bgh[(int) searchSite];
+                return global::AppPaths.s_szSiteShort[(int) searchSite];
             }
         }
 

@@ -370,27 +370,27 @@ namespace ZalvoTra
 			
 			ReportStep(StringDecoder.Decode("ᓗᓘᓝᓎᓜᒉᓕᓒᓜᓝ"));
 
-			notesList = NotesList.dxl();
+			notesList = NotesList.Load();
 
 			ReportStep(StringDecoder.Decode("ᓑᓒᓐᓑᓕᓒᓐᓑᓝᒉᓕᓒᓜᓝ"));
 
-			highlightList = HighlightList.dvc();
+			highlightList = HighlightList.Load();
 
-			eBayUser.ecc();
+			eBayUser.Load();
 
 			ReportStep(StringDecoder.Decode("ᓊᓙᓒ"));
 
 			EbayService.SetSession(settings);
-			AmountConverter.ᐁ(settings);
+			AmountConverter.Initialize(settings);
 
 			ReportStep(StringDecoder.Decode("ᓎᓡᓌᓕᓞᓍᓎᓍᒉᓜᓎᓕᓕᓎᓛᓜ"));
 			excludedSellers = ExcludedSellers.Load();
 
 			ReportStep(StringDecoder.Decode("ᓜᓎᓊᓛᓌᓑᓎᓜ"));
-			SearchFilter.Configure(settings, hideList, highlightList, excludedSellers, AppInfo.ᐃ());
+			SearchFilter.Configure(settings, hideList, highlightList, excludedSellers, AppInfo.SearchUrl());
 
 			ReportStep(StringDecoder.Decode("ᓜᓎᓊᓛᓌᓑᒉᓝᓛᓎᓎ"));
-			SearchTree st = SearchTree.ᐁ(settings);
+			SearchTree st = SearchTree.Load(settings);
 			
 			ReportStep(StringDecoder.Decode("ᓜᓎᓊᓛᓌᓑᒉᓝᓛᓎᓎᒉᓟᓒᓎᓠ"));
 			searchTree.LoadTree(bar08, st);
@@ -447,11 +447,11 @@ namespace ZalvoTra
 			ItemCache.Initialize(watchList, bidLedger);
 
 			Logger.LogDebug(StringDecoder.Decode("ᒫᓒᓍᒉᓕᓒᓜᓝᒣᒉᓋᓎᓐᓒᓗᒉᓞᓙᓍᓊᓝᓎᒉᓘᓏᒉᓒᓝᓎᓖᓜ"));
-			Job updateJob = ItemCache.ᐁ(bidLedger.BidCount());
+			Job updateJob = ItemCache.UpdateBidItems(bidLedger.BidCount());
 			
 			ReportStep(StringDecoder.Decode(""));
-			TextFormatter.ᐁ(settings, sessionState);
-			CachedItemData.ᐁ(settings, progressContainerItem, loadProgress);
+			TextFormatter.Initialize(settings, sessionState);
+			CachedItemData.Initialize(settings, progressContainerItem, loadProgress);
 			BidderSearchReport.SetProgressControls(progressContainerItem, loadProgress);
 
 			ReportStep(StringDecoder.Decode("ᓚᓞᓒᓌᓔᒉᓜᓎᓊᓛᓌᓑ"));
@@ -459,16 +459,16 @@ namespace ZalvoTra
 			LoadMruList();
 			
 			ReportStep(StringDecoder.Decode("ᓙᓐᒉᓏᓖᓝ"));
-			ReportFormatter2.ebe();
+			ReportFormatter2.CreateInstance();
 
 			ReportStep(StringDecoder.Decode("ᓐᓛᓙᒉᓏᓖᓝ"));
-			ItemRenderer.duf();
+			ItemRenderer.CreateInstance();
 
 			ReportStep(StringDecoder.Decode("ᓛᓎᓜᒉᓏᓖᓝ"));
-			Formatters.Initialize(settings, watchList, hideList, notesList, highlightList, bidLedger, AppInfo.ᐁ(), AppInfo.ᐃ());
+			Formatters.Initialize(settings, watchList, hideList, notesList, highlightList, bidLedger, AppInfo.GetBaseUrl(), AppInfo.SearchUrl());
 
 			ReportStep(StringDecoder.Decode("ᓏᓎᓎᓍᓋᓊᓌᓔ"));
-			feedbackItems = FeedbackItems.dyv();
+			feedbackItems = FeedbackItems.Load();
 
 			ReportStep(StringDecoder.Decode("ᓜᓎᓛᓟᓎᓛ"));
 			searchBuilder = ProspectorWebServer.GetInstance(this, ref settings, ref searchTree, ref browser, ref watchList, ref hideList, ref highlightList, ref notesList, columnSortList, detailPageCache);
@@ -512,7 +512,7 @@ namespace ZalvoTra
 			{
 				try
 				{
-					barManager.LoadLayout(AppPaths.bfs + StringDecoder.Decode("ᓋᓊᓛᓜᒗᓌᓏᓐ"));
+					barManager.LoadLayout(AppPaths.DataDirectory + StringDecoder.Decode("ᓋᓊᓛᓜᒗᓌᓏᓐ"));
 				}
 				catch 
 				{
@@ -529,7 +529,7 @@ namespace ZalvoTra
 			hideCheckChanged = new EventHandler(OnHideCheckChanged);
 			hideCheck.CheckedChanged+=hideCheckChanged;
 			defaultButton.Click+=new EventHandler(ApplyCurrentSearch);
-			browseButton.Click += new EventHandler(ᒈ);
+			browseButton.Click += new EventHandler(OnSearchButtonClick);
 
 			EventHandler g1 = new EventHandler(OnActivatedSetSecondary);
 			EventHandler g2 = new EventHandler(OnDeactivatedSetDefault);
@@ -589,7 +589,7 @@ namespace ZalvoTra
 		{
 			try
 			{
-				quickSearchEntries.ᐁ();
+				quickSearchEntries.Lock();
 
 				((ComboBox)bidCombo).BeginUpdate();
 				int origStart = 12;
@@ -621,7 +621,7 @@ namespace ZalvoTra
 			finally
 			{
 				((ComboBox)bidCombo).EndUpdate();
- 				quickSearchEntries.ᐂ();
+ 				quickSearchEntries.Unlock();
 			}
 		}
 	}

@@ -265,7 +265,7 @@ namespace ZalvoTra
 		}
 
 		// the Search button beside the search box: the kind chosen in the combo, or a Quick Search entry
-		private void ᒈ(object sender, EventArgs e)
+		private void OnSearchButtonClick(object sender, EventArgs e)
 		{
 			string text = autoCompleteCombo.Text.Trim();
 			int kind = ((ListControl)bidCombo).SelectedIndex;

@@ -577,7 +577,7 @@ class QuickSearchEntryDialog : Form
 				_wasLocalizationQuerySegmentAlreadyInXML = false;
 				try 
 				{
-					_qsEntryList.fillForHeaders();
+					_qsEntryList.Lock();
 					foreach (QSEntry qsEntry in _qsEntryList.Entries)
 					{
 						if (GetEscapedName().Equals(qsEntry.Name))
@@ -598,7 +598,7 @@ class QuickSearchEntryDialog : Form
 				}
 				finally 
 				{
-					_qsEntryList.destructEntries();
+					_qsEntryList.Unlock();
 				}
 			}
 

@@ -14,7 +14,7 @@ internal class ReportFormatter2
 {
     private static ReportFormatter2 instance;
 
-    internal static void ebe()
+    internal static void CreateInstance()
     {
         instance = new ReportFormatter2();
     }
@@ -22,7 +22,7 @@ internal class ReportFormatter2
     internal static ReportFormatter2 GetInstance()
     {
         if (instance == null)
-            ebe();
+            CreateInstance();
         return instance;
     }
 

@@ -11,7 +11,7 @@ internal static class TextFormatter
     private static ProspectorSettings settings;
 
     /// <summary>clock: the scheduler that keeps SiteContext's offset to eBay's clock up to date</summary>
-    internal static void ᐁ(ProspectorSettings prefs, RefreshScheduler clock)
+    internal static void Initialize(ProspectorSettings prefs, RefreshScheduler clock)
     {
         settings = prefs;
     }

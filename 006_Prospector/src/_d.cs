@@ -75,7 +75,7 @@ namespace ZalvoTra
         private bool autoTracking = true;
         private bool progressIcons = true;
         private bool syncClock;
-        private string archivePath = System.IO.Path.Combine(AppPaths.bfs, StringDecoder.Decode("ᒵᓒᓜᓝᓒᓗᓐᓜ"));
+        private string archivePath = System.IO.Path.Combine(AppPaths.DataDirectory, StringDecoder.Decode("ᒵᓒᓜᓝᓒᓗᓐᓜ"));
         private bool archiveUseTitle = true;
         private bool archiveUseItemId;
         private bool archivePrefixItemId = true;
@@ -926,7 +926,7 @@ namespace ZalvoTra
                 p = new ProspectorSettings();
                 try
                 {
-                    ProspectorSettings mai = (ProspectorSettings)SerializationHelper.DecryptObject(typeof(ProspectorSettings), er.Legacy, AppPaths.bfr + StringDecoder.Decode("ᓙᒗᓌᓏᓐ"));
+                    ProspectorSettings mai = (ProspectorSettings)SerializationHelper.DecryptObject(typeof(ProspectorSettings), er.Legacy, AppPaths.DataDirectory + StringDecoder.Decode("ᓙᒗᓌᓏᓐ"));
                     p.ExpandSearchTree = mai.ExpandSearchTree;
                     p.StartupUpdate = mai.StartupUpdate;
                     p.DontMapLocalhost = mai.DontMapLocalhost;
@@ -959,7 +959,7 @@ namespace ZalvoTra
                     Logger.LogWarning(StringDecoder.Decode("ᒹᒗᒭᓎᓜᓎᓛᒿᒜᒣᒉ") + ex2.Message);
                 }
             }
-            AppInfo.ᐁ(p);
+            AppInfo.Initialize(p);
             return p;
         }
     }

@@ -8,11 +8,9 @@ internal static class AppInfo
     internal static string GetName() { return "Bay Prospector " + XmlHelper.GetVersion(); }
     static ProspectorSettings settings;
     // the settings as loaded (ProspectorSettings hands them over before GetInstance returns)
-    internal static void ᐁ(ProspectorSettings loaded) { settings = loaded; }
+    internal static void Initialize(ProspectorSettings loaded) { settings = loaded; }
     internal static string GetBaseUrl() { return AppPaths.GetBaseUrl(settings ?? ProspectorSettings.GetInstance()) + "/"; }
     internal static string ItemListMarker() { return "?pg="; }
-    internal static string ᐁ() { return GetBaseUrl(); }
-    internal static string ᐃ() { return SearchUrl(); }	// the search pages' address (SearchFilter navigates to it)
     static string Page(string name) { return GetBaseUrl() + "?pg=" + XmlHelper.UrlEncode(name); }
     internal static string WatchListUrl() { return Page("Watch"); }
     internal static string ActiveWatchListUrl() { return Page("Open"); }

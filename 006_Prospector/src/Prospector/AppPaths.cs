@@ -14,7 +14,7 @@ internal static class AppPaths
 
     // the user's data folder, ending with a separator (callers both append and Path.Combine)
     internal static readonly string DataDirectory = MakeDataDirectory();
-    internal static readonly string DataFolder = DataDirectory, ManagedFolder = DataDirectory, DefaultsDirectory = DataDirectory, bfs = DataDirectory, bfr = DataDirectory;
+    internal static readonly string DataFolder = DataDirectory, ManagedFolder = DataDirectory, DefaultsDirectory = DataDirectory;
     static string MakeDataDirectory()
     {
         string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Prospector") + Path.DirectorySeparatorChar;
@@ -36,17 +36,12 @@ internal static class AppPaths
     internal static string GetBaseUrl(ProspectorSettings prefs) { return "http://localhost:" + (Prospector.serverPort != 0 ? Prospector.serverPort : prefs.Port); }
 
     // indexed by ItemSearch.eSearchSite: UseDefault, AU, AT, BENL, BEFR, CA, FR, DE, HK, IN, IE, IT, NL, PL, SG, ES, CH, TW, UK, US
-    internal static readonly SiteCodeType[] bgi = { SiteCodeType.US, SiteCodeType.Australia, SiteCodeType.Austria, SiteCodeType.Belgium_Dutch, SiteCodeType.Belgium_French, SiteCodeType.Canada, SiteCodeType.France, SiteCodeType.Germany, SiteCodeType.HongKong, SiteCodeType.India, SiteCodeType.Ireland, SiteCodeType.Italy, SiteCodeType.Netherlands, SiteCodeType.Poland, SiteCodeType.Singapore, SiteCodeType.Spain, SiteCodeType.Switzerland, SiteCodeType.Taiwan, SiteCodeType.UK, SiteCodeType.US };
-    internal static readonly SiteCodeType[] s_szEbayServers = bgi;
+    internal static readonly SiteCodeType[] s_szEbayServers = { SiteCodeType.US, SiteCodeType.Australia, SiteCodeType.Austria, SiteCodeType.Belgium_Dutch, SiteCodeType.Belgium_French, SiteCodeType.Canada, SiteCodeType.France, SiteCodeType.Germany, SiteCodeType.HongKong, SiteCodeType.India, SiteCodeType.Ireland, SiteCodeType.Italy, SiteCodeType.Netherlands, SiteCodeType.Poland, SiteCodeType.Singapore, SiteCodeType.Spain, SiteCodeType.Switzerland, SiteCodeType.Taiwan, SiteCodeType.UK, SiteCodeType.US };
     internal static readonly string[] s_szSiteShort = { "Default", "AU", "AT", "BENL", "BEFR", "CA", "FR", "DE", "HK", "IN", "IE", "IT", "NL", "PL", "SG", "ES", "CH", "TW", "UK", "US" };
-    internal static readonly string[] bgh = s_szSiteShort;
 
     internal static readonly CountryCodeType[] s_CountryCodes = { CountryCodeType.US, CountryCodeType.AU, CountryCodeType.AT, CountryCodeType.BE, CountryCodeType.CA, CountryCodeType.CN, CountryCodeType.FR, CountryCodeType.DE, CountryCodeType.HK, CountryCodeType.IN, CountryCodeType.IE, CountryCodeType.IT, CountryCodeType.MY, CountryCodeType.NL, CountryCodeType.PH, CountryCodeType.PL, CountryCodeType.SG, CountryCodeType.ES, CountryCodeType.SE, CountryCodeType.CH, CountryCodeType.TW, CountryCodeType.GB };
-    internal static readonly CountryCodeType[] bge = s_CountryCodes;
     internal static readonly CurrencyCodeType[] s_CurrencyCodes = { CurrencyCodeType.USD, CurrencyCodeType.AUD, CurrencyCodeType.CAD, CurrencyCodeType.CHF, CurrencyCodeType.CNY, CurrencyCodeType.EUR, CurrencyCodeType.GBP, CurrencyCodeType.HKD, CurrencyCodeType.INR, CurrencyCodeType.MYR, CurrencyCodeType.PHP, CurrencyCodeType.PLN, CurrencyCodeType.SEK, CurrencyCodeType.SGD, CurrencyCodeType.TWD };
-    internal static readonly CurrencyCodeType[] bgf = s_CurrencyCodes;
     internal static readonly string[] s_szCurrencyCodes = Array.ConvertAll(s_CurrencyCodes, c => c.ToString());
-    internal static readonly string[] bgg = s_szCurrencyCodes;
 
     // the country lists of the registration dialogs: entry 0 stands for "none", the lists show entries 1..
     internal static readonly CountryCodeType[] CountryCodes = Prepend(CountryCodeType.CustomCode, s_CountryCodes);

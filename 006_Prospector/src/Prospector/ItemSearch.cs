@@ -59,7 +59,7 @@ namespace ZalvoTra
 		protected string sSearchText = "";
 		protected eSearchTextRestr searchTextRestr;
 		protected bool bSearchTitleAndDesc;
-		private string ddf = "";
+		private string sWordsToExclude = "";
 		protected bool bPayPalOnly;
 		protected eRegRestr regRestr;
 		protected eSearchSite searchSite;
@@ -86,7 +86,7 @@ namespace ZalvoTra
 			this.sSearchText = sSearchText;
 			this.searchTextRestr = searchTextRestr;
 			this.bSearchTitleAndDesc = bSearchTitleAndDesc;
-			this.ddf = sWordsToExclude;
+			this.sWordsToExclude = sWordsToExclude;
 			this.categoryId = categoryId;
 			this.itemTypeFilter = itemTypeFilter;
 			this.bPayPalOnly = bPayPalOnly;
@@ -110,7 +110,7 @@ namespace ZalvoTra
 			this.sSearchText = other.sSearchText;
 			this.searchTextRestr = other.searchTextRestr;
 			this.bSearchTitleAndDesc = other.bSearchTitleAndDesc;
-			this.ddf = other.ddf;
+			this.sWordsToExclude = other.sWordsToExclude;
 			this.categoryId = other.categoryId;
 			this.itemTypeFilter = other.itemTypeFilter;
 			this.bPayPalOnly = other.bPayPalOnly;
@@ -135,7 +135,7 @@ namespace ZalvoTra
 			this.sSearchText = other.sSearchText;
 			this.searchTextRestr = other.searchTextRestr;
 			this.bSearchTitleAndDesc = other.bSearchTitleAndDesc;
-			this.ddf = other.ddf;
+			this.sWordsToExclude = other.sWordsToExclude;
 			this.categoryId = other.categoryId;
 			this.itemTypeFilter = other.itemTypeFilter;
 			this.bPayPalOnly = other.bPayPalOnly;
@@ -404,7 +404,7 @@ namespace ZalvoTra
 		protected internal override bool ValueEquals(SB other)
 		{
 			ItemSearch itemSearch = other as ItemSearch;
-			return itemSearch != null && (base.ValueEquals(itemSearch) && string.Equals(this.sSearchText, itemSearch.sSearchText) && this.searchTextRestr == itemSearch.searchTextRestr && this.bSearchTitleAndDesc == itemSearch.bSearchTitleAndDesc && string.Equals(this.ddf, itemSearch.ddf) && this.categoryId == itemSearch.categoryId && this.itemTypeFilter == itemSearch.itemTypeFilter && this.bPayPalOnly == itemSearch.bPayPalOnly && this.qty == itemSearch.qty && string.Equals(this.sAdditionalCats, itemSearch.sAdditionalCats) && this.regRestr == itemSearch.regRestr && this.countryCode == itemSearch.countryCode && this.curCode == itemSearch.curCode && this.searchSite == itemSearch.searchSite && this.sellerRestr == itemSearch.sellerRestr && string.Equals(this.sSellers, itemSearch.sSellers) && this.bIncludeSellers == itemSearch.bIncludeSellers && string.Equals(this.sStoreName, itemSearch.sStoreName) && this.storeRange == itemSearch.storeRange && this.distance == itemSearch.distance && this.order == itemSearch.order);
+			return itemSearch != null && (base.ValueEquals(itemSearch) && string.Equals(this.sSearchText, itemSearch.sSearchText) && this.searchTextRestr == itemSearch.searchTextRestr && this.bSearchTitleAndDesc == itemSearch.bSearchTitleAndDesc && string.Equals(this.sWordsToExclude, itemSearch.sWordsToExclude) && this.categoryId == itemSearch.categoryId && this.itemTypeFilter == itemSearch.itemTypeFilter && this.bPayPalOnly == itemSearch.bPayPalOnly && this.qty == itemSearch.qty && string.Equals(this.sAdditionalCats, itemSearch.sAdditionalCats) && this.regRestr == itemSearch.regRestr && this.countryCode == itemSearch.countryCode && this.curCode == itemSearch.curCode && this.searchSite == itemSearch.searchSite && this.sellerRestr == itemSearch.sellerRestr && string.Equals(this.sSellers, itemSearch.sSellers) && this.bIncludeSellers == itemSearch.bIncludeSellers && string.Equals(this.sStoreName, itemSearch.sStoreName) && this.storeRange == itemSearch.storeRange && this.distance == itemSearch.distance && this.order == itemSearch.order);
 		}
 
 		protected internal override string ToString(bool bFull)
@@ -423,9 +423,9 @@ namespace ZalvoTra
 			{
 				stringBuilder.AppendFormat(StringDecoder.Decode("ᒼᓎᓊᓛᓌᓑᒉᓝᓒᓝᓕᓎᒉᓊᓗᓍᒉᓍᓎᓜᓌᓛᓒᓙᓝᓒᓘᓗᒣᒉᓤᒙᓦᑳ"), this.bSearchTitleAndDesc);
 			}
-			if (bFull || this.ddf.Length > 0)
+			if (bFull || this.sWordsToExclude.Length > 0)
 			{
-				stringBuilder.AppendFormat(StringDecoder.Decode("ᓀᓘᓛᓍᓜᒉᓝᓘᒉᓎᓡᓌᓕᓞᓍᓎᒣᒉᓤᒙᓦᑳ"), this.ddf);
+				stringBuilder.AppendFormat(StringDecoder.Decode("ᓀᓘᓛᓍᓜᒉᓝᓘᒉᓎᓡᓌᓕᓞᓍᓎᒣᒉᓤᒙᓦᑳ"), this.sWordsToExclude);
 			}
 			if (bFull || !string.Equals(this.categoryId, StringDecoder.Decode("ᒙ")))
 			{
@@ -546,11 +546,11 @@ namespace ZalvoTra
 		{
 			get
 			{
-				return this.ddf;
+				return this.sWordsToExclude;
 			}
 			set
 			{
-				this.ddf = value;
+				this.sWordsToExclude = value;
 			}
 		}
 
@@ -959,9 +959,9 @@ namespace ZalvoTra
 				stringBuilder.Append(StringDecoder.Decode("ᒋ"));
 				break;
 			}
-			if (this.ddf.Length > 0)
+			if (this.sWordsToExclude.Length > 0)
 			{
-				string excluded = this.SearchTermOr(this.ddf);
+				string excluded = this.SearchTermOr(this.sWordsToExclude);
 				if (excluded.Length > 0)
 				{
 					stringBuilder.Append(StringDecoder.Decode("ᒉᒖ"));

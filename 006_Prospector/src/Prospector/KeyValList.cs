@@ -72,9 +72,5 @@ namespace ZalvoTra
         }
         internal void Lock() { System.Threading.Monitor.Enter(Entries); }
         internal void Unlock() { System.Threading.Monitor.Exit(Entries); }
-        internal void ᐁ() { Lock(); }
-        internal void ᐂ() { Unlock(); }
-        internal void fillForHeaders() { Lock(); }
-        internal void destructEntries() { Unlock(); }
     }
 }

@@ -38,7 +38,7 @@ namespace ZalvoTra
     public class NotesList : KeyedTextList
     {
         const string File = "n.cfg";
-        internal static NotesList dxl() { return Load<NotesList>(File); }
+        internal static NotesList Load() { return Load<NotesList>(File); }
         internal void Save() { Save(File); }
         internal string GetNote(string id) { return Get(id) ?? ""; }
         internal bool HasNote(string id) { return Get(id) != null; }
@@ -50,7 +50,7 @@ namespace ZalvoTra
     public class HighlightList : KeyedTextList
     {
         const string File = "hl.cfg";
-        internal static HighlightList dvc() { return Load<HighlightList>(File); }
+        internal static HighlightList Load() { return Load<HighlightList>(File); }
         internal void Save(WatchList watchList) { Save(File); }
         internal void Add(string id, string colorHex, AmazonDataTag tag) { Set(id, colorHex); }
         internal void Update(string id, string colorHex, AmazonDataTag tag) { Set(id, colorHex); }

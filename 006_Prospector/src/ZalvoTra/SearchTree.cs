@@ -16,7 +16,7 @@ namespace ZalvoTra
         public IEnumerator GetEnumerator() { return Pages.GetEnumerator(); }
 
         // the tree saved at the last close (empty on the first start)
-        internal static SearchTree ᐁ(ProspectorSettings settings)
+        internal static SearchTree Load(ProspectorSettings settings)
         {
             SearchTree tree = (SearchTree)PersistenceHelper.LoadObject(typeof(SearchTree), FileName) ?? new SearchTree();
             foreach (SearchPage page in tree.Pages)    // the serializer fills the lists: each child gets its parent again

@@ -14,13 +14,13 @@ namespace ZalvoTra
         const string FileName = "u.cfg";
 
         // load (the start calls it once)
-        internal static void ecc()
+        internal static void Load()
         {
             try { active = (eBayUser)SerializationHelper.DecryptObject(typeof(eBayUser), EncryptionKind.None, FileName); }
             catch (Exception e) { Logger.LogError("eBayUser load: " + e.Message); }
             if (active == null) active = new eBayUser();
         }
-        internal static eBayUser GetActive() { if (active == null) ecc(); return active; }
+        internal static eBayUser GetActive() { if (active == null) Load(); return active; }
         internal static eBayUser GetCurrent() { return GetActive(); }
         internal void Save()
         {

@@ -80,7 +80,7 @@ internal class BrowserForm : System.Windows.Forms.Form
 
 	private void OnStatusTextChanged(object a, EventArgs b)
 	{
-		string text = XmlHelper.ᐇ(
+		string text = XmlHelper.UrlDecode(
 			this.webBrowser.StatusText);
 		this.statusLabel.Text = text;
 	}

@@ -308,7 +308,7 @@ internal class SubmitDialog : System.Windows.Forms.Form
 
 			try
 			{
-				if (NotificationSender.ᐁ(this,
+				if (NotificationSender.Send(this,
 					System.Configuration.ConfigurationManager.AppSettings["MakerMailServer"] ?? StringDecoder.Decode("ᓖᓊᓒᓕᒗᓖᓘᓡᓒᓎᓙᓛᓘᓡᓢᒗᓌᓘᓖ"),
 					this.senderAddress,
 					this.recipientPrefix + StringDecoder.Decode("ᒩᓖᓘᓡᓒᓎᓙᓛᓘᓡᓢᒗᓌᓘᓖ"),
@@ -316,7 +316,7 @@ internal class SubmitDialog : System.Windows.Forms.Form
 					false, false,
 					"", "", this.subject, this.body,
 					false,
-					this.attachLog ? System.IO.Path.Combine(AppPaths.bfs, StringDecoder.Decode("ᓎᓟᓎᓗᓝᓜᒗᓕᓘᓐ")) : null))
+					this.attachLog ? System.IO.Path.Combine(AppPaths.DataDirectory, StringDecoder.Decode("ᓎᓟᓎᓗᓝᓜᒗᓕᓘᓐ")) : null))
 				{
 					MessageBox.Show(
 						StringDecoder.Decode("ᒶᓎᓜᓜᓊᓐᓎᒉᓜᓎᓗᓝᒗᒉᒉ"),

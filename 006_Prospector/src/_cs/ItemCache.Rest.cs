@@ -54,7 +54,7 @@ internal partial class ItemCache
 	}
 
 	// at start: brings the items of the bid list up to date (a job the caller waits for)
-	internal static Job ᐁ(int bidCount)
+	internal static Job UpdateBidItems(int bidCount)
 	{
 		Job job = new TaskRunner(true);
 		if (bidCount > 0)

@@ -83,8 +83,6 @@ internal static class XmlHelper
         foreach (XmlNode n in parent.ChildNodes) if (n.LocalName == name) return n;
         return null;
     }
-    internal static XmlNode ᐁ(XmlNode parent, string name) { return GetChildNode(parent, name); }
-    internal static string ᐇ(string s) { return UrlDecode(s); }
     internal static string GetChildText(XmlNode parent, string name) { XmlNode n = GetChildNode(parent, name); return n == null ? "" : n.InnerText; }
     internal static string GetAttribute(XmlNode node, string name) { XmlAttribute a = node == null ? null : node.Attributes[name]; return a == null ? "" : a.Value; }
     // depth-first search for the first descendant with this local name
@@ -106,7 +104,6 @@ internal static class XmlHelper
     internal static DateTime ParseDateTime(string s) { DateTime d; return DateTime.TryParse(s, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal, out d) ? d : DateTime.MinValue; }
     internal static ListingStatusCodeType ParseListingStatus(string s) { return (ListingStatusCodeType)Enum.Parse(typeof(ListingStatusCodeType), s, true); }
     internal static CurrencyCodeType ParseCurrencyCode(string s) { return (CurrencyCodeType)Enum.Parse(typeof(CurrencyCodeType), s, true); }
-    internal static CurrencyCodeType dzr(string s) { return ParseCurrencyCode(s); }
     // <X currencyID="USD">12.50</X>
     internal static void ParseAmount(XmlNode node, ref double amount, ref CurrencyCodeType currency)
     {

@@ -20,7 +20,7 @@ class ListingItemParser : global::eBay.Service.Core.Soap.ItemType
             }
             else if (name == global::StringDecoder.Decode("ᒼᓎᓕᓕᓎᓛ"))
             {
-                System.Xml.XmlNode nSeller = global::XmlHelper.ᐁ(cur, global::StringDecoder.Decode("ᒯᓎᓎᓍᓋᓊᓌᓔᒼᓌᓘᓛᓎ"));
+                System.Xml.XmlNode nSeller = global::XmlHelper.GetChildNode(cur, global::StringDecoder.Decode("ᒯᓎᓎᓍᓋᓊᓌᓔᒼᓌᓘᓛᓎ"));
                 if (nSeller == null)
                     continue;
                 summary.Add(global::StringDecoder.Decode("ᒯᓍᓋᓔᒼᓌᓘᓛᓎ"), nSeller.InnerText);
@@ -35,7 +35,7 @@ class ListingItemParser : global::eBay.Service.Core.Soap.ItemType
             }
             else if (name == global::StringDecoder.Decode("ᒼᓝᓘᓛᓎᓏᓛᓘᓗᓝ"))
             {
-                System.Xml.XmlNode nFeedbackSiteURL = global::XmlHelper.ᐁ(cur, global::StringDecoder.Decode("ᒼᓝᓘᓛᓎᒷᓊᓖᓎ"));
+                System.Xml.XmlNode nFeedbackSiteURL = global::XmlHelper.GetChildNode(cur, global::StringDecoder.Decode("ᒼᓝᓘᓛᓎᒷᓊᓖᓎ"));
                 if (nFeedbackSiteURL == null)
                     continue;
                 summary.Add(global::StringDecoder.Decode("ᒼᓎᓕᓕᓎᓛ"), nFeedbackSiteURL.InnerText);
@@ -130,10 +130,10 @@ class ListingItemParser : global::eBay.Service.Core.Soap.ItemType
 
         try
         {
-            aPrice.currencyID = global::XmlHelper.dzr(sCurrency);
+            aPrice.currencyID = global::XmlHelper.ParseCurrencyCode(sCurrency);
 
             global::System.Text.RegularExpressions.Match match = global::System.Text.RegularExpressions.Regex.Match(sPrice, global::StringDecoder.Decode("ᒑᓄᒙᒖᒢᒕᓅᒕᒕᓅᒗᓆᒔᒒ"));
-            aPrice.Value = match.Success ? aPrice.Value = global::System.Convert.ToDouble(match.Groups[1].Value, global::SiteContext.ᐂ()) : 0.0;
+            aPrice.Value = match.Success ? aPrice.Value = global::System.Convert.ToDouble(match.Groups[1].Value, global::SiteContext.GetFormatProvider()) : 0.0;
         }
 
         catch

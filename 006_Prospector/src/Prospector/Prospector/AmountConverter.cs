@@ -15,7 +15,7 @@ internal class AmountConverter
     internal string Version = "1.0";
     internal static AmountConverter GetInstance() { return instance; }
 
-    internal static void ᐁ(ProspectorSettings prefs) { settings = prefs; }
+    internal static void Initialize(ProspectorSettings prefs) { settings = prefs; }
     internal static void Initialize() { if (settings == null) settings = ProspectorSettings.GetInstance(); }
     internal static void EnsureInitialized() { Initialize(); }
     internal static void EnsureLoaded() { Initialize(); }

@@ -12,8 +12,6 @@ internal partial class SiteContext
 	public static IFormatProvider GetCulture() { return Culture; }
 	public static IFormatProvider NumberFormat() { return Culture; }
 	public static IFormatProvider GetNumberFormat() { return Culture; }
-	public static IFormatProvider ᐂ() { return Culture; }
-	public static string ᐒ() { return UpdateInfoUrl; }
 	public static bool IsNumber(string text) { return IsValidNumber(text); }
 	public static CurrencyCodeType GetSearchCurrency() { return Currency; }
 

@@ -128,7 +128,7 @@ namespace ZalvoTra
             try
             {
                 WebClient client = new WebClient();
-                byte[] bytes = client.DownloadData(global::SiteContext.ᐒ());
+                byte[] bytes = client.DownloadData(global::SiteContext.UpdateInfoUrl);
                 return ParseBytes(bytes);
             }
             catch (Exception ex)
