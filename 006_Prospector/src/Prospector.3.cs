@@ -118,7 +118,7 @@ namespace ZalvoTra {
 					if(s.Length > 0) {
 						if(this.GetSearchText().Length > 0) {
 							KeyPreview = false;
-							browser.NavigateHomeSelected();
+							browser.FocusSelected();
 							SendKeys.Send(s);
 							KeyPreview = true;
 						}
@@ -190,12 +190,12 @@ namespace ZalvoTra {
 				if(bBrowserBackwardButton) {
 					if(browser.SelectedCanGoBack()) {
 						RefreshChildWindows();
-						browser.ReloadSelected();
+						browser.GoBackSelected();
 					}
 				} else if(bBrowserForwardButton) {
 					if(browser.SelectedCanGoForward()) {
 						RefreshChildWindows();
-						browser.StopSelected();
+						browser.GoForwardSelected();
 					}
 				} else {
 					base.WndProc(ref msg);
@@ -232,7 +232,7 @@ namespace ZalvoTra {
 					string url = sp.BuildPageUrlsWithCounts(showDetails);
 					browser.NavigateCurrent(ref url);
 				}
-				browser.NavigateHomeSelected();
+				browser.FocusSelected();
 			}
 		}
 
@@ -271,7 +271,7 @@ namespace ZalvoTra {
 					this.SetCheckedSilently(includeEndedCheck, false, hideCheckedHandler);
 				}
 				this.Cursor = Cursors.Default;
-				browser.NavigateHomeSelected();
+				browser.FocusSelected();
 			} else {
 				bool check = includeEndedCheck.Checked;
 				string url = browser.SelectedUrl();
@@ -294,7 +294,7 @@ namespace ZalvoTra {
 						this.SetCheckedSilently(includeEndedCheck, false, hideCheckedHandler);
 					}
 				}
-				browser.NavigateHomeSelected();
+				browser.FocusSelected();
 			}
 		}
 
@@ -316,7 +316,7 @@ namespace ZalvoTra {
 					this.SetCheckedSilently(hideCheck, false, hideCheckChanged);
 				}
 				this.Cursor = Cursors.Default;
-				browser.NavigateHomeSelected();
+				browser.FocusSelected();
 			}
 		}
 

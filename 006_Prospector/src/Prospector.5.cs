@@ -177,7 +177,7 @@ namespace ZalvoTra
 
             if (showSearchPage) {
                 Logger.LogDebug(StringDecoder.Decode("ᒸᓗᒾᓛᓕᒬᓑᓊᓗᓐᓎᒣᒉᒻᓎᓕᓘᓊᓍᓒᓗᓐ"));
-                browser.PrintSelected();
+                browser.ReloadSelected();
 
                 TreeNode tn = searchTree.FindRootNode(browser.SelectedTab.Text);
                 if (tn != null) {
@@ -201,10 +201,10 @@ namespace ZalvoTra
             }
             UpdateSearchButtons(open_in_browser, url);
 
-            firstHistoryList = browser.SelectedHistory();
-            pendingWatches = browser.SelectedFavorites();
+            firstHistoryList = browser.SelectedBackHistory();
+            pendingWatches = browser.SelectedForwardHistory();
             if (!IsUpdating()) {
-                browser.NavigateHomeSelected();
+                browser.FocusSelected();
             }
         }
 		
@@ -626,12 +626,12 @@ namespace ZalvoTra
 
         protected override void OnActivated(EventArgs e) {
             if (!isWorkerRunning) {
-                browser.NavigateHomeSelected();
+                browser.FocusSelected();
             }
             base.OnActivated(e);
         }
         protected override void OnGotFocus(EventArgs e) {
-            browser.NavigateHomeSelected();
+            browser.FocusSelected();
             base.OnGotFocus(e);
         }
 

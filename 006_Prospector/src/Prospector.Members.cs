@@ -490,7 +490,7 @@ namespace ZalvoTra
 			updateTracker = null;
 			updateStats = null;
 			if (tp != null)
-				BeginInvoke(new VoidInvoker(delegate { if (browser.SelectedTab == tp) browser.PrintSelected(); }));
+				BeginInvoke(new VoidInvoker(delegate { if (browser.SelectedTab == tp) browser.ReloadSelected(); }));
 		}
 
 		#endregion

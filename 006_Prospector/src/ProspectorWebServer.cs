@@ -352,7 +352,7 @@ internal partial class ProspectorWebServer : IDisposable
 				new object[] {updateSearchCache, updateWatchCache, item});
 			if (b)
 			{
-				tabbedBrowser.PrintSelected();
+				tabbedBrowser.ReloadSelected();
 			}
 
 			try

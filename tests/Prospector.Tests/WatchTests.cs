@@ -363,7 +363,7 @@ namespace Prospector.Tests
 				var click = new MouseEventArgs(MouseButtons.Left, 1, 10, (int)WatchDriver.W(popup, "m_itemHeight") * 3 / 2, 0);
 				WatchDriver.Show(main, () => WatchDriver.W(panel, "OnMouseDown", click));
 				Console.WriteLine((i == 0 ? "back two: " : "moved: ") + WatchDriver.W(browser, "SelectedUrl"));
-				Console.WriteLine((i == 0 ? "back list: " : "lists: ") + list("SelectedHistory") + (i == 0 ? "" : " | " + list("SelectedFavorites")));
+				Console.WriteLine((i == 0 ? "back list: " : "lists: ") + list("SelectedBackHistory") + (i == 0 ? "" : " | " + list("SelectedForwardHistory")));
 			}
 		}
 

@@ -823,7 +823,7 @@ internal partial class BidListPanel
 	{
 		if (m_bUpdatesReceived)
 		{
-			m_view.PrintSelected();
+			m_view.ReloadSelected();
 			m_bUpdatesReceived = false;
 		}
 	}

@@ -573,8 +573,8 @@ namespace ZalvoTra
          
          this.RefreshAllPages();
 
-         browser.PrintSelected();
-         browser.NavigateHomeSelected();
+         browser.ReloadSelected();
+         browser.FocusSelected();
       }
 
       private void RefreshAllPages()
@@ -610,8 +610,8 @@ namespace ZalvoTra
             
             this.RefreshAllPages();
 
-            browser.PrintSelected();
-            browser.NavigateHomeSelected();
+            browser.ReloadSelected();
+            browser.FocusSelected();
          }
       }
 

@@ -204,7 +204,7 @@ namespace ZalvoTra
                     }
                     if (refreshSearches)
                     {
-                        browser.PrintSelected();
+                        browser.ReloadSelected();
                     }
                 }
             }
@@ -495,7 +495,7 @@ namespace ZalvoTra
             SearchPage srpTop = tnTop.Tag as SearchPage;
             srpTop.SetForceSubtractive(true);
             if (string.Equals(browser.SelectedTab.Text, tnTop.Text))
-                browser.PrintSelected();
+                browser.ReloadSelected();
         }
 
         private void ShowErrorMessage(string csErrMsg)
@@ -585,7 +585,7 @@ namespace ZalvoTra
 
         private void OnNextPageClick(object source, EventArgs e)
         {
-            browser.PrintSelected();
+            browser.ReloadSelected();
         }
 
         private void OnToggleHighlightClick(object source, EventArgs e)
@@ -632,7 +632,7 @@ namespace ZalvoTra
             text += StringDecoder.Decode("ᒌᓝᓘᓙ");
             browser.Navigate(ref text);
             Thread.Sleep(1000);
-            browser.PrintSelected();
+            browser.ReloadSelected();
         }
 
         private void OnClearAllSearchesClick(object source, EventArgs e)
@@ -649,7 +649,7 @@ namespace ZalvoTra
                 srp.AddToHideList(hideList);
                 srp.SetForceSubtractive(true);
             }
-            browser.PrintSelected();
+            browser.ReloadSelected();
         }
 
         /// <summary>

@@ -117,23 +117,23 @@ namespace ZalvoTra
                 case 0:
                     if (browser.SelectedCanGoBack())
                     {
-                        browser.ReloadSelected();
+                        browser.GoBackSelected();
                     }
                     break;
                 case 1:
                     if (browser.SelectedCanGoForward())
                     {
-                        browser.StopSelected();
+                        browser.GoForwardSelected();
                     }
                     break;
                 case 2:
-                    browser.GoBackSelected();
+                    browser.StopSelected();
                     break;
                 case 3:
-                    browser.PrintSelected();
+                    browser.ReloadSelected();
                     break;
                 case 4:
-                    browser.GoForwardSelected();
+                    browser.GoHomeSelected();
                     break;
                 case 5:
                     ApplyCurrentSearch(sender, e);

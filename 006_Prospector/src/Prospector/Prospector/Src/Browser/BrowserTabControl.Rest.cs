@@ -15,9 +15,9 @@ internal partial class BrowserTabControl
 	internal string CurrentUrl() { return SelectedUrl(); }
 	internal BrowserTab ActiveTab() { return SelectedTabWrapper(); }
 	internal mshtml.HTMLDocument GetActiveDocument() { return SelectedDocument(); }
-	internal void RefreshDisplay() { NavigateSearchSelected(); }
-	internal void UpdateOverview() { PrintSelected(); }
-	internal void RefreshCurrent() { PrintSelected(); }
+	internal void RefreshDisplay() { RefreshViewSelected(); }
+	internal void UpdateOverview() { ReloadSelected(); }
+	internal void RefreshCurrent() { ReloadSelected(); }
 	internal void SetProgressIcons(bool bIconEnable, bool bInvalidate) { SetTabImages(bIconEnable, bInvalidate); }
 	internal void TransferEntry(int steps) { BrowserTab tab = SelectedTabWrapper(); if (tab != null) tab.NavigateHistory(steps); }
 	internal void SetTextToAddOrEmpty(TabPage tp) { if (tp != null && TabPages.Contains(tp)) RemoveTab(tp); }

@@ -431,7 +431,7 @@ internal partial class BrowserTabControl : TabControl
 			return 0;
 	}
 	
-	internal void ReloadSelected ()
+	internal void GoBackSelected ()
 	{
 		if(SelectedTab != null) {
 			Logger.LogDebug(StringDecoder.Decode("ᒽᒫᒗᒰᓘᒫᓊᓌᓔ"));
@@ -440,7 +440,7 @@ internal partial class BrowserTabControl : TabControl
 		}
 	}
 	
-	internal void StopSelected ()
+	internal void GoForwardSelected ()
 	{
 		if(SelectedTab != null)	{
 			Logger.LogDebug(StringDecoder.Decode("ᒽᒫᒗᒰᓘᒯᓘᓛᓠᓊᓛᓍ"));
@@ -449,7 +449,7 @@ internal partial class BrowserTabControl : TabControl
 		}
 	}
 
-	internal void GoBackSelected ()
+	internal void StopSelected ()
 	{
 		if(SelectedTab != null) {
 			BrowserTab browserTab = (BrowserTab)SelectedTab.Tag;
@@ -457,8 +457,8 @@ internal partial class BrowserTabControl : TabControl
 		}
 	}
 
-	private delegate void PrintHandler();
-	internal void PrintSelected ()
+	private delegate void ReloadHandler();
+	internal void ReloadSelected ()
 	{
 		if(!InvokeRequired) {
 			if(SelectedTab != null) {
@@ -467,10 +467,10 @@ internal partial class BrowserTabControl : TabControl
 				Logger.LogDebug(StringDecoder.Decode("ᒽᒫᒗᒻᓎᓕᓘᓊᓍᒣᒉ") + browserTab.GetUrl());
 			}
 		} else
-			BeginInvoke(new PrintHandler(PrintSelected));
+			BeginInvoke(new ReloadHandler(ReloadSelected));
 	}
 
-	internal void GoForwardSelected ()
+	internal void GoHomeSelected ()
 	{
 		if(SelectedTab != null) {
 			BrowserTab browserTab = (BrowserTab)SelectedTab.Tag;
@@ -478,7 +478,7 @@ internal partial class BrowserTabControl : TabControl
 		}
 	}
 	
-	internal void NavigateHomeSelected () 
+	internal void FocusSelected () 
 	{
 		try {
 		if(SelectedTab != null) {
@@ -488,7 +488,7 @@ internal partial class BrowserTabControl : TabControl
 		} catch {}
 	}
 	
-	internal void NavigateSearchSelected ()
+	internal void RefreshViewSelected ()
 	{
 		try {
 		if(SelectedTab != null) {
@@ -521,7 +521,7 @@ internal partial class BrowserTabControl : TabControl
 								return null;	
 						   }
 	
-	internal ArrayList SelectedHistory() {
+	internal ArrayList SelectedBackHistory() {
 											if(SelectedTab != null)	{
 												BrowserTab browserTab = (BrowserTab)SelectedTab.Tag;
 												return browserTab.BackHistory();
@@ -530,7 +530,7 @@ internal partial class BrowserTabControl : TabControl
 												return null;
 										  }
 	
-	internal ArrayList SelectedFavorites() {
+	internal ArrayList SelectedForwardHistory() {
 												if(SelectedTab != null)	{
 													BrowserTab browserTab = (BrowserTab)SelectedTab.Tag;
 													return browserTab.ForwardHistory();
@@ -603,6 +603,6 @@ internal partial class BrowserTabControl : TabControl
 	{
 		base.OnSelectedIndexChanged (e);
 		if(m_AutoNavigate)
-			NavigateHomeSelected();
+			FocusSelected();
 	}
 }
