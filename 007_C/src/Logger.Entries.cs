@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 
-// The rest of the Update Assistant's Logger (ErrorLog.cs holds the first half): the severities, the
+// The rest of the Update Assistant's Logger (Logger.cs holds the first half): the severities, the
 // entries kept in memory, and each entry written to the console and, from the file threshold up, to
 // UpdateAsst.log beside the program.
 partial class Logger {
