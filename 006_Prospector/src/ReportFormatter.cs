@@ -55,11 +55,7 @@ class ReportFormatter : TileResultFormatter
                     int itemNo = i + col * itr.Second();
                     if (itemNo < visibleItems.Count)
                     {
-                        eBayItem item = (eBayItem)visibleItems[itemNo];
-                        if (ListingFormatter.IsItemVisible(item, bShowHide)) //### filter unwanted rows ###
-                        {
-                            rowItems.Add(item);
-                        }
+                        rowItems.Add(visibleItems[itemNo]);
                     }
                 }
                 if (rowItems.Count > 0)

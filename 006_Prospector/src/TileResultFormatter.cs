@@ -95,10 +95,7 @@ internal class TileResultFormatter : ListingFormatter
                     if (nAdjustedItemIdx < visibleItems.Count)
                     {
                         eitem = (eBayItem)visibleItems[nAdjustedItemIdx];
-                        if (IsItemVisible(eitem, bShowHide) == true)
-                        {
-                            rowItems.Add(eitem);
-                        }
+                        rowItems.Add(eitem);
                     }
                 }
 

@@ -258,8 +258,6 @@ namespace eBay.SDK.Model.Attributes
         {
             AttributeSetCollection clone = new AttributeSetCollection();
 
-            clone.Clear();
-
 			foreach ( IAttributeSet attr in InnerList )
 			{
 				clone.Add( attr.Clone() );
