@@ -817,7 +817,7 @@ namespace ZalvoTra
             {
                 this.initialRun = false;
                 string text = StringDecoder.Decode("ᓙᒗᓌᓏᓐ");
-                SerializationHelper.EncryptObject(this, typeof(ProspectorSettings), er.Default, ref text);
+                SerializationHelper.EncryptObject(this, typeof(ProspectorSettings), StorageFormat.Default, ref text);
             }
             catch (Exception ex)
             {
@@ -915,7 +915,7 @@ namespace ZalvoTra
             ProspectorSettings p = null;
             try
             {
-                p = (ProspectorSettings)SerializationHelper.DecryptObject(typeof(ProspectorSettings), er.Default, StringDecoder.Decode("ᓙᒗᓌᓏᓐ"));
+                p = (ProspectorSettings)SerializationHelper.DecryptObject(typeof(ProspectorSettings), StorageFormat.Default, StringDecoder.Decode("ᓙᒗᓌᓏᓐ"));
             }
             catch (Exception ex)
             {
@@ -926,7 +926,7 @@ namespace ZalvoTra
                 p = new ProspectorSettings();
                 try
                 {
-                    ProspectorSettings mai = (ProspectorSettings)SerializationHelper.DecryptObject(typeof(ProspectorSettings), er.Legacy, AppPaths.DataDirectory + StringDecoder.Decode("ᓙᒗᓌᓏᓐ"));
+                    ProspectorSettings mai = (ProspectorSettings)SerializationHelper.DecryptObject(typeof(ProspectorSettings), StorageFormat.Legacy, AppPaths.DataDirectory + StringDecoder.Decode("ᓙᒗᓌᓏᓐ"));
                     p.ExpandSearchTree = mai.ExpandSearchTree;
                     p.StartupUpdate = mai.StartupUpdate;
                     p.DontMapLocalhost = mai.DontMapLocalhost;

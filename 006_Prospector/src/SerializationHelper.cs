@@ -9,7 +9,7 @@ using System.Xml.Serialization;
 // How an object is stored. The callers name the same choice under several enum names.
 // Compressed, Base64 and Strong give a string in memory; the others a file (a bare name lives in AppPaths.DataDirectory).
 internal enum EncryptionKind { None, Compressed, Strong, Base64 }
-internal enum er { Default, Legacy }
+internal enum StorageFormat { Default, Legacy }
 internal enum CryptoMode { None, Construct }
 internal enum XmlOption { none }
 internal enum StorageLocation { Local, Managed }
