@@ -463,21 +463,21 @@ internal partial class BidForm: Form
         if (!ValidateBid())  // normal garbage checks
             return;
 
-        DialogResult fool;
+        DialogResult answer;
 
         if (existingBid != null && !existingBid.Enabled)
         {
-            fool = MessageBox.Show(this, "This item falls under what's known as a Private Auction.  Psst, normally when you increase your bid, eBay will check to see if you're the HighBidder.  But since this is a Private Auction, you _aren't_ going to be able to see who's winning.  If you increase your bid without thinking then eBay will automatically increase OTHER people's bids ABOVE YOURS... which will result in your losing the auction by virtue of having a smaller maximum bid than they do!  This is because you, as the buyer, are anonymous to eBay during these sorts of auctions.  The resolution to this is to only increase your bid if you know the maximum amount that you're willing to spend on this item in total.  Then you can bid that much and no more.  Confused? :-P  Would you like to continue?",
+            answer = MessageBox.Show(this, "This item falls under what's known as a Private Auction.  Psst, normally when you increase your bid, eBay will check to see if you're the HighBidder.  But since this is a Private Auction, you _aren't_ going to be able to see who's winning.  If you increase your bid without thinking then eBay will automatically increase OTHER people's bids ABOVE YOURS... which will result in your losing the auction by virtue of having a smaller maximum bid than they do!  This is because you, as the buyer, are anonymous to eBay during these sorts of auctions.  The resolution to this is to only increase your bid if you know the maximum amount that you're willing to spend on this item in total.  Then you can bid that much and no more.  Confused? :-P  Would you like to continue?",
                                     "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            if (fool != DialogResult.Yes)
+            if (answer != DialogResult.Yes)
                 return;
         }
 
         if (bidItem.IsBuyItNowAvailable() && MaxBid >= bidItem.EffectivePrice())
         {
-            fool = MessageBox.Show(this, "As it pertains to your last maximum bid you are potentially about to pay more for this item than the Buy It Now price.  (This prospector is merely notifying you as there are a few rare situations that require this action.)  Normally what happens is that the bid that's entered gets converted into a new bid of eBay's chosen incremental amount above the Buy It Now price - and that is what you'll most likely be bidding on instead.  The amount you enter is not simply 'your bid', it's also a maximum bid that we defer to eBay on to raise and lower to reflect the current bid appropriately.  This automated bidding is known as proxy bidding on eBay and you can read how eBay does this at www.eBay.com.  Would you like to continue?",
+            answer = MessageBox.Show(this, "As it pertains to your last maximum bid you are potentially about to pay more for this item than the Buy It Now price.  (This prospector is merely notifying you as there are a few rare situations that require this action.)  Normally what happens is that the bid that's entered gets converted into a new bid of eBay's chosen incremental amount above the Buy It Now price - and that is what you'll most likely be bidding on instead.  The amount you enter is not simply 'your bid', it's also a maximum bid that we defer to eBay on to raise and lower to reflect the current bid appropriately.  This automated bidding is known as proxy bidding on eBay and you can read how eBay does this at www.eBay.com.  Would you like to continue?",
                                     "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            if (fool != DialogResult.Yes)
+            if (answer != DialogResult.Yes)
                 return;
         }
         if (Buffer < 3)
@@ -485,9 +485,9 @@ internal partial class BidForm: Form
             DateTime et = bidItem.EndTime.ToUniversalTime() - TimeSpan.FromHours(8);
             if ((int)et.DayOfWeek == 0)
             {
-                fool = MessageBox.Show(this, "Do you realize this item will end on Sunday while everyone else is watching American football this weekend?  Clicking Yes will continue with the bid you've entered.  If you really want to be safe however then you may be better off clicking No - no worries, your entered data will persist, and you can instead simply slide the 'Seconds Buffer' slider on the main window up to a higher value, whereby you'll be guaranteed to submit your bid in time.  The slider does NOT refer to the bidding amount, it's the amount of seconds the app tries to bid before the item would end; the greater the time is the more confident you can be that the bid will be entered (but will also run the increased risk of being retracted for bidding so early).  If you really get stuck with issues like these, click the Help button on the main window for information on how to request a feature or resolution to this or any other issue you might have with this utility.",
+                answer = MessageBox.Show(this, "Do you realize this item will end on Sunday while everyone else is watching American football this weekend?  Clicking Yes will continue with the bid you've entered.  If you really want to be safe however then you may be better off clicking No - no worries, your entered data will persist, and you can instead simply slide the 'Seconds Buffer' slider on the main window up to a higher value, whereby you'll be guaranteed to submit your bid in time.  The slider does NOT refer to the bidding amount, it's the amount of seconds the app tries to bid before the item would end; the greater the time is the more confident you can be that the bid will be entered (but will also run the increased risk of being retracted for bidding so early).  If you really get stuck with issues like these, click the Help button on the main window for information on how to request a feature or resolution to this or any other issue you might have with this utility.",
                                         "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                if (fool != DialogResult.Yes)
+                if (answer != DialogResult.Yes)
                     return;
             }
         }
@@ -502,10 +502,10 @@ internal partial class BidForm: Form
                 {
                     TimeSpan ts = oldbid.End - bidItem.EndTime;
                     int apart = (int)Math.Abs(ts.TotalSeconds);
-                    fool = MessageBox.Show(this, String.Format("Lil bit of a heads up: item #{0} ends about {1} second{2} from this one.  It's safer sniping only 4 seconds (or so) apart from other items in the same bid group.  You may prefer instead to use a different or blank Bid Group so that it sniper independently.  For a little more info on this, hit the Help button from the main screen.  Would you like to go ahead and snipe with this bid anyway?",
+                    answer = MessageBox.Show(this, String.Format("Lil bit of a heads up: item #{0} ends about {1} second{2} from this one.  It's safer sniping only 4 seconds (or so) apart from other items in the same bid group.  You may prefer instead to use a different or blank Bid Group so that it sniper independently.  For a little more info on this, hit the Help button from the main screen.  Would you like to go ahead and snipe with this bid anyway?",
                                                          oldbid.ItemId, apart, apart == 1 ? " other item" : " other items"),
                                            "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    if (fool != DialogResult.Yes)
+                    if (answer != DialogResult.Yes)
                         return;
                 }
             }

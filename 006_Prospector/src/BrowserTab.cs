@@ -564,10 +564,10 @@ internal partial class BrowserTab : IOleClientSite, MsHtmHstInterop.IDocHostUIHa
     {
         try
         {
-            mshtml.HTMLDocument hlv;
-            hlv = mBrowser.Document as mshtml.HTMLDocument;
-            if (hlv != null && hlv.hasFocus() == false)
-                ((mshtml.DispHTMLDocument)hlv).focus();
+            mshtml.HTMLDocument document;
+            document = mBrowser.Document as mshtml.HTMLDocument;
+            if (document != null && document.hasFocus() == false)
+                ((mshtml.DispHTMLDocument)document).focus();
         }
         catch
         {
@@ -636,8 +636,8 @@ internal partial class BrowserTab : IOleClientSite, MsHtmHstInterop.IDocHostUIHa
         {
             try
             {
-                mshtml.HTMLDocument hlv = mBrowser.Document as mshtml.HTMLDocument;
-                return hlv != null ? ((mshtml.DispHTMLDocument)hlv).hasFocus() : false;
+                mshtml.HTMLDocument document = mBrowser.Document as mshtml.HTMLDocument;
+                return document != null ? ((mshtml.DispHTMLDocument)document).hasFocus() : false;
             }
             catch
             {

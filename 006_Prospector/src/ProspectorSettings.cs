@@ -926,33 +926,33 @@ namespace ZalvoTra
                 p = new ProspectorSettings();
                 try
                 {
-                    ProspectorSettings mai = (ProspectorSettings)SerializationHelper.DecryptObject(typeof(ProspectorSettings), StorageFormat.Legacy, AppPaths.DataDirectory + StringDecoder.Decode("ᓙᒗᓌᓏᓐ"));
-                    p.ExpandSearchTree = mai.ExpandSearchTree;
-                    p.StartupUpdate = mai.StartupUpdate;
-                    p.DontMapLocalhost = mai.DontMapLocalhost;
-                    p.MaxResults = mai.MaxResults;
-                    p.WarnIfPagesUnfetched = mai.WarnIfPagesUnfetched;
-                    p.ItemsPerPage = mai.ItemsPerPage;
-                    p.UseListingImage = mai.UseListingImage;
-                    p.PostUpdateNotify = mai.PostUpdateNotify;
-                    p.AutoUpdate = mai.AutoUpdate;
-                    p.AutoUpdateMsecs = mai.AutoUpdateMsecs;
-                    p.NewListingNotif = mai.NewListingNotif;
-                    p.NewListingNotifAuthLogin = mai.NewListingNotifAuthLogin;
-                    p.NewListingNotifAuthPasswd = mai.NewListingNotifAuthPasswd;
-                    p.NewListingNotifAuthReqd = mai.NewListingNotifAuthReqd;
-                    p.NewListingNotifFrom = mai.NewListingNotifFrom;
-                    p.NewListingNotifHost = mai.NewListingNotifHost;
-                    p.NewListingNotifTo = mai.NewListingNotifTo;
-                    p.WatchedItemExpiration = mai.WatchedItemExpiration;
-                    p.ArchivePath = mai.ArchivePath;
-                    p.ArchiveUseTitle = mai.ArchiveUseTitle;
-                    p.ArchiveUseItemId = mai.ArchiveUseItemId;
-                    p.ArchivePrefixItemId = mai.ArchivePrefixItemId;
-                    p.ServerBidding = mai.ServerBidding;
-                    p.SetAceSniperConsent(mai.GetAceSniperConsent());
-                    p.DefBidBuffer = mai.DefBidBuffer;
-                    p.AceSniperEmailOutcome = mai.AceSniperEmailOutcome;
+                    ProspectorSettings legacy = (ProspectorSettings)SerializationHelper.DecryptObject(typeof(ProspectorSettings), StorageFormat.Legacy, AppPaths.DataDirectory + StringDecoder.Decode("ᓙᒗᓌᓏᓐ"));
+                    p.ExpandSearchTree = legacy.ExpandSearchTree;
+                    p.StartupUpdate = legacy.StartupUpdate;
+                    p.DontMapLocalhost = legacy.DontMapLocalhost;
+                    p.MaxResults = legacy.MaxResults;
+                    p.WarnIfPagesUnfetched = legacy.WarnIfPagesUnfetched;
+                    p.ItemsPerPage = legacy.ItemsPerPage;
+                    p.UseListingImage = legacy.UseListingImage;
+                    p.PostUpdateNotify = legacy.PostUpdateNotify;
+                    p.AutoUpdate = legacy.AutoUpdate;
+                    p.AutoUpdateMsecs = legacy.AutoUpdateMsecs;
+                    p.NewListingNotif = legacy.NewListingNotif;
+                    p.NewListingNotifAuthLogin = legacy.NewListingNotifAuthLogin;
+                    p.NewListingNotifAuthPasswd = legacy.NewListingNotifAuthPasswd;
+                    p.NewListingNotifAuthReqd = legacy.NewListingNotifAuthReqd;
+                    p.NewListingNotifFrom = legacy.NewListingNotifFrom;
+                    p.NewListingNotifHost = legacy.NewListingNotifHost;
+                    p.NewListingNotifTo = legacy.NewListingNotifTo;
+                    p.WatchedItemExpiration = legacy.WatchedItemExpiration;
+                    p.ArchivePath = legacy.ArchivePath;
+                    p.ArchiveUseTitle = legacy.ArchiveUseTitle;
+                    p.ArchiveUseItemId = legacy.ArchiveUseItemId;
+                    p.ArchivePrefixItemId = legacy.ArchivePrefixItemId;
+                    p.ServerBidding = legacy.ServerBidding;
+                    p.SetAceSniperConsent(legacy.GetAceSniperConsent());
+                    p.DefBidBuffer = legacy.DefBidBuffer;
+                    p.AceSniperEmailOutcome = legacy.AceSniperEmailOutcome;
                 }
                 catch (Exception ex2)
                 {

@@ -15,7 +15,7 @@ internal class SystemCompatibilityChecker
 	[DllImport("kernel32.dll", CharSet = CharSet.Auto)]
 	private static extern IntPtr LoadLibrary(string lpFileName);
 	[DllImport("comctl32.dll")]
-	private static extern int DllGetVersion(ref DllVersionInfo python);
+	private static extern int DllGetVersion(ref DllVersionInfo versionInfo);
 	[DllImport("kernel32.dll", SetLastError = true)]
 	private static extern void GlobalMemoryStatus(ref MemoryStatusInfo a);
 
@@ -55,15 +55,15 @@ internal class SystemCompatibilityChecker
 
 	internal static string GetComctlVersionString()
 	{
-		DllVersionInfo python;
-		if (!SystemCompatibilityChecker.GetCommonControlInfo(StringDecoder.Decode("ᓜᓑᓍᓘᓌᓟᓠᒗᓍᓕᓕ"), out python))
+		DllVersionInfo versionInfo;
+		if (!SystemCompatibilityChecker.GetCommonControlInfo(StringDecoder.Decode("ᓜᓑᓍᓘᓌᓟᓠᒗᓍᓕᓕ"), out versionInfo))
 		{
 			return StringDecoder.Decode("");
 		}
 		StringBuilder hsb = new StringBuilder();
-		hsb.Append(python.MajorVersion);
+		hsb.Append(versionInfo.MajorVersion);
 		hsb.Append(StringDecoder.Decode("ᒗ"));
-		hsb.Append(python.MinorVersion);
+		hsb.Append(versionInfo.MinorVersion);
 
 		return hsb.ToString();
 	}
@@ -75,19 +75,19 @@ internal class SystemCompatibilityChecker
 
 	private static bool CheckCommonControlVersion()
 	{
-		DllVersionInfo python;
-		if (!SystemCompatibilityChecker.GetCommonControlInfo(StringDecoder.Decode("ᓜᓑᓍᓘᓌᓟᓠᒗᓍᓕᓕ"), out python))
+		DllVersionInfo versionInfo;
+		if (!SystemCompatibilityChecker.GetCommonControlInfo(StringDecoder.Decode("ᓜᓑᓍᓘᓌᓟᓠᒗᓍᓕᓕ"), out versionInfo))
 		{
 			return true;
 		}
-		uint num = python.MajorVersion;
-		uint num2 = python.MinorVersion;
+		uint num = versionInfo.MajorVersion;
+		uint num2 = versionInfo.MinorVersion;
 		bool flag = false;
 		if (num >= 6u)
 		{
 			flag = true;
 		}
-		else if (python.MajorVersion == 5u)
+		else if (versionInfo.MajorVersion == 5u)
 		{
 			flag = (num2 >= 5u);
 		}
