@@ -2,7 +2,7 @@ namespace SyrevanBoxLib30
 {
     using System.Runtime.InteropServices;
 
-    // Coclass interfaces (SyrevanBoxDropDown, SyrevanBoxEdit, SyrevanBoxHeader(s) stand in Interop.SyrevanBoxLib30.cs):
+    // Coclass interfaces (SyrevanBoxDropDown, SyrevanBoxEdit, SyrevanBoxHeader(s) stand in SyrevanBoxDropDown.cs):
     // each carries the id of its default interface and names its class.
     [ComImport, Guid("7B7F1F53-174F-4204-9014-6F9F3FD14759"), CoClass(typeof(SyrevanBoxClass))]
     public interface SyrevanBox : ISyrevanBox, _ISyrevanBoxEvents_Event

@@ -7,7 +7,7 @@ namespace SyrevanBoxLib30
     {
     }
     
-#if false // built once, from 002_VDM/Sources/ActiveX/_Api/cs/Interop.SyrevanBoxLib30.cs (the interface-id pattern)
+#if false // built once, from ISyrevanBox.cs (the interface-id pattern)
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("7B7F1F5F-174F-4204-9014-6F9F3FD14759")]
     public interface ISyrevanBoxDropDown
@@ -67,7 +67,7 @@ namespace SyrevanBoxLib30
     {
     }
     
-#if false // built once, from 002_VDM/Sources/ActiveX/_Api/cs/Interop.SyrevanBoxLib30.cs (the interface-id pattern)
+#if false // built once, from ISyrevanBox.cs (the interface-id pattern)
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("7B7F1F61-174F-4204-9014-6F9F3FD14759")]
     public interface ISyrevanBoxEdit
@@ -132,7 +132,7 @@ namespace SyrevanBoxLib30
     {
     }
     
-#if false // built once, from 002_VDM/Sources/ActiveX/_Api/cs/Interop.SyrevanBoxLib30.cs (the interface-id pattern)
+#if false // built once, from ISyrevanBox.cs (the interface-id pattern)
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("7B7F1F63-174F-4204-9014-6F9F3FD14759")]
     public interface ISyrevanBoxHeader
@@ -180,7 +180,7 @@ namespace SyrevanBoxLib30
     {
     }
     
-#if false // built once, from 002_VDM/Sources/ActiveX/_Api/cs/Interop.SyrevanBoxLib30.cs (the interface-id pattern)
+#if false // built once, from ISyrevanBox.cs (the interface-id pattern)
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("7B7F1F69-174F-4204-9014-6F9F3FD14759")]
     public interface ISyrevanBoxHeaders

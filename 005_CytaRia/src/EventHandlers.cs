@@ -3,7 +3,7 @@ namespace CytaRia
     using System;
     using System.Runtime.InteropServices;
 
-    // Event handler delegates of _ISyrevanBoxEventsIE called by _ISyrevanBoxEventsIE_SinkHelper (the others stand in Interop.CytaRia.5.cs and .6.cs).
+    // Event handler delegates of _ISyrevanBoxEventsIE called by _ISyrevanBoxEventsIE_SinkHelper (the others stand in _ISyrevanBoxEventsIE.cs and _ISyrevanBoxEvents_EventHandlers.cs).
     [ComVisible(false)]
     public delegate void _ISyrevanBoxEventsIE_KeyDownEventHandler([In(), Out(), MarshalAs(UnmanagedType.Struct)] ref object KeyCode, [In()] short Shift);
     [ComVisible(false)]
