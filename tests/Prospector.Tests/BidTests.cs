@@ -282,7 +282,7 @@ namespace Prospector.Tests
 		}
 
 		/// <summary>Bids on two auctions that end soon, each over the other bidder's maximum; then techdeals outbids the
-		/// second on eBay's bid form; the watcher (BidReaper.cs) reports each outcome in the panel once the auction has ended.</summary>
+		/// second on eBay's bid form; the watcher (BidWatcher) reports each outcome in the panel once the auction has ended.</summary>
 		static void BidOutcome(ZalvoTra.Prospector main)
 		{
 			SignIn("collector99");

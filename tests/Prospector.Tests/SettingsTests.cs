@@ -284,7 +284,7 @@ namespace Prospector.Tests
 			Console.WriteLine("address: " + dlg.ShowDialog(main) + " " + dlg.GetType().GetMethod("GetUrl").Invoke(dlg, null));
 			dlg.Dispose();
 
-			// the quick-search entry wizard of customsearchwizard.cs (nothing in the code opens it either), over the
+			// the quick-search entry wizard, QuickSearchEntryWizard (nothing in the code opens it either), over the
 			// browser tab's page: no search term, a term the page's address lacks, one it has; then no name
 			object browser = Field<object>(main, "browser");
 			dlg = (Form)Activator.CreateInstance(typeof(ZalvoTra.Prospector).Assembly.GetType("QuickSearchEntryWizard"), BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null,
