@@ -49,11 +49,7 @@ namespace eBay.SDK.Model.Item
         public IItem Clone()
         {
             Item item = (Item)this.MemberwiseClone();
-            item.mModifiedProperties = new StringCollection();
-            for (int i = 0; i < mModifiedProperties.Count; i++)
-            {
-                item.mModifiedProperties.Add(mModifiedProperties[i]);
-            }
+            item.mModifiedProperties = new StringCollection(mModifiedProperties);
 
             if (checkout != null && checkout is Sale.CheckoutData)
             {

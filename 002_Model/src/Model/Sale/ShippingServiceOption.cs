@@ -20,19 +20,9 @@ namespace eBay.SDK.Model.Sale
 		public IShippingServiceOption Clone()
 		{
 			ShippingServiceOption clone = (ShippingServiceOption) MemberwiseClone();
-			clone.mModifiedProperties = new StringCollection();
-			foreach (string property in (StringCollection) mModifiedProperties)
-			{
-				clone.mModifiedProperties.AddUnique(property);
-			}
+			clone.mModifiedProperties = new StringCollection(mModifiedProperties);
 			if (mShipToLocations != null)
-			{
-				clone.mShipToLocations = new StringCollection();
-				foreach (string location in mShipToLocations)
-				{
-					clone.mShipToLocations.Add(location);
-				}
-			}
+				clone.mShipToLocations = new StringCollection(mShipToLocations);
 			return clone;
 		}
 
