@@ -64,6 +64,8 @@ namespace Prospector.Tests
 			{
 				try
 				{
+					if (Application.OpenForms.Cast<Form>().Last(f => f.Modal) != form)
+						return;	// a dialog opened meanwhile stands over it (the licence check's message): answered first
 					if (text != null || closed.Add(form))
 						Console.WriteLine(text != null ? "message: " + text.GetValue(form) : "dialog: " + form.GetType().Name);
 					if (form.GetType().Name == "ErrorDialog")
