@@ -38,7 +38,15 @@ namespace eBay.SDK.Model.Sale
         public int AppId { get { return mAppId; } set { mAppId = value; } }
         public ICheckoutDetailsData Clone()
         {
-            return (ICheckoutDetailsData)MemberwiseClone();
+            CheckoutDetailsData clone = (CheckoutDetailsData)MemberwiseClone();
+            clone.mModifiedProperties = new StringCollection(mModifiedProperties);
+            if (mShippingDetails != null)
+                clone.mShippingDetails = mShippingDetails.Clone();
+            if (mShippingServiceOptions != null)
+                clone.mShippingServiceOptions = new ShippingServiceOptionCollection(mShippingServiceOptions);
+            if (mInternationalShippingServiceOptions != null)
+                clone.mInternationalShippingServiceOptions = new ShippingServiceOptionCollection(mInternationalShippingServiceOptions);
+            return clone;
         }
 
         public decimal ShippingHandlingCosts
