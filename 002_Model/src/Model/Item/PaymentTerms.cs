@@ -284,6 +284,10 @@ namespace eBay.SDK.Model.Item
 			mPaymentTerms.MoneyXferAcceptedinCheckout = XmlUtil.GetBoolean(nav,"MoneyXferAcceptedinCheckout");
 			mPaymentTerms.Other = XmlUtil.GetBoolean(nav, "Other");
 			mPaymentTerms.PayPalAccepted = XmlUtil.GetBoolean(nav,"PayPalAccepted");
+			if (XmlUtil.NodeExists(nav, "PayPalEmailAddress"))
+				mPaymentTerms.PayPalEmailAddress = XmlUtil.GetString(nav, "PayPalEmailAddress");
+			if (XmlUtil.NodeExists(nav, "FinanceOfferId"))
+				mPaymentTerms.FinanceOfferId = XmlUtil.GetInteger(nav, "FinanceOfferId");
 			mPaymentTerms.PersonalCheck = XmlUtil.GetBoolean(nav,"PersonalCheck");
 			mPaymentTerms.SeeDescription = XmlUtil.GetBoolean(nav, "SeeDescription");
 			mPaymentTerms.VisaMaster = XmlUtil.GetBoolean(nav,"VisaMaster");
@@ -364,6 +368,12 @@ namespace eBay.SDK.Model.Item
 
 			if (mModifiedOnly || mPaymentTerms.PayPalAccepted) 
 				add.AddChild("PayPalAccepted", mPaymentTerms.PayPalAccepted);
+
+			if (bNewFashion && (mModifiedOnly || mPaymentTerms.PayPalEmailAddress != ""))
+				add.AddChild("PayPalEmailAddress", mPaymentTerms.PayPalEmailAddress);
+
+			if (bNewFashion && (mModifiedOnly || mPaymentTerms.FinanceOfferId != -1))
+				add.AddChild("FinanceOfferId", mPaymentTerms.FinanceOfferId);
 
 			if (mModifiedOnly || mPaymentTerms.PersonalCheck) 
 				add.AddChild("PersonalCheck", mPaymentTerms.PersonalCheck);
