@@ -251,10 +251,10 @@ namespace eBay.SDK.Model
 
 			foreach (CountryEnum c in mCodeAbbr.Keys)
 			{
-				if ((string)mCodeAbbr[c] == abbr)
+				// an abbreviation shared by several countries is the one of the lowest code (UK before Jersey)
+				if ((string)mCodeAbbr[c] == abbr && (country == CountryEnum.Unknown || c < country))
 				{
 					country = c;
-					break;
 				}
 			}
 
