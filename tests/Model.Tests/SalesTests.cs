@@ -22,10 +22,19 @@ namespace Model.Tests
 			new ReviseCheckoutStatusCall(s) { ItemId = sale.ItemId, TransactionId = int.Parse(sale.TransactionId), StatusIs = CheckoutStatus.Complete,
 				AmountPaid = 12.5m, PaymentMethodUsed = CheckoutPaymentMethod.PayPal }.ReviseCheckoutStatus();
 			var details = new CheckoutDetailsData { Instructions = "Ships within two days.", Specified = true };
+			ICheckoutDetailsData copy = details.Clone();	// a change to a clone leaves the original as it was
+			copy.SalesTaxState = "CA";
+			copy.ShippingDetails.ShipFromZipCode = "10001";
+			Assert.False(details.ModifiedProperties.Contains("SalesTaxState"));
+			Assert.NotEqual("10001", details.ShippingDetails.ShipFromZipCode);
 			new ReviseCheckoutTransactionDetailsCall(s) { ItemId = sale.ItemId, TransactionId = sale.TransactionId, CheckoutDetails = details }.ReviseCheckoutTransactionDetails();
 			ISale revised = D.L<ISale>(new GetItemTransactionsCall(s) { ItemId = sale.ItemId, TransactionId = sale.TransactionId }.GetItemTransactions()).Single();
 			Assert.Equal(CheckoutStatus.Complete, revised.Checkout.Status.StatusIs);
 			Assert.Equal("Ships within two days.", revised.Checkout.Details.Instructions);
+			var terms = new eBay.SDK.Model.Item.PaymentTerms { PayPalAccepted = true, PayPalEmailAddress = "joe@example.com", FinanceOfferId = 7 };
+			var kept = new eBay.SDK.Model.Item.PaymentTerms();	// the terms serialized and read back
+			new eBay.SDK.Model.Item.PaymentTermsSerializer(kept).FromXml(new eBay.SDK.Model.Item.PaymentTermsSerializer(terms).ToXml());
+			Assert.Equal("joe@example.com 7", kept.PayPalEmailAddress + " " + kept.FinanceOfferId);
 			var order = new Order { OrderRole = OrderRoles.Seller, PaymentTerms = new eBay.SDK.Model.Item.PaymentTerms { PayPalAccepted = true },
 				Checkout = new CheckoutData(), Sales = new SaleCollection(sales.ToArray()) };
 			string id = new AddOrderCall(s) { Order = order }.AddOrder();

@@ -19,6 +19,7 @@ namespace Model.Tests
 			Assert.Contains(D.CSId, D.L<ICategory>(new GetCategory2CSCall(s) { CategoryId = D.ItemCategory }.GetCategory2CS()).Select(c => c.CS.CSId));
 			Assert.Contains(D.ItemCategory, D.L<ISuggestedCategory>(new GetSuggestedCategoriesCall(s) { Query = D.ItemQuery }.GetSuggestedCategories()).Select(c => c.CategoryId));
 			Assert.NotEmpty(D.L<IDetail>(new GeteBayDetailsCall(s).GeteBayDetails()));
+			Assert.Equal(CountryEnum.United_Kingdom, CountryHelper.GetCountryCode("uk"));	// not Jersey, which shares "uk"
 			Assert.InRange(new GeteBayOfficialTimeCall(s).GeteBayOfficialTime(), DateTime.UtcNow.AddMinutes(-5), DateTime.UtcNow.AddMinutes(5));
 			var templates = new GetDescriptionTemplatesCall(s);
 			Assert.True(templates.GetDescriptionTemplates() > 0 && D.L<IThemeTemplate>(templates.ThemeTemplates).Count > 0);
