@@ -1,7 +1,7 @@
 namespace SyrevanBoxLib30
 {
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.GuidAttribute("7B7F1F5F-174F-4204-9014-6F9F3FD14759")]
+    [System.Runtime.InteropServices.GuidAttribute("7B7F1F5E-174F-4204-9014-6F9F3FD14759")]
     [System.Runtime.InteropServices.CoClassAttribute(typeof(SyrevanBoxDropDownClass))]
     public interface SyrevanBoxDropDown : ISyrevanBoxDropDown
     {
@@ -61,7 +61,7 @@ namespace SyrevanBoxLib30
     
     
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.GuidAttribute("7B7F1F61-174F-4204-9014-6F9F3FD14759")]
+    [System.Runtime.InteropServices.GuidAttribute("7B7F1F60-174F-4204-9014-6F9F3FD14759")]
     [System.Runtime.InteropServices.CoClassAttribute(typeof(SyrevanBoxEditClass))]
     public interface SyrevanBoxEdit : ISyrevanBoxEdit
     {
@@ -126,7 +126,7 @@ namespace SyrevanBoxLib30
     
     
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.GuidAttribute("7B7F1F63-174F-4204-9014-6F9F3FD14759")]
+    [System.Runtime.InteropServices.GuidAttribute("7B7F1F62-174F-4204-9014-6F9F3FD14759")]
     [System.Runtime.InteropServices.CoClassAttribute(typeof(SyrevanBoxHeaderClass))]
     public interface SyrevanBoxHeader : ISyrevanBoxHeader
     {
@@ -174,7 +174,7 @@ namespace SyrevanBoxLib30
 #endif
     
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.GuidAttribute("7B7F1F69-174F-4204-9014-6F9F3FD14759")]
+    [System.Runtime.InteropServices.GuidAttribute("7B7F1F68-174F-4204-9014-6F9F3FD14759")]
     [System.Runtime.InteropServices.CoClassAttribute(typeof(SyrevanBoxHeadersClass))]
     public interface SyrevanBoxHeaders : ISyrevanBoxHeaders
     {
