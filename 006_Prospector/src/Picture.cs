@@ -187,6 +187,7 @@ namespace ZalvoTra
 							fs.Close();
 
 							content = picture;
+							bLoaded = true;
 						
 							bRetVal = true;
 						}

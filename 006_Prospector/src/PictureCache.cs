@@ -231,6 +231,7 @@ namespace ZalvoTra
 						}
 					}
 
+					this.Unlink(pic);
 					this.MoveToFront(pic);
 				}
 			}
