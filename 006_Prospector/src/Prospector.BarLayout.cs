@@ -35,12 +35,12 @@ namespace ZalvoTra
         /// </summary>
         private void LoadBarLayout()
         {
+            barManager.ContainerLoadControl += OnContainerLoadControl;
             if (hasSavedLayout)
             {
                 //contains bar definitions
                 barManager.LoadDefinition(Application.StartupPath + StringDecoder.Decode("ᓅᓍᓎᓏᓗᒗᓍᓗᓋ"));
             }
-            barManager.ContainerLoadControl += OnContainerLoadControl;
             //MESSAGE
             barManager.ItemClick += OnToolbarItemClick;
 
