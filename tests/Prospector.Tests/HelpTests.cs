@@ -58,6 +58,7 @@ namespace Prospector.Tests
 			Assert.Contains("message: User id or password mismatch.", lines);
 			Assert.Contains("message: The passwords do not match.", lines);
 			Assert.DoesNotContain("message: The change of your details was refused: this copy of Prospector has no valid licence.", lines);
+			Assert.DoesNotContain("secret", File.ReadAllText(Path.Combine(session.DataFolder, "u.cfg")));	// the password is not kept readable
 			lines = session.Run("UserInfo");	// after a restart: the login kept; a change of name is refused
 			Assert.Contains("message: The change of your details was refused: this copy of Prospector has no valid licence.", lines);
 			Assert.Equal("[bargainhunter|95125]", Session.Line(lines, "user"));	// refused: nothing of it is kept
